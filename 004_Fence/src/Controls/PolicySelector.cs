@@ -1,0 +1,90 @@
+using System;
+using System.Windows.Forms;
+using Fence.Engine;
+using Fence.Engine.Modules;
+using Fence.Engine.Entities;
+using Fence.Pages;
+using Fence.Properties;
+
+namespace Fence.Controls
+{
+    public partial class PolicySelector : UserControl
+    {
+        private readonly BindingSource _bs = new BindingSource();
+
+        public PolicySelector()
+        {
+            InitializeComponent();
+        }
+
+        public void BindPolicies()
+        {
+            _bs.DataSource = AppData.Policies;
+            // Set the position before binding so the combo box opens on the selected policy.
+            // IndexOf gives -1 when that policy is not in the list.
+            _bs.Position = AppData.Policies.IndexOf(AppData.SelectedPolicy);
+
+            // Assign the data source only once; later calls refresh the existing binding instead.
+            if (cbPolicies.DataSource != _bs)
+                cbPolicies.DataSource = _bs;
+            else _bs.ResetBindings(false);
+
+        }
+
+        private void cbPolicies_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // SelectedValue is the policy Id (ValueMember is "Id"). When the binding reselects the
+            // current policy, this check makes the event do nothing.
+            if (AppData.SelectedPolicy.Id != (Guid)cbPolicies.SelectedValue)
+            {
+                // Ask only when there are unsaved edits on an editable policy. Answering No
+                // switches without saving.
+                if (AppData.SelectedPolicyChanged
+                    && !AppData.SelectedPolicy.ReadOnly
+                    && MessageForm.Show(string.Format(Properties.Resources.S600001, AppData.SelectedPolicy.OriginalName), Properties.Resources.S200006, MessageFormIcon.Question, MessageFormButtons.YesNo) == DialogResult.Yes)
+                try
+                {
+                    AppData.SaveSelectedPolicyChanges();
+                }
+                catch (LocalDBUnauthorizedAccessException)
+                {
+                    // A failed save cancels the switch, so SelectedPolicy keeps the previous
+                    // policy.
+                    return;
+                }
+
+                AppData.SelectedPolicy = (Policy)cbPolicies.SelectedItem;
+
+                AppData.ClearPolicyCache();
+            }
+        }
+
+        private void lCreatePolicy_LinkClicked(object sender, EventArgs e)
+        {
+            // Same save prompt as when switching. A failed save keeps the editor from opening.
+            if (!AppData.SelectedPolicy.ReadOnly
+                && AppData.SelectedPolicyChanged
+                && MessageForm.Show(string.Format(Properties.Resources.S600001, AppData.SelectedPolicy.OriginalName), Properties.Resources.S200006, MessageFormIcon.Question, MessageFormButtons.YesNo) == DialogResult.Yes)
+                try
+                {
+                    AppData.SaveSelectedPolicyChanges();
+                }
+                catch (LocalDBUnauthorizedAccessException)
+                {
+                    return;
+                }
+
+            using (var form = new PolicyEditor())
+            {
+                // Nothing is added unless the editor raises PolicyCreated, so closing it without
+                // creating leaves the list unchanged.
+                form.PolicyCreated += (o, args) =>
+                                          {
+                                              AppData.AddPolicy(form.Policy);
+                                              AppData.ClearPolicyCache();
+                                          };
+                form.ShowDialog();
+            }
+        }
+    }
+}

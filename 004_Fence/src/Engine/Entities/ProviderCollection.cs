@@ -1,0 +1,10 @@
+using System.Collections.ObjectModel;
+
+namespace Fence.Engine.Entities
+{
+    /// <summary>
+    /// Mutable list of providers, wrapped by ReadOnlyProviderCollection.
+    /// </summary>
+    public class ProviderCollection : Collection<ProviderBase>
+    { }
+}
