@@ -273,7 +273,7 @@ namespace Fence
 			string groups = string.Empty;
 
 			// Group values are SID strings, joined as "S-1-1-0, S-1-5-32-545".
-			foreach (IdentityReference group in WindowsIdentity.GetCurrent().Groups)
+			foreach (IdentityReference group in UserIdentity.Groups)
 			{
 				if (!String.IsNullOrEmpty(groups))
 				{

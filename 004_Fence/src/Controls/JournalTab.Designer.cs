@@ -57,9 +57,9 @@ namespace Fence.Controls
             this.cbSources = new ComponentFactory.Krypton.Toolkit.KryptonComboBox();
             this.l5 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.cbPeriods = new ComponentFactory.Krypton.Toolkit.KryptonComboBox();
-            this.bClear = new Fence.FenceButton();
-            this.bShow = new Fence.FenceButton();
-            this.uControl = new Fence.ControlPanel();
+            this.bClear = new Fence.Controls.FenceButton();
+            this.bShow = new Fence.Controls.FenceButton();
+            this.uControl = new Fence.Controls.ControlPanel();
             ((System.ComponentModel.ISupportInitialize)(this.cs)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pGrid)).BeginInit();
             this.pGrid.SuspendLayout();

@@ -63,4 +63,79 @@ namespace Fence.Controls
             AutoHide = (state & ABS.Autohide) == ABS.Autohide;
         }
     }
+
+    /// <summary>
+    /// The screen edge the taskbar sits on (ABE values).
+    /// </summary>
+    public enum TaskbarPosition
+    {
+        Unknown = -1,
+        Left,
+        Top,
+        Right,
+        Bottom,
+    }
+
+    #region Native declarations
+    /// <summary>
+    /// Appbar messages of SHAppBarMessage.
+    /// </summary>
+    internal enum ABM : uint
+    {
+        GetState = 0x00000004,
+        GetTaskbarPos = 0x00000005,
+    }
+
+    /// <summary>
+    /// Screen edges of an appbar.
+    /// </summary>
+    internal enum ABE : uint
+    {
+        Left = 0,
+        Top = 1,
+        Right = 2,
+        Bottom = 3
+    }
+
+    /// <summary>
+    /// Appbar state flags returned by ABM.GetState.
+    /// </summary>
+    internal static class ABS
+    {
+        public const int Autohide = 0x0000001;
+        public const int AlwaysOnTop = 0x0000002;
+    }
+
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct RECT
+    {
+        public int left;
+        public int top;
+        public int right;
+        public int bottom;
+    }
+
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct APPBARDATA
+    {
+        public uint cbSize;
+        public IntPtr hWnd;
+        public uint uCallbackMessage;
+        public ABE uEdge;
+        public RECT rc;
+        public int lParam;
+    }
+
+    internal static class User32
+    {
+        [DllImport("user32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
+        public static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
+    }
+
+    internal static class Shell32
+    {
+        [DllImport("shell32.dll", SetLastError = true)]
+        public static extern IntPtr SHAppBarMessage(ABM dwMessage, [In] ref APPBARDATA pData);
+    }
+    #endregion
 }

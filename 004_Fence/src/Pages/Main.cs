@@ -44,7 +44,8 @@ namespace Fence.Pages
       Settings, // вкладка настроек, точней занавес. На самом деле это не вкладка.
       Hosts, // вкладка хостов.
       Users, // вкладка действующих пользователей
-      Journal // вкладка просмотра журнала действия
+      Journal, // вкладка просмотра журнала действия
+      System // вкладка системных ограничений
     }
     #endregion
     #endregion
@@ -130,8 +131,7 @@ namespace Fence.Pages
     /// </summary>
     public Tabs SelectedTab
     {
-      // Any button not matched above falls through to Users, including cbSystem, which has no Tabs
-      // value.
+      // Any button not matched above falls through to Users.
       get
       {
         if (cs.CheckedButton == cbFilter)
@@ -154,11 +154,16 @@ namespace Fence.Pages
           return Tabs.Hosts;
         }
 
+        if (cs.CheckedButton == cbSystem)
+        {
+          return Tabs.System;
+        }
+
         return Tabs.Users;
       }
       set
       {
-        // No case selects cbSystem, and a value outside the enum leaves the selection unchanged.
+        // A value outside the enum leaves the selection unchanged.
         switch (value)
         {
           case Tabs.Filter:
@@ -179,6 +184,10 @@ namespace Fence.Pages
 
           case Tabs.Users:
             cs.CheckedButton = cbUsers;
+            break;
+
+          case Tabs.System:
+            cs.CheckedButton = cbSystem;
             break;
         }
       }

@@ -5,11 +5,9 @@ using System.Data;
 using Fence.Engine.Modules;
 using Fence.Engine.Tools;
 using System.Security.Cryptography;
-using Fence.Engine.Exceptions;
 using System.Collections;
 using System.Web;
 using FilteringCLI;
-using Fence.Engine.Xml;
 using Fence.Properties;
 
 namespace Fence.Engine.Entities

@@ -5,8 +5,6 @@ using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using Fence.Engine.Modules;
-using Fence.Server.Engine.Contracts;
-using Fence.Server.Engine.Entities;
 
 namespace Fence.Engine.Entities
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
-using Fence.Server.Engine.Entities;
 using Fence.Properties;
 
 namespace Fence.Engine.Entities

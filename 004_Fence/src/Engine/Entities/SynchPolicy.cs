@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Resources;
 using System.Security.Cryptography;
-using Fence.Engine.Exceptions;
 using System.Security.Principal;
 using System.Security.AccessControl;
 using System.Security.Permissions;
@@ -18,11 +17,8 @@ using Fence.Engine.Modules;
 using FilteringCLI;
 using Fence.Properties;
 using Microsoft.Win32;
-using Fence.Engine.Xml;
 using Fence.Engine.Entities;
 using Fence.Engine.Tools;
-using Fence.Server.Engine.Contracts;
-using Fence.Server.Engine.Entities;
 
 namespace Fence.Engine.Entities
 {

@@ -1,4 +1,3 @@
-using Fence.Engine.Json;
 using Fence.Engine.Modules;
 using System;
 using System.Collections.Generic;

@@ -28,7 +28,7 @@ namespace Fence.Engine.Entities
         {
             // A new instance is made on each access. The 0 passed as the version assumes
             // ClientVersion accepts an integer.
-            get { return new UpdateInfo(0, false, string.Empty); }
+            get { return new UpdateInfo((ClientVersion)0, false, string.Empty); }
         }
 
         public UpdateInfo(ClientVersion Version, System.Boolean IsCritical, string DownloadLink)

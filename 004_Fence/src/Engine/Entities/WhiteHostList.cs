@@ -1,4 +1,3 @@
-using Fence.Engine.Filters;
 using Fence.Engine.Modules;
 using System.Runtime.CompilerServices;
 

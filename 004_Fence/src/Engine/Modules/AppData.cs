@@ -17,6 +17,7 @@ namespace Fence.Engine.Modules
         public enum OffModeType
         {
             Online = 0,
+            Enable = Online,
             Standby = 1,
             Shutdown = 2
         }
@@ -2252,7 +2253,7 @@ namespace Fence.Engine.Modules
 
                 foreach (UserInfo user in group.Users)
                 {
-                    if (String.Equals(user.SID, Identity.User.Value, StringComparison.OrdinalIgnoreCase))
+                    if (String.Equals(user.SID, UserIdentity.User.Value, StringComparison.OrdinalIgnoreCase))
                         return group;
                 }
             }
@@ -2267,7 +2268,7 @@ namespace Fence.Engine.Modules
             WindowsIdentity Identity = WindowsIdentity.GetCurrent();
 
             UserInfo User = new UserInfo(Identity.Name);
-            User.SID = Identity.User.Value;
+            User.SID = UserIdentity.User.Value;
 
             GroupInfo Group = new GroupInfo(String.Format(Properties.Resources.S901911, Identity.Name));
             Group.Users.Add(User);

@@ -1783,7 +1783,7 @@ namespace Fence.Engine.Modules
 					{
 						// Reads the current identity on every iteration, so the comparison is
 						// always against the account this process runs under.
-						if (WindowsIdentity.GetCurrent().User.Value == user.SID)
+						if (UserIdentity.User.Value == user.SID)
 						{
 							return group.Policy.Params.m_idPolicy;
 						}
@@ -2080,14 +2080,14 @@ namespace Fence.Engine.Modules
 
 		public AppData.OffModeType GetStandbyMode(Guid policyId)
 		{
-			return SafeManagerInvoker(() => GetPolicy(policyId).StandbyMode);
+			return SafeManagerInvoker(() => (AppData.OffModeType)GetPolicy(policyId).StandbyMode);
 		}
 
 		public void SetStandbyMode(Guid policyId, AppData.OffModeType offMode)
 		{
 			SafeManagerInvoker(() =>
 			{
-				GetPolicy(policyId).StandbyMode = offMode;
+				GetPolicy(policyId).StandbyMode = (int)offMode;
 			});
 		}
 
@@ -2175,7 +2175,7 @@ namespace Fence.Engine.Modules
 			try
 			{
 				var filteringCliMng = new ManagerClass();
-				if (!filteringCliMng.Authorize(WindowsIdentity.GetCurrent().User.Value, APP_GUID))
+				if (!filteringCliMng.Authorize(UserIdentity.User.Value, APP_GUID))
 					throw new FilterException(Resources.S200408);
 				return filteringCliMng;
 			}

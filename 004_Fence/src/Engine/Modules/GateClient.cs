@@ -13,7 +13,6 @@ using System.Web.Services.Description;
 using Fence.Engine.Tools;
 using Fence.Engine.Entities;
 using Fence.Engine.Entities.ClientCommands;
-using Fence.Engine.Entities.PolicyData;
 using Fence.drarovia.ls;
 
 namespace Fence.Engine.Modules

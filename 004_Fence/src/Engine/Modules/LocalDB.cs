@@ -22,9 +22,9 @@ namespace Fence.Engine.Modules
     {
         private const string DB_FILENAME = "DraroVia.dat";
 
-        private const string DB_KEY = @"REPLACE_WITH_DB_KEY";
+        private const string DB_KEY = @"9a5kN/8vixX7V8dP2V5P2IFJEP56ROzz";
 
-        private const string DB_VECTOR = @"REPLACE_WITH_DB_VECTOR";
+        private const string DB_VECTOR = @"1irw99Laisk=";
 
         private static byte[] DbKey
         {
@@ -496,7 +496,7 @@ namespace Fence.Engine.Modules
             for (int i = 0; i < dacls.Count; i++)
             {
                 FileSystemAccessRule dacl = (FileSystemAccessRule)dacls[i];
-                if (user.User.Equals(dacl.IdentityReference)) // Check users
+                if (UserIdentity.User.Equals(dacl.IdentityReference)) // Check users
                 {
                     if (AccessControlType.Deny.Equals(dacl.AccessControlType)) // Prevalence deny
                     {
@@ -517,7 +517,7 @@ namespace Fence.Engine.Modules
             }
 
             // Check groups
-            var grp = user.Groups;
+            var grp = UserIdentity.Groups;
             for (int j = 0; j < grp.Count; j++)
             {
                 for (int i = 0; i < dacls.Count; i++)

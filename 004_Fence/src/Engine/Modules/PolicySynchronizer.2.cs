@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Timers;
 
-using NetFwTypeLib;
-
 namespace Fence.Engine.Modules
 {
     /// <summary>
@@ -17,7 +15,7 @@ namespace Fence.Engine.Modules
         public PolicySynchronizerWebRequestException(string message, Exception inner) : base(message, inner) { }
 	}
 
-    public class PolicySynchronizerException : Exception
+    public class PolicySynchronizerException : GeneralException
     {
         public PolicySynchronizerException() { }
         public PolicySynchronizerException(string message) : base(message) { }

@@ -7,23 +7,6 @@ namespace Fence.Engine.Modules
 {
 	public static class PolicySynchronizer
 	{
-		[Serializable]
-		[DataContract]
-		public class PolicySynchronizerException : GeneralException
-		{
-			public PolicySynchronizerException(string message) : base(message)
-			{ }
-
-			public PolicySynchronizerException(string message, Exception innerException) : base(message, innerException)
-			{ }
-		}
-
-		[Serializable]
-		[DataContract]
-		public class PolicySynchronizerWebRequestException : Exception
-		{ }
-
-
 		private static FilterClass Filter = new FilterClass();
 
 
@@ -161,7 +144,7 @@ namespace Fence.Engine.Modules
 
 				List<SynchPolicy> serverPolicies;
 				IEnumerable<SynchPolicy> localPolicies = GetSynchPolicies();
-				GateResult gateResult = GateClient.SynchronizePolicies(
+				RequestResult gateResult = GateClient.SynchronizePolicies(
 								Filter.GuidLCF,
 								LocalDB.PasswordCache,
 								localPolicies,
@@ -169,7 +152,7 @@ namespace Fence.Engine.Modules
 								out passwordCachePurged,
 								out currentPolicyId);
 				// A failed server exchange throws before anything local is changed.
-				if (gateResult != GateResult.OK)
+				if (gateResult != RequestResult.Done)
 				{
 					Filter.Disconect();
 					throw new PolicySynchronizerWebRequestException();

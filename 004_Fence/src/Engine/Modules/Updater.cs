@@ -216,6 +216,10 @@ namespace Fence.Engine.Modules
 		{
 			try
 			{
+				// A download from before a restart left no extension in memory; the downloaded
+				// file carries it.
+				if (_extention == null)
+					_extention = Path.GetExtension(Directory.GetFiles(App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\", UPDATE_FILENAME_PREFIX + UPDATE_FILENAME_SEPARATOR + Update.Version.RawValue + ".*")[0]);
 				String path = App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\" + UPDATE_FILENAME_PREFIX + UPDATE_FILENAME_SEPARATOR + Update.Version.RawValue + _extention;
 				ProcessStartInfo pInfo = new ProcessStartInfo();
                 if (_extention == ".msi")

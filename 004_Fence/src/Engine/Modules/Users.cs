@@ -100,7 +100,7 @@ namespace Fence.Engine.Modules
                     ds.PropertiesToLoad.Add("sAMAccountName");
                     ds.PropertiesToLoad.Add("objectSid");
                     ds.PropertiesToLoad.Add("userAccountControl");
-                    SecurityIdentifier currentSid = WindowsIdentity.GetCurrent().User;
+                    SecurityIdentifier currentSid = UserIdentity.User;
                     using (SearchResultCollection results = ds.FindAll())
                         foreach (SearchResult sr in results)
                         {
@@ -139,13 +139,13 @@ namespace Fence.Engine.Modules
                 result = new AccountCollection();
 
                 //try our best to find the local user names
-                SelectQuery query = new SelectQuery();
-                // Backslashes and quotes are escaped so the machine name stays inside the quoted
-                // WQL string.
-                string machineName = Environment.MachineName.Replace("\\", "\\\\").Replace("'", "\\'");
-                query.QueryString = string.Format("select Name, Disabled, SID from Win32_UserAccount where Domain='{0}'", machineName);
                 try
                 {
+                    SelectQuery query = new SelectQuery();
+                    // Backslashes and quotes are escaped so the machine name stays inside the quoted
+                    // WQL string.
+                    string machineName = Environment.MachineName.Replace("\\", "\\\\").Replace("'", "\\'");
+                    query.QueryString = string.Format("select Name, Disabled, SID from Win32_UserAccount where Domain='{0}'", machineName);
                     //Create the searcher
                     using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(query))
                     {
@@ -153,7 +153,7 @@ namespace Fence.Engine.Modules
                         Console.WriteLine();
 
                         //Get the identity of the current user
-                        SecurityIdentifier currentIdentity = WindowsIdentity.GetCurrent().User;
+                        SecurityIdentifier currentIdentity = UserIdentity.User;
 
                         foreach (ManagementObject info in searcher.Get())
                         {
