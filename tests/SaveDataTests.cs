@@ -11,19 +11,12 @@ namespace Tests
 	/// drarovia_s.exe applies a policy's system constraints in its own process; they are read back here, in
 	/// another process, as Fence reads them.
 	/// </summary>
-	public class SaveDataTests : IClassFixture<Store>
+	public class SaveDataTests
 	{
-		readonly Store _store;
-
-		public SaveDataTests(Store store)
-		{
-			_store = store;
-		}
-
 		[Fact]
 		public void WritesTogglesAndDevicesThatAnotherProcessReadsBack()
 		{
-			Guid policy = Store.Manager().PolicyDefault;
+			Guid policy = TestEnvironment.Manager().PolicyDefault;
 			string xml = "<Parameters><PolicyId>" + policy + "</PolicyId>"
 				+ "<Devices><Device access=\"2\">USB</Device><Device access=\"1\">CD-ROM</Device></Devices>"
 				+ "<TaskMng disable=\"True\"/><Regedit disable=\"False\"/><RunProgram disable=\"True\"/>"
@@ -52,8 +45,8 @@ namespace Tests
 		[Fact]
 		public void WithoutAnArgumentItTouchesNothing()
 		{
-			string file = Path.Combine(_store.Folder, "store.xml");
-			Store.Manager();
+			string file = Path.Combine(TestEnvironment.Folder, "store.xml");
+			TestEnvironment.Manager();
 			DateTime before = File.GetLastWriteTimeUtc(file);
 			string content = File.ReadAllText(file);
 

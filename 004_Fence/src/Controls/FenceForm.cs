@@ -42,8 +42,6 @@ namespace Fence.Controls
             bClose.TabStop = false;
             bClose.Cursor = Cursors.Hand;
             bClose.Size = new Size(22, 22);
-            bClose.Location = new Point(ClientSize.Width - bClose.Width - 4, 4);
-            bClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             bClose.StateCommon.Back.Color1 = Color.White;
             bClose.StateCommon.Border.Color1 = Color.Gray;
             bClose.StateCommon.Content.ShortText.Color1 = Color.DimGray;
@@ -68,6 +66,13 @@ namespace Fence.Controls
         protected virtual void tStart_Tick(object sender, EventArgs e)
         {
             tStart.Stop();
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            // The close button keeps to the top right corner whatever size the form is given.
+            bClose.Location = new Point(ClientSize.Width - bClose.Width - 4, 4);
+            base.OnLayout(levent);
         }
 
         private void bClose_Click(object sender, EventArgs e)
