@@ -2,6 +2,7 @@
 // Objects with setters keep only their id and go to the store on every call.
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 
 namespace FilteringCLI
 {
@@ -192,6 +193,11 @@ namespace FilteringCLI
 
 	internal class Policy : IPolicy
 	{
+		/// <summary>
+		/// The code of a call on an object whose server side is gone (RPC_E_DISCONNECTED).
+		/// </summary>
+		private const int RPC_E_DISCONNECTED = unchecked((int)0x80010108);
+
 		private readonly Guid _id;
 
 		public Policy(Guid id)
@@ -199,24 +205,36 @@ namespace FilteringCLI
 			_id = id;
 		}
 
+		/// <summary>
+		/// A policy object outlives the removal of its policy; it then answers as a disconnected
+		/// object, not as a call with a wrong argument.
+		/// </summary>
+		private PolicyData Own(StoreData d)
+		{
+			PolicyData policy = d.Policies.Find((PolicyData p) => p.Id == _id);
+			if (policy == null)
+				throw new COMException("The policy object is disconnected: " + _id, RPC_E_DISCONNECTED);
+			return policy;
+		}
+
 		private T Read<T>(Func<StoreData, PolicyData, T> read)
 		{
-			return Store.Read((StoreData d) => read(d, Store.FindPolicy(d, _id)));
+			return Store.Read((StoreData d) => read(d, Own(d)));
 		}
 
 		private T Read<T>(Func<PolicyData, T> read)
 		{
-			return Store.Read((StoreData d) => read(Store.FindPolicy(d, _id)));
+			return Store.Read((StoreData d) => read(Own(d)));
 		}
 
 		private void Change(Action<StoreData, PolicyData> change)
 		{
-			Store.Change((StoreData d) => change(d, Store.FindPolicy(d, _id)));
+			Store.Change((StoreData d) => change(d, Own(d)));
 		}
 
 		private void Change(Action<PolicyData> change)
 		{
-			Store.Change((StoreData d) => change(Store.FindPolicy(d, _id)));
+			Store.Change((StoreData d) => change(Own(d)));
 		}
 
 		/// <summary>

@@ -234,14 +234,7 @@ namespace Fence.Controls
                 return;
             }
 
-            // SetSelectedPolicyForGroup marks the group changed; a group the filter does not have
-            // yet must stay new, so that saving creates it (with this policy).
-            DbObjectEditStatus status = group.Status;
             AppData.SetSelectedPolicyForGroup(group);
-            if (status == DbObjectEditStatus.New)
-            {
-                group.Status = status;
-            }
 
             BindData(group);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Fence.Pages
@@ -13,6 +14,11 @@ namespace Fence.Pages
         /// Gap in pixels between the message and the button, and below the button.
         /// </summary>
         private const int BUTTON_MARGIN = 12;
+
+        /// <summary>
+        /// Set each time the popup closes: Main waits on it before it shows the next server message.
+        /// </summary>
+        private readonly EventWaitHandle _closedEvent = new EventWaitHandle(false, EventResetMode.AutoReset, @"Local\84AFCA7D-92B5-48cb-A5FC-024D2521FE83");
 
         /// <summary>
         /// Заголовок сообщения
@@ -45,6 +51,14 @@ namespace Fence.Pages
         public PopupMessageForm()
         {
             InitializeComponent();
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+
+            if (!Visible)
+                _closedEvent.Set();
         }
     }
 }

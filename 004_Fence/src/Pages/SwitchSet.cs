@@ -40,6 +40,9 @@ namespace Fence.Pages {
         public SwitchSet(bool isEditMode) {
             this._isEditMode = isEditMode;
             this.InitializeComponent();
+            // A DialogResult on bOK (it is the CancelButton) makes Mono raise FormClosing before
+            // bOK_Click sets the commit flag; without it bOK_Click closes the form itself.
+            this.bOK.DialogResult = DialogResult.None;
 
             this.cbEditMode.Checked = this._isEditMode;
             // The handler is attached after Checked is set, so the initial value does not trigger

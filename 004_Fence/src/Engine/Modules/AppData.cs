@@ -2283,7 +2283,9 @@ namespace Fence.Engine.Modules
         public static void SetSelectedPolicyForGroup(GroupInfo group)
         {
             group.CurrentPolicy = SelectedPolicy;
-            group.Status = DbObjectEditStatus.Changed;
+            // A new group stays new: saving creates it, with this policy.
+            if (group.Status != DbObjectEditStatus.New)
+                group.Status = DbObjectEditStatus.Changed;
             UserPoliciesChanged = true;
 
             if (GroupPolicyChanged != null)

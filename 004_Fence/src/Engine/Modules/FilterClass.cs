@@ -1213,7 +1213,9 @@ namespace Fence.Engine.Modules
 				// true. The helper is started without waiting, so this method returns before the
 				// changes are applied.
 				startInfo.Verb = "runas";
-				startInfo.FileName = Application.StartupPath + "\\drarovia_s.exe";
+				// The system's own separator: under Mono a backslash stays in the path, and the helper
+				// then looks for its assemblies in the folder above its own.
+				startInfo.FileName = System.IO.Path.Combine(Application.StartupPath, "drarovia_s.exe");
 				startInfo.UseShellExecute = true;
 				// The XML is URL-encoded and wrapped in quotes, so it travels as a single
 				// command-line argument with no raw quotes or spaces.

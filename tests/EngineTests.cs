@@ -1,0 +1,333 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Xml;
+using Fence.Engine.Entities;
+using Fence.Engine.Modules;
+using Microsoft.Win32;
+using Tests.Helpers;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The rules and error paths that Fence's jobs rest on: LocalDB's file, the update state, and
+	/// the policy synchroniser against the gate server's stand-in.
+	/// </summary>
+	[Collection("Fence")]
+	public class EngineTests
+	{
+		readonly FenceFixture _fence;
+
+		public EngineTests(FenceFixture fence)
+		{
+			_fence = fence;
+		}
+
+		#region LocalDB
+
+		[Fact]
+		public void LocalDBKeepsAPropertyInAnEncryptedFileAcrossSaveAndInit()
+		{
+			string before = LocalDB.NameInstallation;
+			string value = "Установка " + Guid.NewGuid();
+			try
+			{
+				LocalDB.NameInstallation = value;
+				LocalDB.Save();
+
+				byte[] file = File.ReadAllBytes(LocalDB.PathDB);
+				Assert.DoesNotContain("NameInstallation", Encoding.UTF8.GetString(file));
+				Assert.ThrowsAny<XmlException>(() => new XmlDocument().Load(new MemoryStream(file)));
+
+				LocalDB.Init();
+				Assert.Equal(value, LocalDB.NameInstallation);
+				// A seed row the installer wrote.
+				Assert.Equal(_fence.GateAddress, LocalDB.ServerHost);
+			}
+			finally
+			{
+				LocalDB.NameInstallation = before;
+				LocalDB.Save();
+			}
+		}
+
+		[Theory]
+		[InlineData(UpdateState.Downloading, false, UpdateState.Cancelled)]
+		[InlineData(UpdateState.NotFound, true, UpdateState.Cancelled)]
+		[InlineData(UpdateState.NotFound, false, UpdateState.NotFound)]
+		public void InitCancelsAnUnfinishedDownloadAndAMissingCriticalUpdate(UpdateState state, bool critical, UpdateState expected)
+		{
+			UpdateInfo before = LocalDB.CurrentUpdate;
+			UpdateState beforeState = LocalDB.UpdateState;
+			try
+			{
+				LocalDB.SetUpdateInfo(new UpdateInfo((ClientVersion)5, critical, "http://127.0.0.1/update"), state);
+
+				LocalDB.Init();
+
+				Assert.Equal(expected, LocalDB.UpdateState);
+				Assert.Equal(expected == state ? "http://127.0.0.1/update" : "", LocalDB.CurrentUpdate.DownloadLink);
+			}
+			finally
+			{
+				LocalDB.SetUpdateInfo(before, beforeState);
+			}
+		}
+
+		#endregion
+
+		#region PolicySynchronizer
+
+		[Fact]
+		public void TheRequestTellsNewChangedDeletedAndUnchangedPoliciesApart()
+		{
+			FilterClass filter = AppData.GetFilter();
+			Policy changed = new Policy(Guid.NewGuid(), "Изменённый", false);
+			Policy deleted = new Policy(Guid.NewGuid(), "Удалённый", false);
+			Policy added = new Policy(Guid.NewGuid(), "Новый", false);
+			using (RecordingGate gate = new RecordingGate(_fence.GateAddress))
+			using (new OtherInstall(gate.Address))
+			{
+				try
+				{
+					AppData.AddPolicy(changed);
+					AppData.AddPolicy(deleted);
+					PolicySynchronizer.Synchronize();
+					Guid unchanged = AppData.DefaultPolicy.Id;
+
+					filter.SetBlockPageText(changed.Id, "Изменено");
+					AppData.RemovePolicy(deleted);
+					AppData.AddPolicy(added);
+					PolicySynchronizer.Synchronize();
+
+					XmlElement profiles = (XmlElement)gate.LastRequest.SelectSingleNode("/request/profiles");
+					Assert.Equal("", profiles.GetAttribute("currentChanged"));
+					// New and Changed carry only the settings, Deleted only the id, an unchanged one
+					// its id and the hash of its settings; the default policy is marked current.
+					XmlElement element = Profile(profiles, "settings", Settings(added.Id));
+					Assert.Equal("1", element.GetAttribute("action"));
+					Assert.False(element.HasAttribute("clientId"));
+					element = Profile(profiles, "settings", Settings(changed.Id));
+					Assert.Equal("2", element.GetAttribute("action"));
+					element = Profile(profiles, "clientId", deleted.Id.ToString());
+					Assert.Equal("3", element.GetAttribute("action"));
+					Assert.False(element.HasAttribute("settings"));
+					element = Profile(profiles, "clientId", unchanged.ToString());
+					Assert.Equal("0", element.GetAttribute("action"));
+					Assert.Equal(Convert.ToBase64String(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(Settings(unchanged)))), element.GetAttribute("hash"));
+					Assert.Equal("1", element.GetAttribute("current"));
+				}
+				finally
+				{
+					// The server forgets the test's policies.
+					foreach (Policy policy in new[] { changed, deleted, added })
+						if (AppData.Policies.Contains(policy))
+							AppData.RemovePolicy(AppData.Policies[AppData.Policies.IndexOf(policy)]);
+					PolicySynchronizer.Synchronize();
+				}
+			}
+		}
+
+		[Fact]
+		public void APolicyKeptByTheServerComesBackAsTheDefaultAfterItWasRemovedHere()
+		{
+			Policy main = AppData.DefaultPolicy;
+			Policy kept = new Policy(Guid.NewGuid(), "С сервера", false);
+			PolicySynchronizer.Synchronize();
+			try
+			{
+				// A second LocalDB of the same filter (a reinstalled client) saves a policy as its
+				// default and then loses it.
+				using (new OtherInstall(_fence.GateAddress))
+				{
+					AppData.AddPolicy(kept);
+					AppData.DefaultPolicy = kept;
+					PolicySynchronizer.Synchronize();
+					AppData.DefaultPolicy = main;
+					AppData.RemovePolicy(kept);
+				}
+				Assert.DoesNotContain(AppData.Policies, p => p.Id == kept.Id);
+
+				PolicySynchronizer.Synchronize();
+
+				Assert.Equal("С сервера", AppData.Policies[AppData.Policies.IndexOf(kept)].OriginalName);
+				Assert.Equal(kept.Id, AppData.DefaultPolicy.Id);
+				Assert.Equal(kept.Id, LocalDB.SynchronizedDefaultPolicy);
+				Assert.True(LocalDB.GetSynchronizedPolicies().ContainsKey(kept.Id));
+			}
+			finally
+			{
+				// Back as it was, the server too.
+				AppData.DefaultPolicy = AppData.Policies[AppData.Policies.IndexOf(main)];
+				if (AppData.Policies.Contains(kept))
+					AppData.RemovePolicy(AppData.Policies[AppData.Policies.IndexOf(kept)]);
+				PolicySynchronizer.Synchronize();
+			}
+		}
+
+		/// <summary>
+		/// The gate server's stand-in never answers with a deleted policy, so this branch of applying
+		/// a reply is reached through the synchroniser's private method.
+		/// </summary>
+		[Fact]
+		public void APolicyTheReplyDeletesIsRemovedAndNoLongerSynchronized()
+		{
+			Policy gone = new Policy(Guid.NewGuid(), "Удалён сервером", false);
+			AppData.AddPolicy(gone);
+			MethodInfo apply = typeof(PolicySynchronizer).GetMethod("SetSynchPolicies", BindingFlags.NonPublic | BindingFlags.Static);
+
+			apply.Invoke(null, new object[] { new[] { SynchPolicy.CreateDeletedPolicy(gone.Id) }, null });
+
+			Assert.DoesNotContain(AppData.GetFilter().GetPolicies(), p => p.Id == gone.Id);
+			Assert.DoesNotContain(AppData.Policies, p => p.Id == gone.Id);
+			Assert.False(LocalDB.GetSynchronizedPolicies().ContainsKey(gone.Id));
+		}
+
+		[Fact]
+		public void WithoutTheServerSynchronizeThrowsTheExceptionRegisterCatches()
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int closed = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+
+			using (new OtherInstall("http://127.0.0.1:" + closed + "/"))
+			{
+				Assert.Throws<PolicySynchronizerWebRequestException>(() => PolicySynchronizer.Synchronize());
+				Assert.Equal("", LocalDB.TimeLastSync);
+			}
+		}
+
+		/// <summary>
+		/// The profile element whose attribute has the value; for settings, the value is the
+		/// policy's exported text, which the attribute carries gzipped and in base64.
+		/// </summary>
+		static XmlElement Profile(XmlElement profiles, string attribute, string value)
+		{
+			foreach (XmlElement profile in profiles.SelectNodes("profile"))
+			{
+				string text = profile.GetAttribute(attribute);
+				if (attribute == "settings" && text.Length > 0)
+				{
+					using (var gzip = new GZipStream(new MemoryStream(Convert.FromBase64String(text)), CompressionMode.Decompress))
+					using (var reader = new StreamReader(gzip, Encoding.UTF8))
+						text = reader.ReadToEnd();
+				}
+				if (text == value)
+					return profile;
+			}
+			throw new Xunit.Sdk.XunitException("No profile with this " + attribute);
+		}
+
+		/// <summary>A policy's settings as the filter exports them, without surrounding white space.</summary>
+		static string Settings(Guid policy)
+		{
+			return AppData.GetFilter().ExportPolicySettings(policy).Trim(' ', '\n', '\r', '\t');
+		}
+
+		#endregion
+
+		#region Helpers
+
+		/// <summary>
+		/// LocalDB as the installer leaves it in a folder of its own, with another server address; on
+		/// dispose the registry names the first data file again and LocalDB reads it.
+		/// </summary>
+		sealed class OtherInstall : IDisposable
+		{
+			const string Key = @"HKEY_LOCAL_MACHINE\SOFTWARE\IXSAVAN\DraroviaPro2";
+			readonly object _db = Registry.GetValue(Key, "DB", null);
+
+			public OtherInstall(string serverHost)
+			{
+				LocalDB.Save();
+				string folder = Path.Combine(TestEnvironment.Folder, "install-" + Guid.NewGuid().ToString("N"));
+				Assert.Equal(0, Run.Process("bash", String.Format("\"{0}\" \"{1}\" {2}",
+					Path.Combine(TestEnvironment.Root, "install.sh"), folder, serverHost)));
+				// The installer's registry write, seen by this process's registry too.
+				Registry.SetValue(Key, "DB", Path.Combine(folder, "DraroVia.dat"));
+				LocalDB.Init();
+			}
+
+			public void Dispose()
+			{
+				Registry.SetValue(Key, "DB", _db);
+				LocalDB.Init();
+			}
+		}
+
+		/// <summary>
+		/// Passes requests on to the gate server's stand-in and keeps the last Synchronize request.
+		/// </summary>
+		sealed class RecordingGate : IDisposable
+		{
+			readonly HttpListener _listener = new HttpListener();
+			readonly string _gate;
+			public readonly string Address;
+			public XmlDocument LastRequest;
+
+			public RecordingGate(string gate)
+			{
+				_gate = gate;
+				var probe = new TcpListener(IPAddress.Loopback, 0);
+				probe.Start();
+				Address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+				probe.Stop();
+				_listener.Prefixes.Add(Address);
+				_listener.Start();
+				new Thread(Serve) { IsBackground = true }.Start();
+			}
+
+			void Serve()
+			{
+				while (true)
+				{
+					HttpListenerContext context;
+					try
+					{
+						context = _listener.GetContext();
+					}
+					catch (Exception)
+					{
+						// Closed.
+						return;
+					}
+					try
+					{
+						string msg = HttpUtility.ParseQueryString(context.Request.Url.Query)["msg"];
+						if (msg != null)
+						{
+							LastRequest = new XmlDocument();
+							LastRequest.LoadXml(msg.TrimStart('\uFEFF'));
+						}
+						byte[] reply;
+						using (var client = new WebClient())
+							reply = client.DownloadData(_gate + context.Request.RawUrl.Substring(1));
+						context.Response.OutputStream.Write(reply, 0, reply.Length);
+					}
+					catch (Exception)
+					{
+						// The client sees a failed request.
+						context.Response.StatusCode = 502;
+					}
+					context.Response.Close();
+				}
+			}
+
+			public void Dispose()
+			{
+				_listener.Close();
+			}
+		}
+
+		#endregion
+	}
+}
