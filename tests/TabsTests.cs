@@ -46,19 +46,9 @@ namespace Tests
 				App.MainForm = new Main();
 			}
 			App.MainForm.Show();
-			Click(App.MainForm, button);
+			Ui.Press(App.MainForm, button);
 			FenceFixture.DoEvents();
-			return Find(App.MainForm, tab);
-		}
-
-		static Control Find(Control parent, string name)
-		{
-			return parent.Controls.Find(name, true)[0];
-		}
-
-		static void Click(Control parent, string name)
-		{
-			((Button)Find(parent, name)).PerformClick();
+			return Ui.Get<Control>(App.MainForm, tab);
 		}
 
 		/// <summary>
@@ -73,50 +63,6 @@ namespace Tests
 			control.WindowTarget.OnMessage(ref up);
 		}
 
-		static IEnumerable<Control> All(Control parent)
-		{
-			foreach (Control control in parent.Controls)
-			{
-				yield return control;
-				foreach (Control kid in All(control))
-				{
-					yield return kid;
-				}
-			}
-		}
-
-		/// <summary>
-		/// Runs act; the first modal window shown meanwhile gets the answer. A window the answer fails on
-		/// is closed, and the test fails.
-		/// </summary>
-		static void Answering(Action<Form> answer, Action act)
-		{
-			Exception fault = null;
-			using (var timer = new Timer { Interval = 50 })
-			{
-				timer.Tick += delegate
-				{
-					Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-					if (form != null)
-					{
-						timer.Stop();
-						try
-						{
-							answer(form);
-						}
-						catch (Exception ex)
-						{
-							fault = ex;
-							form.Close();
-						}
-					}
-				};
-				timer.Start();
-				act();
-			}
-			Assert.Null(fault);
-		}
-
 		/// <summary>
 		/// Types the path into Mono's file dialog and accepts it.
 		/// </summary>
@@ -124,7 +70,7 @@ namespace Tests
 		{
 			return form =>
 			{
-				All(form).OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+				Ui.All<ComboBox>(form).First(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
 				((IButtonControl)form.AcceptButton).PerformClick();
 			};
 		}
@@ -134,7 +80,7 @@ namespace Tests
 		/// </summary>
 		static void Save()
 		{
-			Answering(form => Click(form, "bYes"), () => App.MainForm.Close());
+			Ui.Run(() => App.MainForm.Close(), Ui.Press("bYes"));
 		}
 
 		static void Select(Control grid, string text)
@@ -168,12 +114,12 @@ namespace Tests
 
 			Control tab = Open("cbFilter", "FilterTab");
 			// The rows stand in the order of the roots: the fifth is the casinos.
-			Click(Find(tab, "pCategories").Controls[4], casino ? "bOff" : "bOn");
-			Click(tab, "cbSchedule");
-			ClickAt(Find(Find(tab, "sttSimple"), "pContent"), 137, 109);
-			((ComboBox)Find(tab, "cbDynamicLevel")).SelectedIndex = (level + 1) % 4;
-			Click(Find(tab, "fsBlockUncategorized"), uncategorized ? "bOff" : "bOn");
-			Click(Find(tab, "fsAllowPostQuery"), post ? "bOff" : "bOn");
+			Ui.Press(Ui.Get<Control>(tab, "pCategories").Controls[4], casino ? "bOff" : "bOn");
+			Ui.Press(tab, "cbSchedule");
+			ClickAt(Ui.Get<Control>(Ui.Get<Control>(tab, "sttSimple"), "pContent"), 137, 109);
+			((ComboBox)Ui.Get<Control>(tab, "cbDynamicLevel")).SelectedIndex = (level + 1) % 4;
+			Ui.Press(Ui.Get<Control>(tab, "fsBlockUncategorized"), uncategorized ? "bOff" : "bOn");
+			Ui.Press(Ui.Get<Control>(tab, "fsAllowPostQuery"), post ? "bOff" : "bOn");
 			Save();
 
 			FilterClass after = Fresh();
@@ -189,16 +135,16 @@ namespace Tests
 		{
 			DateTime until = DateTime.Now.AddDays(2);
 			Control tab = Open("cbHosts", "HostsTab");
-			Find(tab, "tbHost").Text = "http://Black.Example/page";
-			Click(tab, "bAddBlack");
-			Find(tab, "tbHost").Text = "gone.example";
-			Click(tab, "bAddBlack");
-			((CheckBox)Find(tab, "cbLimited")).Checked = true;
-			((DateTimePicker)Find(tab, "dtpToDate")).Value = until;
-			Find(tab, "tbHost").Text = "white.example";
-			Click(tab, "bAddWhite");
-			Select(Find(tab, "gvBlack"), "gone.example");
-			Click(tab, "bRemoveBlack");
+			Ui.Get<Control>(tab, "tbHost").Text = "http://Black.Example/page";
+			Ui.Press(tab, "bAddBlack");
+			Ui.Get<Control>(tab, "tbHost").Text = "gone.example";
+			Ui.Press(tab, "bAddBlack");
+			((CheckBox)Ui.Get<Control>(tab, "cbLimited")).Checked = true;
+			((DateTimePicker)Ui.Get<Control>(tab, "dtpToDate")).Value = until;
+			Ui.Get<Control>(tab, "tbHost").Text = "white.example";
+			Ui.Press(tab, "bAddWhite");
+			Select(Ui.Get<Control>(tab, "gvBlack"), "gone.example");
+			Ui.Press(tab, "bRemoveBlack");
 			Save();
 
 			FilterClass after = Fresh();
@@ -215,43 +161,43 @@ namespace Tests
 		{
 			string file = Path.Combine(TestEnvironment.Folder, "lists-" + Guid.NewGuid().ToString("N"));
 			Control tab = Open("cbHosts", "HostsTab");
-			Find(tab, "tbHost").Text = "kept.example";
-			Click(tab, "bAddBlack");
-			Answering(FileName(file), () => Click(tab, "bExport"));
+			Ui.Get<Control>(tab, "tbHost").Text = "kept.example";
+			Ui.Press(tab, "bAddBlack");
+			Ui.Run(() => Ui.Press(tab, "bExport"), FileName(file));
 			Assert.True(File.Exists(file));
-			Select(Find(tab, "gvBlack"), "kept.example");
-			Click(tab, "bRemoveBlack");
+			Select(Ui.Get<Control>(tab, "gvBlack"), "kept.example");
+			Ui.Press(tab, "bRemoveBlack");
 			Save();
 			Assert.DoesNotContain(Fresh().GetBlackList(_policy).AllHosts, item => item.Host == "kept.example");
 
 			tab = Open("cbHosts", "HostsTab");
-			Answering(FileName(file), () => Click(tab, "bImport"));
+			Ui.Run(() => Ui.Press(tab, "bImport"), FileName(file));
 
 			Assert.Contains(Fresh().GetBlackList(_policy).AllHosts, item => item.Host == "kept.example");
-			Assert.Contains(((DataGridView)Find(tab, "gvBlack")).Rows.Cast<DataGridViewRow>(), row => (string)row.Cells[0].Value == "kept.example");
+			Assert.Contains(((DataGridView)Ui.Get<Control>(tab, "gvBlack")).Rows.Cast<DataGridViewRow>(), row => (string)row.Cells[0].Value == "kept.example");
 		}
 
 		[Fact]
 		public void UsersTabCreatesAGroupWithTheSelectedPolicyRenamesAndDeletesIt()
 		{
 			Control tab = Open("cbUsers", "UsersTab");
-			Find(tab, "tbGroup").Text = "Класс 5А";
-			Click(tab, "bCreate");
-			Click(tab, "bSetPolicy");
+			Ui.Get<Control>(tab, "tbGroup").Text = "Класс 5А";
+			Ui.Press(tab, "bCreate");
+			Ui.Press(tab, "bSetPolicy");
 			Save();
 			GroupInfo group = Fresh().GetGroups().Single(g => g.Name == "Класс 5А");
 			Assert.Equal(_policy, group.CurrentPolicy.Id);
 
 			tab = Open("cbUsers", "UsersTab");
-			Select(Find(tab, "gvGroups"), "Класс 5А");
-			Find(tab, "tbGroup").Text = "Класс 6А";
-			Click(tab, "bRename");
+			Select(Ui.Get<Control>(tab, "gvGroups"), "Класс 5А");
+			Ui.Get<Control>(tab, "tbGroup").Text = "Класс 6А";
+			Ui.Press(tab, "bRename");
 			Save();
 			Assert.Equal("Класс 6А", Fresh().GetGroups().Single(g => g.Id == group.Id).Name);
 
 			tab = Open("cbUsers", "UsersTab");
-			Select(Find(tab, "gvGroups"), "Класс 6А");
-			Answering(form => Click(form, "bYes"), () => Click(tab, "bDelete"));
+			Select(Ui.Get<Control>(tab, "gvGroups"), "Класс 6А");
+			Ui.Run(() => Ui.Press(tab, "bDelete"), Ui.Press("bYes"));
 			Save();
 			Assert.DoesNotContain(Fresh().GetGroups(), g => g.Id == group.Id);
 		}
@@ -265,12 +211,12 @@ namespace Tests
 		{
 			bool taskManager = Fresh().GetBlockTaskManager(_policy);
 			Control tab = Open("cbSystem", "SystemConstraintsTab");
-			Click(Find(tab, "pTools").Controls[0], taskManager ? "bOff" : "bOn");
-			Find(tab, "tbDevice").Text = "Сканер";
-			((ComboBox)Find(tab, "cbAccess")).SelectedIndex = (int)FilteringCLI.DevicesAccess.ReadOnly;
-			Click(tab, "bAddDevice");
-			Find(tab, "tbProcess").Text = "game.exe";
-			Click(tab, "bAddProcess");
+			Ui.Press(Ui.Get<Control>(tab, "pTools").Controls[0], taskManager ? "bOff" : "bOn");
+			Ui.Get<Control>(tab, "tbDevice").Text = "Сканер";
+			((ComboBox)Ui.Get<Control>(tab, "cbAccess")).SelectedIndex = (int)FilteringCLI.DevicesAccess.ReadOnly;
+			Ui.Press(tab, "bAddDevice");
+			Ui.Get<Control>(tab, "tbProcess").Text = "game.exe";
+			Ui.Press(tab, "bAddProcess");
 			Save();
 
 			// It writes the devices after the switches.
