@@ -22,6 +22,7 @@ namespace Tests
 	{
 		readonly Guid _policy = AppData.SelectedPolicy.Id;
 		readonly string _saved;
+		readonly MainWindow _window = new MainWindow();
 
 		public TabsTests()
 		{
@@ -32,19 +33,16 @@ namespace Tests
 
 		public void Dispose()
 		{
+			_window.Dispose();
 			TestEnvironment.Manager().ImportPolicyFromString(_saved, true);
 			AppData.ClearPolicyCache();
 		}
 
 		/// <summary>
-		/// Shows Main (one for the process, as the program has) and clicks a button of its tab bar.
+		/// Shows the test's Main and clicks a button of its tab bar.
 		/// </summary>
 		static Control Open(string button, string tab)
 		{
-			if (App.MainForm == null || App.MainForm.IsDisposed)
-			{
-				App.MainForm = new Main();
-			}
 			App.MainForm.Show();
 			Ui.Press(App.MainForm, button);
 			FenceFixture.DoEvents();

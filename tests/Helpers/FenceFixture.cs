@@ -66,6 +66,11 @@ namespace Tests.Helpers
 
 		public void Dispose()
 		{
+			// Main's tray icon is taken down while the display is still there, not by a finalizer at unload.
+			if (Fence.App.MainForm != null)
+			{
+				Fence.App.MainForm.Dispose();
+			}
 			try { _gate.Kill(); } catch (InvalidOperationException) { }
 		}
 	}

@@ -502,8 +502,6 @@ namespace Fence.Controls
                             HeaderText = Resources.S900900,
                             Width = 200,
                             ValueType = typeof (string),
-                            TrackVisitedState = false,
-                            LinkColor = Color.RoyalBlue,
                             SortMode = DataGridViewColumnSortMode.Automatic
                         };
 
@@ -527,7 +525,6 @@ namespace Fence.Controls
                             HeaderText = Resources.S900903,
                             Width = 100,
                             ValueType = typeof (string),
-                            VisitedLinkColor = Color.Silver,
                             SortMode = DataGridViewColumnSortMode.NotSortable
                         };
 
@@ -549,6 +546,10 @@ namespace Fence.Controls
                                 actionColumn,
                                 categoryColumn
                             });
+                        // Mono's link columns take their link settings only once they are in a grid.
+                        hostColumn.TrackVisitedState = false;
+                        hostColumn.LinkColor = Color.RoyalBlue;
+                        actionColumn.VisitedLinkColor = Color.Silver;
                         JournalFilter filter = GetFilter();
 
                         // An inverted range shows a warning and returns before the traffic plot is
@@ -632,8 +633,6 @@ namespace Fence.Controls
                             HeaderText = Resources.S900900,
                             Width = 466,
                             ValueType = typeof (string),
-                            TrackVisitedState = false,
-                            LinkColor = Color.RoyalBlue,
                             SortMode = DataGridViewColumnSortMode.Automatic
                         };
 
@@ -653,6 +652,8 @@ namespace Fence.Controls
                                                                               };
 
                         gv.Columns.AddRange(new DataGridViewColumn[] { hostColumn, countColumn, categoryColumn });
+                        hostColumn.TrackVisitedState = false;
+                        hostColumn.LinkColor = Color.RoyalBlue;
 
                         JournalFilter filter = GetFilter();
 
