@@ -26,8 +26,7 @@ namespace Fence.Engine.Entities
 
         public static UpdateInfo Empty
         {
-            // A new instance is made on each access. The 0 passed as the version assumes
-            // ClientVersion accepts an integer.
+            // A new instance is made on each access.
             get { return new UpdateInfo((ClientVersion)0, false, string.Empty); }
         }
 
