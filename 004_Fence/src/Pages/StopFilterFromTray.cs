@@ -34,21 +34,8 @@ namespace Fence.Pages
 
         private void bStop_Click(object sender, EventArgs e)
         {
-            bool passwordValid;
-            Cursor = Cursors.WaitCursor;
-            bool passwordChecked = AppData.CheckPassword(tPassword.Text, out passwordValid);
-            Cursor = Cursors.Default;
-
-            // A check that could not be made has already told the user why.
-            if (!passwordChecked)
+            if (!CheckPassword(tPassword))
             {
-                return;
-            }
-
-            if (!passwordValid)
-            {
-                MessageForm.Show("Неверный пароль.", Text, MessageFormIcon.Warning, MessageFormButtons.OK);
-                tPassword.SelectAll();
                 return;
             }
 

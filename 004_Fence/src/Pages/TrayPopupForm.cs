@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Fence.Controls;
+using Fence.Engine.Modules;
 
 namespace Fence.Pages
 {
@@ -76,6 +77,26 @@ namespace Fence.Pages
                     Top = bar.Top - Height - TRAY_MARGIN;
                     break;
             }
+        }
+
+        /// <summary>
+        /// Checks the password typed into the box with AppData; a wrong one is told and selected.
+        /// A check that could not be made has already told the user why.
+        /// </summary>
+        protected bool CheckPassword(TextBox box)
+        {
+            bool passwordValid;
+            Cursor = Cursors.WaitCursor;
+            bool passwordChecked = AppData.CheckPassword(box.Text, out passwordValid);
+            Cursor = Cursors.Default;
+
+            if (passwordChecked && !passwordValid)
+            {
+                MessageForm.Show("Неверный пароль.", Text, MessageFormIcon.Warning, MessageFormButtons.OK);
+                box.SelectAll();
+            }
+
+            return passwordChecked && passwordValid;
         }
 
         /// <summary>
