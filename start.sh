@@ -13,8 +13,11 @@ mkdir -p "$data/updates"
 mono bin/GateServer.exe "$port" --updates "$data/updates" --log "$data/gate.log" --state "$data/gate.xml" &
 gate=$!
 trap 'kill $gate' EXIT
+# App.Restart starts a new Fence and ends the old one; the new one inherits the pipe to cat, so cat (and with it
+# the gate server and Xvfb) lasts until the last Fence has exited.
+fence='mono bin/Fence.exe "$@" | cat'
 if [ -n "${DISPLAY:-}" ]; then
-	mono bin/Fence.exe "$@"
+	bash -c "$fence" fence "$@"
 else
-	xvfb-run -a -s "-screen 0 1280x1024x24" mono bin/Fence.exe "$@"
+	xvfb-run -a -s "-screen 0 1280x1024x24" bash -c "$fence" fence "$@"
 fi

@@ -8,6 +8,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Fence.Engine.Modules;
 using Tests.Helpers;
 using Xunit;
 
@@ -35,21 +36,34 @@ namespace Tests
 			}
 		}
 
+		/// <summary>
+		/// The language Settings stores (FilterClass.Language 2) applies from the start: the Register window
+		/// comes up with the English resources. The seed's language 1 gives the Russian ones (the test above).
+		/// </summary>
+		[Fact]
+		public void WithEnglishStoredItStartsInEnglish()
+		{
+			string folder = Folder();
+			InStore(folder, () =>
+			{
+				var filter = new FilterClass();
+				filter.Init();
+				filter.Language = 2;
+				filter.Disconect();
+			});
+
+			using (var fence = new Started(folder, ""))
+			{
+				fence.WaitFor(w => w.Any(x => x.Name == "Registration" && x.Mapped));
+			}
+		}
+
 		[Fact]
 		public void RegisteredItKeepsMainHiddenBehindTheTrayIconAndOpenShowsTheWelcomePopup()
 		{
 			string folder = Folder();
 			// The test's own call registers that install's stand-in, and only it.
-			string store = Environment.GetEnvironmentVariable("FILTERINGCLI_STORE");
-			Environment.SetEnvironmentVariable("FILTERINGCLI_STORE", folder);
-			try
-			{
-				FilteringCLI.StandInControl.SetRegistered(DateTime.Now.AddDays(30));
-			}
-			finally
-			{
-				Environment.SetEnvironmentVariable("FILTERINGCLI_STORE", store);
-			}
+			InStore(folder, () => FilteringCLI.StandInControl.SetRegistered(DateTime.Now.AddDays(30)));
 
 			using (var fence = new Started(folder, "-open"))
 			{
@@ -60,6 +74,21 @@ namespace Tests
 				Assert.Single(windows, x => x.TrayIcon);
 				Assert.Single(windows, x => x.Name == WelcomeTitle && x.Mapped);
 				Assert.DoesNotContain(windows, x => x.Name == RegisterTitle);
+			}
+		}
+
+		/// <summary>Runs a call against the stand-in's store of that install.</summary>
+		static void InStore(string folder, Action call)
+		{
+			string store = Environment.GetEnvironmentVariable("FILTERINGCLI_STORE");
+			Environment.SetEnvironmentVariable("FILTERINGCLI_STORE", folder);
+			try
+			{
+				call();
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("FILTERINGCLI_STORE", store);
 			}
 		}
 

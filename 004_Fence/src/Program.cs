@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 
 using Fence.Engine.Modules;
@@ -8,8 +10,9 @@ namespace Fence
 	static class Program
 	{
 		/// <summary>
-		/// The entry point: LocalDB, then AppData (its watchers and timers), then the start context, which shows
-		/// the registration window or, when registered, keeps Main hidden behind the tray icon.
+		/// The entry point: the UI language stored in Settings, LocalDB, then AppData (its watchers and timers), then
+		/// the start context, which shows the registration window or, when registered, keeps Main hidden behind the
+		/// tray icon.
 		/// </summary>
 		[STAThread]
 		static void Main()
@@ -26,6 +29,13 @@ namespace Fence
 			Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
 			Application.ThreadException += (s, e) => App.ErrorReport(e.Exception);
 			AppDomain.CurrentDomain.UnhandledException += (s, e) => App.ErrorReport(e.ExceptionObject as Exception);
+
+			// The language chosen in Settings (filter language 2 is English, any other Russian) applies to every
+			// window and every thread from the start.
+			FilterClass filter = new FilterClass();
+			filter.Init();
+			CultureInfo.DefaultThreadCurrentUICulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo(filter.Language == 2 ? "en" : "ru");
+			filter.Disconect();
 
 			LocalDB.Init();
 			AppData.Init();
