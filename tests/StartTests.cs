@@ -23,6 +23,7 @@ namespace Tests
 	public class StartTests
 	{
 		const string RegisterTitle = "Регистрация";
+		const string EnglishRegisterTitle = "Registration";
 		const string MainTitle = "Интернет-фильтр";
 		const string WelcomeTitle = "Открытие программы";
 
@@ -54,7 +55,7 @@ namespace Tests
 
 			using (var fence = new Started(folder, ""))
 			{
-				fence.WaitFor(w => w.Any(x => x.Name == "Registration" && x.Mapped));
+				fence.WaitFor(w => w.Any(x => x.Name == EnglishRegisterTitle && x.Mapped));
 			}
 		}
 
