@@ -109,6 +109,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AStatusChangeThroughTheServiceRaisesFilterStatusChanged()
+		{
+			FilterClass filter = AppData.GetFilter();
+			bool changed = false;
+			EventHandler handler = (sender, e) => changed = true;
+			AppData.FilterStatusChanged += handler;
+			try
+			{
+				// As Main does when the licence service says no days are left; Main and the tray redraw on the event.
+				filter.DisableFilter();
+				FenceFixture.DoEvents(1000);
+				Assert.True(changed);
+				Assert.False(AppData.IsFilterActive);
+			}
+			finally
+			{
+				changed = false;
+				filter.RunFilter();
+				FenceFixture.DoEvents(1000);
+				Assert.True(changed);
+				AppData.FilterStatusChanged -= handler;
+			}
+			Assert.True(AppData.IsFilterActive);
+		}
+
+		[Fact]
 		public void BlockedHoursOfTheTimeTableAreSavedAndReadBack()
 		{
 			FilterClass filter = AppData.GetFilter();

@@ -64,6 +64,8 @@ namespace Tests
 			// As the registration window asks for the key of this install.
 			string key;
 			Assert.Equal(GetLicenseResult.WrongAccount,
+				GateClient.GetSetupKey(email, "секрет2", "Компьютер", AppData.FilterType, AppData.FilterVersion, out key));
+			Assert.Equal(GetLicenseResult.Error,
 				GateClient.GetSetupKey(email, "секрет1", "Компьютер", AppData.FilterType, AppData.FilterVersion, out key));
 			Assert.Null(key);
 			Assert.False(AppData.GetFilter().IsAppRegistered());

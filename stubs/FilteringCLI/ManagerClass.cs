@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
+using System.Threading;
 
 namespace FilteringCLI
 {
@@ -347,7 +348,7 @@ namespace FilteringCLI
 
 		/// <summary>
 		/// minutes is what is left of a pause, or -1 for a pause until reset. A pause that has run
-		/// out reads as Running.
+		/// out reads as Running and is stored as such, as the service would end it.
 		/// </summary>
 		public void GetStatusFilter(out StatusFilter status, out double minutes)
 		{
@@ -365,6 +366,7 @@ namespace FilteringCLI
 					{
 						status = StatusFilter.Running;
 						minutes = 0;
+						ChangeStatusFilter(status, 0);
 					}
 				}
 			}
@@ -381,6 +383,16 @@ namespace FilteringCLI
 				d.PauseMinutes = status == StatusFilter.Paused ? minutes : 0;
 				d.PauseStart = DateTime.UtcNow;
 			});
+			// The service tells the UI of the change through this named event (Fence's
+			// AppData.EVENT_FILTER_CHANGE_STATUS), if one is waiting on it.
+			try
+			{
+				using (EventWaitHandle changed = EventWaitHandle.OpenExisting(@"Global\8F8AF6A9-2D1D-4DCC-A268-347F6634DF04"))
+					changed.Set();
+			}
+			catch (WaitHandleCannotBeOpenedException)
+			{
+			}
 		}
 
 		/// <summary>

@@ -178,8 +178,10 @@ namespace GateServer
 				#region Licence (always refused)
 
 				case "GetSetupKey":
-					// 1 = wrong account; no signedKey is ever sent.
-					return Reply(op, 1);
+					// 1 = wrong account, checked as Authenticate does; a valid account gets -1 (the
+					// refusal): no signedKey is ever sent.
+					account = FindAccount(q["login"]);
+					return Reply(op, account != null && account.Password == q["pwd"] ? -1 : 1);
 
 				case "GetLicenses":
 					// Done with no license element: the client gets an empty list.
