@@ -227,5 +227,55 @@ namespace Tests
 			Assert.Contains(after.GetDevices(_policy), d => d.m_name == "Сканер" && d.m_access == FilteringCLI.DevicesAccess.ReadOnly);
 			Assert.Contains(after.GetProcesses(_policy), p => p.m_name == "game.exe");
 		}
+
+		/// <summary>
+		/// The box shows the selected profile after each rebinding, and «Не сохранять» brings the acting
+		/// profile back without the rebinding switching to the other one again.
+		/// </summary>
+		[Fact]
+		public void SettingsTabShowsTheSelectedProfileAndDontSaveBringsTheActingOneBack()
+		{
+			Policy acting = AppData.CurrentPolicy;
+			var other = new Policy(Guid.NewGuid(), "Профиль " + Guid.NewGuid().ToString("N"), false);
+			AppData.AddPolicy(other);
+			try
+			{
+				var box = Ui.Get<ComboBox>(Open("cbSettings", "SettingsTab"), "cbPolicies");
+				box.SelectedItem = AppData.Policies.Single(p => p.Id == other.Id);
+				AppData.ClearPolicyCache();
+				Assert.Equal(other.Name, box.Text);
+
+				Ui.Run(() => App.Block(true), Ui.Press("bNo"));
+				Assert.Equal(acting.Id, AppData.SelectedPolicy.Id);
+				Assert.Equal(acting.Name, box.Text);
+			}
+			finally
+			{
+				AppData.SelectedPolicy = AppData.CurrentPolicy;
+				AppData.RemovePolicy(AppData.Policies.Single(p => p.Id == other.Id));
+				AppData.ClearPolicyCache();
+			}
+		}
+
+		/// <summary>
+		/// Choosing the stealth hotkey alone is a change that closing Main asks to save.
+		/// </summary>
+		[Fact]
+		public void SettingsTabSavesTheChosenHotkeyWhenMainCloses()
+		{
+			int stored = LocalDB.KeyboardHookMode, chosen = (stored + 2) % 4;
+			try
+			{
+				Control tab = Open("cbSettings", "SettingsTab");
+				((RadioButton)Ui.Get<Control>(tab, "rbStelsMode" + (chosen + 1))).PerformClick();
+				Save();
+				Assert.Equal(chosen, LocalDB.KeyboardHookMode);
+			}
+			finally
+			{
+				AppData.KeySetStelsMode = (Fence.Engine.KeyboardHook.KeySetStelsMode)stored;
+				AppData.SaveSelectedPolicyChanges();
+			}
+		}
 	}
 }

@@ -19,6 +19,10 @@ namespace Fence.Controls
 
         public void BindPolicies()
         {
+            // Mono's ComboBox raises SelectedIndexChanged with the previous item while it is rebound
+            // and shows nothing after a reset: the handler stays out of the rebinding, and the
+            // selected policy is shown at its end.
+            cbPolicies.SelectedIndexChanged -= cbPolicies_SelectedIndexChanged;
             _bs.DataSource = AppData.Policies;
             // Set the position before binding so the combo box opens on the selected policy.
             // IndexOf gives -1 when that policy is not in the list.
@@ -28,6 +32,8 @@ namespace Fence.Controls
             if (cbPolicies.DataSource != _bs)
                 cbPolicies.DataSource = _bs;
             else _bs.ResetBindings(false);
+            cbPolicies.SelectedItem = AppData.SelectedPolicy;
+            cbPolicies.SelectedIndexChanged += cbPolicies_SelectedIndexChanged;
 
         }
 

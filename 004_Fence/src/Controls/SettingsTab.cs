@@ -738,24 +738,28 @@ namespace Fence.Controls
 
         private void OnKeyboardHookMode1(object sender, EventArgs e)
         {
-            // Stores the hidden-mode hotkey straight into AppData. These handlers do not check
-            // _isUpdate, so they also run while SettingsTab_Load sets the radio buttons.
+            // Stores the hidden-mode hotkey straight into AppData, also while SettingsTab_Load sets
+            // the radio buttons; only the user's choice counts as a change to save.
             AppData.KeySetStelsMode = KeyboardHook.KeySetStelsMode.CtrlShiftN;
+            if (!_isUpdate) AppData.SelectedPolicyChanged = true;
         }
 
         private void OnKeyboardHookMode2(object sender, EventArgs e)
         {
             AppData.KeySetStelsMode = KeyboardHook.KeySetStelsMode.CtrlS;
+            if (!_isUpdate) AppData.SelectedPolicyChanged = true;
         }
 
         private void OnKeyboardHookMode3(object sender, EventArgs e)
         {
             AppData.KeySetStelsMode = KeyboardHook.KeySetStelsMode.AltShiftS;
+            if (!_isUpdate) AppData.SelectedPolicyChanged = true;
         }
 
         private void OnKeyboardHookMode4(object sender, EventArgs e)
         {
             AppData.KeySetStelsMode = KeyboardHook.KeySetStelsMode.CtrlShiftC;
+            if (!_isUpdate) AppData.SelectedPolicyChanged = true;
         }
 
         protected override void Dispose(bool disposing)

@@ -313,7 +313,7 @@ namespace Fence.Engine.Modules
             // Отображает подсказки раз в 12 часов
             displayTipsTimer = new System.Threading.Timer(DisplayTipsTimerCallback, null, 5000, 43200000);
 
-            InitKeyboardHook((KeyboardHook.KeySetStelsMode)LocalDB.KeyboardHookMode);
+            InitKeyboardHook(KeySetStelsMode = (KeyboardHook.KeySetStelsMode)LocalDB.KeyboardHookMode);
         }
 
         /// <summary>
