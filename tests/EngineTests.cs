@@ -1,10 +1,13 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Security.AccessControl;
 using System.Security.Cryptography;
+using System.Security.Principal;
 using System.Text;
 using System.Threading;
 using System.Web;
@@ -231,6 +234,48 @@ namespace Tests
 		static string Settings(Guid policy)
 		{
 			return AppData.GetFilter().ExportPolicySettings(policy).Trim(' ', '\n', '\r', '\t');
+		}
+
+		#endregion
+
+		#region Accounts and rights
+
+		[Theory]
+		[InlineData("S-1-5-21-1004336348-1177238915-682003330-1001")]
+		[InlineData("S-1-5-18")]
+		[InlineData("S-1-5-32-544")]
+		public void ABinarySidReadsAsItsStringForm(string sid)
+		{
+			var identifier = new SecurityIdentifier(sid);
+			byte[] binary = new byte[identifier.BinaryLength];
+			identifier.GetBinaryForm(binary, 0);
+
+			Assert.Equal(sid, PrincipalBase.GetSIDAsString(binary));
+		}
+
+		[Fact]
+		public void AnAuthorityAbove32BitsReadsInHex()
+		{
+			byte[] binary = { 1, 1, 1, 2, 3, 4, 0xab, 6, 7, 0, 0, 0 };
+
+			Assert.Equal("S-1-0x01020304ab06-7", PrincipalBase.GetSIDAsString(binary));
+		}
+
+		/// <summary>
+		/// Processes of other sessions open the program's named events and mutexes: authenticated users
+		/// may wait on and signal them, not change their rights.
+		/// </summary>
+		[Fact]
+		public void AuthenticatedUsersMayUseTheNamedEventsAndMutexesButNotChangeTheirRights()
+		{
+			var users = new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null);
+			EventWaitHandleAccessRule eventRule = Fence.Engine.Tools.EventSecurity.Get().GetAccessRules(true, false, typeof(SecurityIdentifier))
+				.Cast<EventWaitHandleAccessRule>().Single(r => r.IdentityReference.Equals(users));
+			MutexAccessRule mutexRule = Fence.Engine.Tools.MutexSecurity.Get().GetAccessRules(true, false, typeof(SecurityIdentifier))
+				.Cast<MutexAccessRule>().Single(r => r.IdentityReference.Equals(users));
+
+			Assert.Equal(EventWaitHandleRights.Synchronize | EventWaitHandleRights.Modify, eventRule.EventWaitHandleRights);
+			Assert.Equal(MutexRights.Synchronize | MutexRights.Modify, mutexRule.MutexRights);
 		}
 
 		#endregion

@@ -171,6 +171,45 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AnotherProfilesSettingsShowAfterThePolicyCacheIsCleared()
+		{
+			FilterClass filter = AppData.GetFilter();
+			Policy first = AppData.SelectedPolicy;
+			Policy other = new Policy(Guid.NewGuid(), "Игры", false);
+			AppData.AddPolicy(other);
+			try
+			{
+				filter.SetGamesStatus(other.Id, !filter.IsGamesChecked(first.Id));
+				// AddPolicy selected the new profile.
+				AppData.SelectedPolicy = first;
+				AppData.ClearPolicyCache();
+				Assert.Equal(filter.IsGamesChecked(first.Id), AppData.GamesRoot.IsChecked);
+
+				// As the profile box of the settings tab switches to another profile.
+				AppData.SelectedPolicy = other;
+				AppData.ClearPolicyCache();
+
+				Assert.Equal(filter.IsGamesChecked(other.Id), AppData.GamesRoot.IsChecked);
+			}
+			finally
+			{
+				AppData.SelectedPolicy = first;
+				AppData.RemovePolicy(AppData.Policies[AppData.Policies.IndexOf(other)]);
+				AppData.ClearPolicyCache();
+			}
+		}
+
+		[Fact]
+		public void ACallTheServiceRefusesStaysACriticalFilterException()
+		{
+			// A policy that is no longer there: the service answers E_INVALIDARG, which FilterClass counts
+			// as critical.
+			FilterClass filter = new FilterClass();
+			filter.Init();
+			Assert.Throws<CriticalFilterException>(() => filter.GetBlockPageText(Guid.NewGuid()));
+		}
+
+		[Fact]
 		public void AGroupKeepsThePolicyGivenToIt()
 		{
 			Policy first = AppData.SelectedPolicy;

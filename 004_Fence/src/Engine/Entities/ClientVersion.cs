@@ -136,10 +136,9 @@ namespace Fence.Engine.Entities
                 //Представлена версией нового типа Major.Minor.Revision.Build
                 String[] parts = version.Split(new Char[] { '.' },
                     StringSplitOptions.RemoveEmptyEntries);
-                // Two or three parts pass this check but then fail on parts[2] or parts[3] with
-                // IndexOutOfRangeException, not ArgumentException. Empty parts are dropped, so
-                // "1..2" counts as two parts.
-                if (parts.Length > 4 || parts.Length < 2)
+                // Exactly four parts are read. Empty parts are dropped, so "1..2" counts as two
+                // parts.
+                if (parts.Length != 4)
                     throw new ArgumentException(WRONG_VERSION_STRING, "version");
                 Byte major;
                 if (!Byte.TryParse(parts[0], out major))
@@ -344,10 +343,7 @@ namespace Fence.Engine.Entities
         {
             if (obj is ClientVersion)
                 return this.Equals((ClientVersion)obj);
-            // Passing a non-ClientVersion object, including null, throws instead of returning
-            // false. Hashed or generic collections that compare against other types will see the
-            // exception.
-            throw new ArgumentException("obj не является типом ClientVersion.", "obj");
+            return false;
         }
 
         public override int GetHashCode()

@@ -81,8 +81,8 @@ namespace Fence.Engine.Entities
         }
 
         /// <summary>
-        /// Converts a binary SID: byte 0 revision, bytes 1-6 identifier authority, byte 7
-        /// sub-authority count, then little-endian 4-byte sub-authorities from byte 8.
+        /// Converts a binary SID: byte 0 revision, byte 1 sub-authority count, bytes 2-7
+        /// big-endian identifier authority, then little-endian 4-byte sub-authorities from byte 8.
         /// </summary>
         public static string GetSIDAsString(byte[] sid)
         {
@@ -92,9 +92,9 @@ namespace Fence.Engine.Entities
             int dashCount;
             int index;
 
-            if ((sid[6] != 0) || (sid[5] != 0))
+            if ((sid[2] != 0) || (sid[3] != 0))
             {
-                string strSid = String.Format("0x{0:2x}{1:2x}{2:2x}{3:2x}{4:2x}{5:2x}", (short)sid[1], (short)sid[2], (short)sid[3], (short)sid[4], (short)sid[5], (short)sid[6]);
+                string strSid = String.Format("0x{0:x2}{1:x2}{2:x2}{3:x2}{4:x2}{5:x2}", (short)sid[2], (short)sid[3], (short)sid[4], (short)sid[5], (short)sid[6], (short)sid[7]);
                 sidString.Append("-");
                 sidString.Append(strSid);
             }
@@ -102,13 +102,13 @@ namespace Fence.Engine.Entities
             {
                 // When the top two authority bytes are zero, the authority is written as a decimal
                 // number.
-                long strSid = (long)(sid[1] + (sid[2] << 8) + (sid[3] << 16) + (sid[4] << 24));
+                long strSid = ((long)sid[4] << 24) + (sid[5] << 16) + (sid[6] << 8) + sid[7];
                 sidString.Append("-");
                 sidString.Append(strSid.ToString());
             }
 
             // The array must hold at least 8 + 4 × count bytes, otherwise BitConverter throws.
-            dashCount = (Convert.ToInt32(sid[7]));
+            dashCount = (Convert.ToInt32(sid[1]));
 
             index = 0;
             for (int i = 0; i < dashCount; i++)

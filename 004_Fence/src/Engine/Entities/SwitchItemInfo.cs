@@ -53,9 +53,8 @@ namespace Fence.Engine.Entities
 
         public override int GetHashCode()
         {
-            // Hash is by identity while Equals is by value, so equal items can land in different
-            // hash buckets.
-            return base.GetHashCode();
+            // Equal items have equal ids, so they land in the same hash bucket.
+            return _id.GetHashCode();
         }
 
         /// <summary>

@@ -686,33 +686,39 @@ namespace Fence.Engine.Modules
 
         private static void WatchPopupMessages()
         {
-            try
+            while (true)
             {
-                bool createdNew;
-
-                // Создаем или открывает событие-флаг
-                using (EventWaitHandle waitHandle = new EventWaitHandle(false, EventResetMode.AutoReset, EVENT_SERVER_MESSAGES_LOADED, out createdNew, Engine.Tools.EventSecurity.Get()))
+                try
                 {
-                    while(true)
+                    bool createdNew;
+
+                    // Создаем или открывает событие-флаг
+                    using (EventWaitHandle waitHandle = new EventWaitHandle(false, EventResetMode.AutoReset, EVENT_SERVER_MESSAGES_LOADED, out createdNew, Engine.Tools.EventSecurity.Get()))
                     {
-                        waitHandle.WaitOne();
-
-                        for (int i = _serverMessages.Count - 1; i >= 0; i--)
+                        while(true)
                         {
-                            if (ServerMessageLoaded != null)
-                            {
-                                ServerMessageEventArgs EventArgs = new ServerMessageEventArgs(_serverMessages[i].HeaderText, _serverMessages[i].Message);
-                                ServerMessageLoaded(null, EventArgs);
-                            }
+                            waitHandle.WaitOne();
 
-                            lock (_serverMessages) 
-                                _serverMessages.RemoveAt(i);
+                            for (int i = _serverMessages.Count - 1; i >= 0; i--)
+                            {
+                                if (ServerMessageLoaded != null)
+                                {
+                                    ServerMessageEventArgs EventArgs;
+                                    lock (_serverMessages)
+                                        EventArgs = new ServerMessageEventArgs(_serverMessages[i].HeaderText, _serverMessages[i].Message);
+                                    ServerMessageLoaded(null, EventArgs);
+                                }
+
+                                lock (_serverMessages)
+                                    _serverMessages.RemoveAt(i);
+                            }
                         }
                     }
                 }
-            }
-            catch
-            {
+                catch
+                {
+                    Thread.Sleep(5000);
+                }
             }
         }
 
@@ -751,18 +757,20 @@ namespace Fence.Engine.Modules
         private static System.Threading.Timer watchCommandsTimer;
         private static void WatchCommandsTimerCallback(Object state)
         {
+            FilterClass Filter = new FilterClass();
             try
             {
-                FilterClass Filter = new FilterClass();
                 Filter.Init();
                 
                 if (Filter.IsAppRegistered())
                     CheckServerCommands(Filter);
-
-                Filter.Disconect();
             }
             catch
             {
+            }
+            finally
+            {
+                Filter.Disconect();
             }
         }
 
@@ -1727,7 +1735,7 @@ namespace Fence.Engine.Modules
             if (_selectedPolicyChanged && !DefaultPolicyChanged)
             {
                 PolicySettingsChangedEventSender PolicySettingsSender = GetEventSender(_watchPolicySettingsChangedEvent) as PolicySettingsChangedEventSender;
-                if (PolicySettingsSender != null) PolicySettingsSender.SelectedPolicyName = _defaultPolicy.OriginalName;
+                if (PolicySettingsSender != null) PolicySettingsSender.SelectedPolicyName = SelectedPolicy.OriginalName;
                 CreateAndSetEvent(EVENT_POLICY_SETTINGS_CHANGED);
             }
 
@@ -1790,6 +1798,7 @@ namespace Fence.Engine.Modules
                 FilterClass Filter = new FilterClass();
                 Filter.Init();
                 Filter.StopFilter(Variant);
+                Filter.Disconect();
                 CreateAndSetEvent(EVENT_STOP_FILTER);
             }
             catch (Exception ex)
@@ -1942,6 +1951,8 @@ namespace Fence.Engine.Modules
 
                 _filterWorkTime = null;
 
+                _gamesRoot = null;
+                _referatsRoot = null;
                 _illegalRoot = null;
                 _socialRoot = null;
                 _messagingRoot = null;
@@ -2249,8 +2260,7 @@ namespace Fence.Engine.Modules
         {
             foreach (GroupInfo group in Groups)
             {
-                WindowsIdentity Identity = WindowsIdentity.GetCurrent();
-
+                using (WindowsIdentity Identity = WindowsIdentity.GetCurrent())
                 foreach (UserInfo user in group.Users)
                 {
                     if (String.Equals(user.SID, UserIdentity.User.Value, StringComparison.OrdinalIgnoreCase))

@@ -48,6 +48,10 @@ namespace Fence.Engine.Modules
 
 		private LogsClass _logs;
 
+		// A reconnect replaces _mng and _logs, so the calls lock these fixed objects instead.
+		private readonly object _mngLock = new object();
+		private readonly object _logsLock = new object();
+
 		#region Internal functions
 
 		#region Policies
@@ -707,7 +711,7 @@ namespace Fence.Engine.Modules
 						SwitchItemInfo extNode = new SwitchItemInfo(ext.ID, ext.Name, ext.Description, parentNode);
 						extNode.IsEditable = parentNode.IsEditable;
 						extNode.ItemType = parentNode.ItemType;
-						extNode.Check(true);
+						extNode.Check(ext.ID == -1 ? GetPolicy(policyId).GetActionFileType(fileType.ID) : true);
 						extNode.SaveInitialState();
 						parentNode.Kids.Add(extNode);
 						ext = enumExts.Next();
@@ -1909,7 +1913,8 @@ namespace Fence.Engine.Modules
 
 		/// <summary>
 		/// A group lists only the users that match a known provider account by SID. The account
-		/// objects are shared, and their Id is set from the service's user id.
+		/// objects are shared, and their Id is set from the service's user id, so an account in
+		/// several groups keeps the last group's id; removals look the id up by SID instead.
 		/// </summary>
 		public List<GroupInfo> GetGroups()
 		{
@@ -2002,7 +2007,7 @@ namespace Fence.Engine.Modules
 							FilteringCLI.IGroup group = _mng.GetGroup(groupInfo.Id);
 							foreach (UserInfo ui in groupInfo.Users)
 							{
-								group.RemoveUser(ui.Id);
+								group.RemoveUser(GetGroupUserId(group, ui));
 							}
 							_mng.RemoveGroup(groupInfo.Id);
 							break;
@@ -2019,9 +2024,23 @@ namespace Fence.Engine.Modules
 				FilteringCLI.IGroup group = _mng.GetGroup(groupInfo.Id);
 				foreach (UserInfo user in groupInfo.UsersToRemove)
 				{
-					group.RemoveUser(user.Id);
+					group.RemoveUser(GetGroupUserId(group, user));
 				}
 			});
+		}
+
+		/// <summary>
+		/// The service's id of the account in this group: each group gives an account its own id.
+		/// </summary>
+		private static int GetGroupUserId(FilteringCLI.IGroup group, UserInfo ui)
+		{
+			FilteringCLI.IEnumUsers ieu = group.EnumerateUsers();
+			for (FilteringCLI.IUser user = ieu.Next(); user != null; user = ieu.Next())
+			{
+				if (user.SID == ui.SID)
+					return user.ID;
+			}
+			return ui.Id;
 		}
 
 		/// <summary>
@@ -2212,13 +2231,13 @@ namespace Fence.Engine.Modules
 		}
 
 		/// <summary>
-		/// Runs a call against the manager under a lock on the current manager object, so calls
-		/// from different threads never reach it at the same time. Results come back boxed and are
+		/// Runs a call against the manager under this object's manager lock, so calls from
+		/// different threads never reach it at the same time, even across a reconnect. Results come back boxed and are
 		/// cast by the typed SafeManagerInvoker overloads.
 		/// </summary>
 		private object BaseSafeManagerInvoker(Delegate method, params object[] args)
 		{
-			lock (_mng)
+			lock (_mngLock)
 			{
 				try
 				{
@@ -2271,11 +2290,9 @@ namespace Fence.Engine.Modules
 					else
 						throw new FilterException(ex, args);
 				}
-				catch (CriticalFilterException ex)
+				catch (CriticalFilterException)
 				{
-					if (args != null)
-						args = new object[0];
-					throw new FilterException(ex, args);
+					throw;
 				}
 				catch (TargetInvocationException ex)
 				{
@@ -2342,7 +2359,7 @@ namespace Fence.Engine.Modules
 		/// </summary>
 		private object BaseSafeLogsInvoker(Delegate method, params object[] args)
 		{
-			lock (_logs)
+			lock (_logsLock)
 			{
 				try
 				{
@@ -2676,7 +2693,7 @@ namespace Fence.Engine.Modules
 						{
 							return c.PublicId == lu.m_categories[j];
 						});
-						if (!string.IsNullOrEmpty(catNames))
+						if (!string.IsNullOrEmpty(catNames) && cat != null)
 							catNames += ", ";
 						if (cat != null)
 							catNames += string.IsNullOrEmpty(catNames) ? cat.Name : cat.Name.ToLower();

@@ -9,7 +9,7 @@ namespace Fence.Engine.Modules
 		{
 			// The timestamp is fixed in day/month/year order so it reads the same whatever the
 			// machine culture.
-			this.Message = String.Format(Resources.S100316, DateTime.Now.ToString("dd/MM/yyyy H:mm:ss"), AppData.CurrentInstance);
+			this.Message = String.Format(Resources.S100316, DateTime.Now.ToString("dd/MM/yyyy H:mm:ss", System.Globalization.CultureInfo.InvariantCulture), AppData.CurrentInstance);
 			base.Send();
 		}
 	}

@@ -81,6 +81,8 @@ namespace Fence.Engine.Modules
                     m_mutexSaveData.ReleaseMutex();
                 }
             }
+            else
+                throw new Exception(Resources.S200400);
                
             try
             {
@@ -186,6 +188,11 @@ namespace Fence.Engine.Modules
                 {
                     m_mutexSaveData.ReleaseMutex();
                 }
+            }
+            else
+            {
+                MessageForm.Show(Resources.S600015, Resources.S200000, MessageFormIcon.Error, MessageFormButtons.OK);
+                throw new LocalDBUnauthorizedAccessException(new TimeoutException());
             }
         }
 
@@ -502,7 +509,7 @@ namespace Fence.Engine.Modules
                     {
                         if ((FileSystemRights.Write | FileSystemRights.CreateFiles | FileSystemRights.AppendData) == (dacl.FileSystemRights & (FileSystemRights.Write | FileSystemRights.CreateFiles | FileSystemRights.AppendData)))
                         {
-                            data.Add(dacl.IdentityReference.Value, " запрет на запись");
+                            data[dacl.IdentityReference.Value] = " запрет на запись";
                             allow = true;
                         }
                     }
@@ -529,7 +536,7 @@ namespace Fence.Engine.Modules
                         {
                             if ((FileSystemRights.Write | FileSystemRights.CreateFiles | FileSystemRights.AppendData) == (dacl.FileSystemRights & (FileSystemRights.Write | FileSystemRights.CreateFiles | FileSystemRights.AppendData)))
                             {
-                                data.Add(dacl.IdentityReference.Value, " запрет на запись");
+                                data[dacl.IdentityReference.Value] = " запрет на запись";
                                 allow = true;
                             }
                         }

@@ -178,6 +178,10 @@ namespace Fence.Engine.Modules
 			{
 				throw new PolicySynchronizerException("Произошла внутренняя ошибка в модуле синхронизации политик.", ex);
 			}
+			finally
+			{
+				Filter.Disconect();
+			}
 		}
 	}
 }

@@ -93,9 +93,10 @@ namespace Fence.Engine.Modules
                 domainLDAPPath.Append("LDAP://");
                 for (int i = 0; i < domainParts.Length; i++)
                     domainLDAPPath.AppendFormat("{0}DC={1}", (i == 0 ? String.Empty : ","), domainParts[i]);
+                using (DirectoryEntry root = new DirectoryEntry(domainLDAPPath.ToString()))
                 using (DirectorySearcher ds = new DirectorySearcher())
                 {
-                    ds.SearchRoot = new DirectoryEntry(domainLDAPPath.ToString());
+                    ds.SearchRoot = root;
                     ds.Filter = ("(&(objectCategory=person)(objectClass=user))");
                     ds.PropertiesToLoad.Add("sAMAccountName");
                     ds.PropertiesToLoad.Add("objectSid");
@@ -103,8 +104,8 @@ namespace Fence.Engine.Modules
                     SecurityIdentifier currentSid = UserIdentity.User;
                     using (SearchResultCollection results = ds.FindAll())
                         foreach (SearchResult sr in results)
+                        using (DirectoryEntry de = sr.GetDirectoryEntry())
                         {
-                            DirectoryEntry de = sr.GetDirectoryEntry();
                             UserInfo ui = new UserInfo((string)de.Properties["sAMAccountName"].Value);
                             ui.DomainName = DomainInfo.Name;
                             byte[] sid = (byte[])de.Properties["objectSid"].Value;
@@ -166,11 +167,11 @@ namespace Fence.Engine.Modules
                             result.Add(account);
                         }
                     }
+                    // Cached only after the whole query succeeds, so a failed query is tried again.
+                    _CACHE_LOCAL_USERS = result;
                 }
                 catch (Exception)
                 { }
-
-                _CACHE_LOCAL_USERS = result;
             }
 
             return new ReadOnlyAccountCollection(result);

@@ -29,16 +29,17 @@ namespace Fence.Engine.Tools {
 				SecurityIdentifier Interactive = new SecurityIdentifier( WellKnownSidType.InteractiveSid, null );
 				SecurityIdentifier NetworkService = new SecurityIdentifier( WellKnownSidType.NetworkServiceSid, null );
 				SecurityIdentifier Network = new SecurityIdentifier( WellKnownSidType.NetworkSid, null );
-				// Every rule below grants full control, so each listed account can wait on, signal
-				// and change the permissions of the event.
+				// The program's own accounts get full control; the broad groups (authenticated,
+				// interactive and network users) may only wait on and signal the event.
 				EventWaitHandleRights canEdit = EventWaitHandleRights.FullControl;
+				EventWaitHandleRights canUse = EventWaitHandleRights.Synchronize | EventWaitHandleRights.Modify;
 
 				// Despite its name, this rule grants rights to the SelfSid identity, not to the
 				// local system account.
 				EventWaitHandleAccessRule System_CanEdit = new EventWaitHandleAccessRule( Owner, canEdit, AccessControlType.Allow );
 				security.AddAccessRule( System_CanEdit );
 
-				EventWaitHandleAccessRule AuthenticatedUsers_CanEdit = new EventWaitHandleAccessRule( Users, canEdit, AccessControlType.Allow );
+				EventWaitHandleAccessRule AuthenticatedUsers_CanEdit = new EventWaitHandleAccessRule( Users, canUse, AccessControlType.Allow );
 				security.AddAccessRule( AuthenticatedUsers_CanEdit );
 
 				EventWaitHandleAccessRule Local_User_CanEdit = new EventWaitHandleAccessRule( UserName, canEdit, AccessControlType.Allow );
@@ -52,14 +53,14 @@ namespace Fence.Engine.Tools {
 				EventWaitHandleAccessRule LocalService_CanEdit = new EventWaitHandleAccessRule( LocalService, canEdit, AccessControlType.Allow );
 				security.AddAccessRule( LocalService_CanEdit );
 
-				EventWaitHandleAccessRule Interactive_CanEdit = new EventWaitHandleAccessRule( Interactive, canEdit, AccessControlType.Allow );
+				EventWaitHandleAccessRule Interactive_CanEdit = new EventWaitHandleAccessRule( Interactive, canUse, AccessControlType.Allow );
 				security.AddAccessRule( Interactive_CanEdit );
 
 				EventWaitHandleAccessRule NetworkService_CanEdit = new EventWaitHandleAccessRule( NetworkService, canEdit, AccessControlType.Allow );
 				security.AddAccessRule( NetworkService_CanEdit );
 
 				// The Network SID covers logons over the network, not only interactive sessions.
-				EventWaitHandleAccessRule Network_CanEdit = new EventWaitHandleAccessRule( Network, canEdit, AccessControlType.Allow );
+				EventWaitHandleAccessRule Network_CanEdit = new EventWaitHandleAccessRule( Network, canUse, AccessControlType.Allow );
 				security.AddAccessRule( Network_CanEdit );
 			} catch( Exception ) {
 			}
@@ -94,11 +95,12 @@ namespace Fence.Engine.Tools {
 				SecurityIdentifier NetworkService = new SecurityIdentifier( WellKnownSidType.NetworkServiceSid, null );
 				SecurityIdentifier Network = new SecurityIdentifier( WellKnownSidType.NetworkSid, null );
 				MutexRights canEdit = MutexRights.FullControl;
+				MutexRights canUse = MutexRights.Synchronize | MutexRights.Modify;
 
 				MutexAccessRule System_CanEdit = new MutexAccessRule( Owner, canEdit, AccessControlType.Allow );
 				security.AddAccessRule( System_CanEdit );
 
-				MutexAccessRule AuthenticatedUsers_CanEdit = new MutexAccessRule( Users, canEdit, AccessControlType.Allow );
+				MutexAccessRule AuthenticatedUsers_CanEdit = new MutexAccessRule( Users, canUse, AccessControlType.Allow );
 				security.AddAccessRule( AuthenticatedUsers_CanEdit );
 
 				MutexAccessRule Local_User_CanEdit = new MutexAccessRule( UserName, canEdit, AccessControlType.Allow );
@@ -110,13 +112,13 @@ namespace Fence.Engine.Tools {
 				MutexAccessRule LocalService_CanEdit = new MutexAccessRule( LocalService, canEdit, AccessControlType.Allow );
 				security.AddAccessRule( LocalService_CanEdit );
 
-				MutexAccessRule Interactive_CanEdit = new MutexAccessRule( Interactive, canEdit, AccessControlType.Allow );
+				MutexAccessRule Interactive_CanEdit = new MutexAccessRule( Interactive, canUse, AccessControlType.Allow );
 				security.AddAccessRule( Interactive_CanEdit );
 
 				MutexAccessRule NetworkService_CanEdit = new MutexAccessRule( NetworkService, canEdit, AccessControlType.Allow );
 				security.AddAccessRule( NetworkService_CanEdit );
 
-				MutexAccessRule Network_CanEdit = new MutexAccessRule( Network, canEdit, AccessControlType.Allow );
+				MutexAccessRule Network_CanEdit = new MutexAccessRule( Network, canUse, AccessControlType.Allow );
 				security.AddAccessRule( Network_CanEdit );
 			} catch( Exception ) {
 			}
