@@ -405,6 +405,31 @@ namespace Tests
 			}
 		}
 
+		/// <summary>
+		/// A new account is made and confirmed, but the licence is refused (the stand-ins give no key): the
+		/// registration window, hidden while the confirmation was open, comes back with the message.
+		/// </summary>
+		[Fact]
+		public void ARegistrationTheLicenceRefusesBringsTheRegisterWindowBack()
+		{
+			using (var register = new Register())
+			{
+				register.Show();
+				Ui.Get<TextBox>(register, "tUserNick").Text = Unique("nick");
+				Ui.Get<TextBox>(register, "tUserName").Text = "Иван";
+				Ui.Get<TextBox>(register, "tUserLastName").Text = "Петров";
+				Ui.Get<TextBox>(register, "tUserEmail").Text = Unique("user") + "@example.test";
+				Ui.Get<TextBox>(register, "tPassword").Text = "secret1";
+				Ui.Get<TextBox>(register, "tPasswordConfirm").Text = "secret1";
+
+				var messages = Ui.Run(() => Ui.Press(register, "bRegister"), Ui.Press("bCheck"), Ui.Press("bOK"));
+
+				Assert.Equal(new[] { "Нет связи с сервером." }, messages);
+				Assert.True(register.Visible);
+				Assert.False(AppData.GetFilter().IsAppRegistered());
+			}
+		}
+
 		[Fact]
 		public void ConfirmationFormClosesOnceTheServerKnowsTheAccount()
 		{

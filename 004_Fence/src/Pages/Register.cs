@@ -47,6 +47,7 @@ namespace Fence.Pages
             tInstance.Text = Environment.MachineName.Length > 32 ? Environment.MachineName.Substring(0, 32) : Environment.MachineName;
             tOldInstance.Text = tInstance.Text;
             HandleCreated += Register_HandleCreated;
+            HandleDestroyed += delegate { AppData.UIOpened -= AppData_UIOpened; };
         }
 
         /// <summary>
@@ -120,7 +121,7 @@ namespace Fence.Pages
                     {
                         GateClient.SendErrorReport(AppData.FilterGuid, ex.Message, App.GetErrorReportMessage(ex), "Отправка отчета без уведомления", AppData.FilterType, AppData.FilterVersion);
                         MessageForm.Show(Resources.S700106, Resources.S200000, MessageFormIcon.Error, MessageFormButtons.OK, Resources.S100311);
-                        return;
+                        break;
                     }
 
                     try
@@ -133,7 +134,7 @@ namespace Fence.Pages
                     }
                     catch (LocalDBUnauthorizedAccessException)
                     {
-                        return;
+                        break;
                     }
 
                     // A reference comparison works here because the combo items are the same
@@ -150,7 +151,7 @@ namespace Fence.Pages
                     }
                     catch (LocalDBUnauthorizedAccessException)
                     {
-                        return;
+                        break;
                     }
 
                     try
@@ -162,7 +163,7 @@ namespace Fence.Pages
                     }
                     catch (LocalDBUnauthorizedAccessException)
                     {
-                        return;
+                        break;
                     }
                     catch (PolicySynchronizerException)
                     {
@@ -207,7 +208,7 @@ namespace Fence.Pages
                     break;
             }
 
-            // Reached by every case that does not return earlier.
+            // Reached by every case, the failed ones included.
             filter.Disconect();
         }
 
@@ -243,7 +244,7 @@ namespace Fence.Pages
             }
             else
             {
-                Regex regex = new Regex(@"^[а-яА-ЯёЁ0-9\-_@]{2,32}|[a-zA-Z0-9\-_@]{2,32}$");
+                Regex regex = new Regex(@"^([а-яА-ЯёЁ0-9\-_@]{2,32}|[a-zA-Z0-9\-_@]{2,32})$");
                 if (!regex.IsMatch(tUserNick.Text.Trim()))
                 {
                     lWrongUserNick.Text = Resources.S100113;
@@ -260,7 +261,7 @@ namespace Fence.Pages
             }
             else
             {
-                Regex regex = new Regex(@"^[а-яА-ЯёЁ0-9\-_@]{2,32}|[a-zA-Z0-9\-_@]{2,32}$");
+                Regex regex = new Regex(@"^([а-яА-ЯёЁ0-9\-_@]{2,32}|[a-zA-Z0-9\-_@]{2,32})$");
                 if (!regex.IsMatch(tUserName.Text.Trim()))
                 {
                     lWrongUserName.Text = Resources.S100101;
@@ -277,7 +278,7 @@ namespace Fence.Pages
             }
             else
             {
-                Regex regex = new Regex(@"^[а-яА-ЯёЁ]{2,32}|[a-zA-Z]{2,32}$");
+                Regex regex = new Regex(@"^([а-яА-ЯёЁ]{2,32}|[a-zA-Z]{2,32})$");
                 if (!regex.IsMatch(tUserLastName.Text.Trim()))
                 {
                     lWrongUserLastName.Text = Resources.S100103;
@@ -370,6 +371,7 @@ namespace Fence.Pages
                             {
                                 GateClient.SendErrorReport(AppData.FilterGuid, ex.Message, App.GetErrorReportMessage(ex), "Отправка отчета без уведомления", AppData.FilterType, AppData.FilterVersion);
                                 MessageForm.Show(Resources.S700106, Resources.S200000, MessageFormIcon.Error, MessageFormButtons.OK, Resources.S100311);
+                                filter.Disconect();
                                 break;
                             }
 
@@ -381,6 +383,7 @@ namespace Fence.Pages
                             }
                             catch (LocalDBUnauthorizedAccessException)
                             {
+                                filter.Disconect();
                                 break;
                             }
 
@@ -397,6 +400,7 @@ namespace Fence.Pages
                             }
                             catch (LocalDBUnauthorizedAccessException)
                             {
+                                filter.Disconect();
                                 break;
                             }
 
@@ -406,6 +410,7 @@ namespace Fence.Pages
                             }
                             catch (LocalDBUnauthorizedAccessException)
                             {
+                                filter.Disconect();
                                 break;
                             }
                             catch (PolicySynchronizerException)
@@ -453,6 +458,13 @@ namespace Fence.Pages
                     lWrongUserNick.Text = Resources.S100114;
                     ep.SetError(tUserNick, Resources.S100114);
                     break;
+            }
+
+            // A failure after the confirmation leaves the form hidden; it comes back here.
+            if (!isRegistrationCompleted && !Visible)
+            {
+                Show();
+                Activate();
             }
         }
 
