@@ -329,5 +329,68 @@ namespace Tests
 		}
 
 		#endregion
+
+		#region GateClient and the event senders
+
+		/// <summary>
+		/// A Synchronize reply whose elements come in another order than the stand-in's: the password
+		/// flag right after the current profile id, the profile list first.
+		/// </summary>
+		[Fact]
+		public void SynchronizeReadsTheReplyInAnyOrder()
+		{
+			Guid current = Guid.NewGuid(), first = Guid.NewGuid(), second = Guid.NewGuid();
+			string reply = String.Format("<SynchronizeResponse><SynchronizeResult>0</SynchronizeResult><profileActions>"
+				+ "<profile action=\"3\" clientId=\"{0}\"/><profile action=\"3\" clientId=\"{1}\"/></profileActions>"
+				+ "<currentProfileId>{2}</currentProfileId><isPasswordChanged>true</isPasswordChanged></SynchronizeResponse>", first, second, current);
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			string address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+			probe.Stop();
+
+			using (var server = new HttpListener())
+			{
+				server.Prefixes.Add(address);
+				server.Start();
+				server.BeginGetContext(r =>
+				{
+					HttpListenerResponse response = server.EndGetContext(r).Response;
+					byte[] data = Encoding.UTF8.GetBytes(reply);
+					response.OutputStream.Write(data, 0, data.Length);
+					response.Close();
+				}, null);
+				using (new OtherInstall(address))
+				{
+					Assert.Equal(RequestResult.Done, GateClient.SynchronizePolicies(AppData.FilterGuid, null, new SynchPolicy[0],
+						out var policies, out bool isPasswordChanged, out Guid? currentPolicyId));
+					Assert.True(isPasswordChanged);
+					Assert.Equal(current, currentPolicyId);
+					Assert.Equal(new[] { first, second }, policies.ConvertAll(p => p.Id).ToArray());
+				}
+			}
+		}
+
+		/// <summary>
+		/// Only the third wrong password within 180 seconds is reported; one after the window starts a
+		/// new series. The time of the series' first attempt is moved back, as waiting would.
+		/// </summary>
+		[Fact]
+		public void AWrongPasswordSeriesCountsOnlyWithinItsWindow()
+		{
+			Type type = typeof(AppData).Assembly.GetType("Fence.Engine.Modules.WrongPasswordPassedEventSender");
+			object sender = Activator.CreateInstance(type);
+			MethodInfo passed = type.GetMethod("IsConditionForSendPassed", BindingFlags.NonPublic | BindingFlags.Instance);
+			FieldInfo since = type.GetField("_prevWrongPasswordPassedTime", BindingFlags.NonPublic | BindingFlags.Instance);
+			Func<bool> attempt = () => (bool)passed.Invoke(sender, null);
+
+			Assert.False(attempt());
+			Assert.False(attempt());
+			since.SetValue(sender, ((DateTime)since.GetValue(sender)).AddSeconds(-200));
+			Assert.False(attempt());
+			Assert.False(attempt());
+			Assert.True(attempt());
+		}
+
+		#endregion
 	}
 }

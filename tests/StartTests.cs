@@ -59,6 +59,43 @@ namespace Tests
 			}
 		}
 
+		/// <summary>
+		/// The system proxy list holds an entry without '=' and one whose colon has no port: both are passed
+		/// over, the whole one is stored, and the Register window comes up.
+		/// </summary>
+		[Fact]
+		public void ABrokenSystemProxyEntryIsPassedOverOnAFreshInstall()
+		{
+			string folder = Folder();
+			string registry = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
+			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(folder, "registry"));
+			try
+			{
+				Assert.Equal(0, Run.Process("csharp", "-e 'var k = @\"HKEY_CURRENT_USER\\Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\";"
+					+ " Microsoft.Win32.Registry.SetValue(k, \"ProxyEnable\", 1);"
+					+ " Microsoft.Win32.Registry.SetValue(k, \"ProxyServer\", \"socks;http=proxy.test:;https=proxy.test:3128\");'"));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
+			}
+
+			using (var fence = new Started(folder, ""))
+			{
+				fence.WaitFor(w => w.Any(x => x.Name == RegisterTitle && x.Mapped));
+			}
+			string host = null;
+			int port = 0;
+			InStore(folder, () =>
+			{
+				var filter = new FilterClass();
+				filter.Init();
+				filter.FillHttpsProxy(out host, out port);
+				filter.Disconect();
+			});
+			Assert.Equal("proxy.test:3128", host + ":" + port);
+		}
+
 		[Fact]
 		public void RegisteredItKeepsMainHiddenBehindTheTrayIconAndOpenShowsTheWelcomePopup()
 		{

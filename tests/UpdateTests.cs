@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using Fence;
 using Fence.Engine.Entities;
@@ -69,6 +71,58 @@ namespace Tests
 				StandInControl.SetUpdate(0, false, null);
 				LocalDB.SetUpdateInfo(UpdateInfo.Empty, UpdateState.None);
 				File.Delete(downloaded);
+			}
+		}
+
+		/// <summary>
+		/// A download server that sends no Content-disposition: the update is saved with the default
+		/// extension.
+		/// </summary>
+		[Fact]
+		public void AnUpdateServedWithoutAFileNameIsSavedAsExe()
+		{
+			int version = AppData.FilterVersion.RawValue + 2;
+			byte[] content = Encoding.ASCII.GetBytes("update package " + version);
+			string downloaded = App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\upd_" + version + ".exe";
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			string address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+			probe.Stop();
+
+			var states = new List<UpdateStateEventArgs>();
+			EventHandler<UpdateStateEventArgs> record = (s, e) => { lock (states) states.Add(e); };
+			Updater.StateChanged += record;
+			using (var server = new HttpListener())
+			{
+				server.Prefixes.Add(address);
+				server.Start();
+				server.BeginGetContext(r =>
+				{
+					HttpListenerResponse response = server.EndGetContext(r).Response;
+					response.OutputStream.Write(content, 0, content.Length);
+					response.Close();
+				}, null);
+				try
+				{
+					// A download error would open a MessageForm, which fails the run.
+					Ui.Run(() =>
+					{
+						if (!Updater.Initialized)
+						{
+							Updater.Init();
+						}
+						Updater.DownloadUpdate(new UpdateInfo((ClientVersion)version, false, address + "update"));
+						Await(states, 2);
+					});
+					Assert.Equal(UpdateState.Downloaded, states[1].State);
+					Assert.Equal(content, File.ReadAllBytes(downloaded));
+				}
+				finally
+				{
+					Updater.StateChanged -= record;
+					LocalDB.SetUpdateInfo(UpdateInfo.Empty, UpdateState.None);
+					File.Delete(downloaded);
+				}
 			}
 		}
 

@@ -101,20 +101,23 @@ namespace Fence.Engine {
 							string[] ProxyServerVars = ProxyServerVar.Split( new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries );
 
 							foreach( string ProxyServer in ProxyServerVars ) {
-								// An entry without '=' yields one element, so buffer[1] throws
-								// IndexOutOfRangeException, which is not caught here.
 								string[] buffer = ProxyServer.Split( new char[] { '=' }, StringSplitOptions.RemoveEmptyEntries );
 								Nullable<UInt16> port = null;
 								string[] extended_view = null;
+
+								// An entry without '=' or without a value after it is skipped.
+								if( buffer.Length < 2 ) {
+									continue;
+								}
 
 								// A colon at index 0 is not treated as a host:port separator; the
 								// whole value is then used as the host with the default port.
 								if( buffer[1].IndexOf( ':' ) > 0 ) {
 									extended_view = buffer[1].Split( new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries );
 									try {
-										// Ports outside 0..65535 or non-numeric ports skip only
-										// this entry; the other entries are still processed.
-										port = Convert.ToUInt16( extended_view[1] );
+										// Ports outside 0..65535, non-numeric or missing ports skip
+										// only this entry; the other entries are still processed.
+										port = Convert.ToUInt16( extended_view.Length > 1 ? extended_view[1] : String.Empty );
 									} catch( FormatException ) {
 										port = null;
 										continue;
@@ -151,11 +154,11 @@ namespace Fence.Engine {
 							if( ProxyServerVar.IndexOf( ':' ) > 0 ) {
 								extended_view = ProxyServerVar.Split( new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries );
 								try {
-									port = Convert.ToUInt16( extended_view[1] );
+									port = Convert.ToUInt16( extended_view.Length > 1 ? extended_view[1] : String.Empty );
 								} catch( FormatException ) {
 									port = null;
-									// A bad port clears both proxies and returns from the
-									// constructor at once, skipping the flag checks below.
+									// A bad or missing port clears both proxies and returns from
+									// the constructor at once, skipping the flag checks below.
 									AppData.SetHttpProxy( String.Empty, 0 );
 									AppData.SetHttpsProxy( String.Empty, 0 );
 									return;

@@ -474,22 +474,23 @@ namespace Fence.Engine.Modules
                         if (reader.ReadElementContentAsInt() == 0)
                         {
                             // Walks every node after the result code, so the profile list,
-                            // password flag and current profile id are found in any order.
-                            do
+                            // password flag and current profile id are found in any order. Reading
+                            // an element's content already moves to the node after it, so the
+                            // loop goes on from there without a further Read.
+                            while (!reader.EOF)
                             {
                                 if (reader.NodeType == XmlNodeType.Element)
                                 {
                                     if (reader.Name == "profileActions")
                                     {
-                                        // The sub-reader marks where the profile list ends, but
-                                        // each profile is parsed from the outer reader, which
-                                        // ReadToFollowing has already moved onto the profile
-                                        // element.
+                                        // The sub-reader marks where the profile list ends; each
+                                        // profile is parsed from it, as the outer reader must not
+                                        // be used while it is open.
                                         using (XmlReader conversationReader = reader.ReadSubtree())
                                         {
                                             while (conversationReader.ReadToFollowing("profile"))
                                             {
-                                                SynchPolicy policyItem = SynchPolicy.CreateFromReadXml(reader);
+                                                SynchPolicy policyItem = SynchPolicy.CreateFromReadXml(conversationReader);
                                                 serverPolicies.Add(policyItem);
                                             }
                                         }
@@ -497,6 +498,7 @@ namespace Fence.Engine.Modules
                                     if(reader.Name == "isPasswordChanged")
                                     {
                                         isPasswordChanged = reader.ReadElementContentAsBoolean();
+                                        continue;
                                     }
                                     if (reader.Name == "currentProfileId")
                                     {
@@ -505,10 +507,11 @@ namespace Fence.Engine.Modules
                                         // that is not a GUID throws and turns the whole call into
                                         // Error.
                                         currentPolicyId = !String.IsNullOrEmpty(currentPolicyIdString) ? new Guid(currentPolicyIdString) : (Guid?)null;
+                                        continue;
                                     }
                                 }
+                                reader.Read();
                             }
-                            while (reader.Read());
                             return RequestResult.Done;
                         }
                         else

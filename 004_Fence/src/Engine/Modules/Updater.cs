@@ -56,9 +56,10 @@ namespace Fence.Engine.Modules
 
 		private static void CheckForUpdates(Object state)
 		{
+			FilterClass filter = null;
 			try
 			{
-				FilterClass filter = new FilterClass();
+				filter = new FilterClass();
 				filter.Init();
 
 				Boolean isCheckForCancelledUpdate = (Boolean)state;
@@ -102,12 +103,19 @@ namespace Fence.Engine.Modules
 						}
 					}
 				}
-				filter.Disconect();
 			}
 			catch (System.Exception exc)
 			{
 				AppData.EventLogNPP.WriteEntry(string.Format("[CheckForUpdates] Error: {0}", App.GetErrorReportMessage(exc)), EventLogEntryType.Error);
 				Fence.Engine.Modules.GateClient.SendErrorReport(AppData.FilterGuid, exc.Message, App.GetErrorReportMessage(exc), "[CheckForUpdates] Отправка отчета без уведомления", AppData.FilterType, AppData.FilterVersion);
+			}
+			finally
+			{
+				// The early returns and errors above release the connection as well.
+				if (filter != null)
+				{
+					filter.Disconect();
+				}
 			}
 		}
 
@@ -131,12 +139,13 @@ namespace Fence.Engine.Modules
 			try
 			{
 				SetUpdateInfo(update, UpdateState.Downloading);
-				WebClient webClient = new WebClient();
+				using (WebClient webClient = new WebClient())
 				using (Stream webStream = webClient.OpenRead(update.DownloadLink))
 				{
 					_extention = ".exe";
 					String contentDispositionHeaderValue = webClient.ResponseHeaders["Content-disposition"];
-					if (contentDispositionHeaderValue.Contains("attachment;filename="))
+					// Without the header the default extension stays.
+					if (contentDispositionHeaderValue != null && contentDispositionHeaderValue.Contains("attachment;filename="))
 					{
 						int extensionIndex = contentDispositionHeaderValue.LastIndexOf(".");
 						_extention = contentDispositionHeaderValue.Substring(extensionIndex);

@@ -17,6 +17,12 @@ namespace Fence.Engine.Modules
 
 		protected override bool IsConditionForSendPassed()
 		{
+			// A series older than the window starts over, this attempt being its first.
+			if (this.CountWrongPasswordPassedEvents != 0 && DateTime.Now.Subtract(this._prevWrongPasswordPassedTime).TotalSeconds > WrongPasswordPassedEventSender.MIN_TIME_FOR_WRONG_PASSED_PASSWORD_EVENT)
+			{
+				this.CountWrongPasswordPassedEvents = 0;
+			}
+
 			// The first attempt of a series sets the time the window is measured from.
 			if (this.CountWrongPasswordPassedEvents == 0)
 			{
@@ -28,10 +34,6 @@ namespace Fence.Engine.Modules
 			{
 				this.CountWrongPasswordPassedEvents = 0;
 				return true;
-			}
-			else if (DateTime.Now.Subtract(this._prevWrongPasswordPassedTime).TotalSeconds > WrongPasswordPassedEventSender.MIN_TIME_FOR_WRONG_PASSED_PASSWORD_EVENT)
-			{
-				this.CountWrongPasswordPassedEvents = 0;
 			}
 
 			return false;
