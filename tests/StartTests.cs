@@ -67,22 +67,22 @@ namespace Tests
 		public void ABrokenSystemProxyEntryIsPassedOverOnAFreshInstall()
 		{
 			string folder = Folder();
-			string registry = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
-			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(folder, "registry"));
+			string home = Environment.GetEnvironmentVariable("HOME");
+			// Mono keeps HKEY_CURRENT_USER under $HOME/.mono: this start has a home of its own.
+			Environment.SetEnvironmentVariable("HOME", folder);
 			try
 			{
 				Assert.Equal(0, Run.Process("csharp", "-e 'var k = @\"HKEY_CURRENT_USER\\Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\";"
 					+ " Microsoft.Win32.Registry.SetValue(k, \"ProxyEnable\", 1);"
 					+ " Microsoft.Win32.Registry.SetValue(k, \"ProxyServer\", \"socks;http=proxy.test:;https=proxy.test:3128\");'"));
+				using (var fence = new Started(folder, ""))
+				{
+					fence.WaitFor(w => w.Any(x => x.Name == RegisterTitle && x.Mapped));
+				}
 			}
 			finally
 			{
-				Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
-			}
-
-			using (var fence = new Started(folder, ""))
-			{
-				fence.WaitFor(w => w.Any(x => x.Name == RegisterTitle && x.Mapped));
+				Environment.SetEnvironmentVariable("HOME", home);
 			}
 			string host = null;
 			int port = 0;
