@@ -43,6 +43,16 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AFailedDeviceSaveEndsWithAFailureCode()
+		{
+			// The stand-in refuses an unknown policy, as the service refuses one deleted meanwhile.
+			string xml = "<Parameters><PolicyId>" + Guid.NewGuid() + "</PolicyId>"
+				+ "<Devices><Device access=\"2\">USB</Device></Devices></Parameters>";
+
+			Assert.Equal(1, Run.Program("drarovia_s.exe", "\"" + HttpUtility.UrlEncode(xml) + "\""));
+		}
+
+		[Fact]
 		public void WithoutAnArgumentItTouchesNothing()
 		{
 			string file = Path.Combine(TestEnvironment.Folder, "store.xml");

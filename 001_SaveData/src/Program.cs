@@ -70,9 +70,10 @@ namespace SaveData
                 }
 
             }
-            // Devices are saved once after the loop, so PolicyId may appear after Devices.
+            // Devices are saved once after the loop, so PolicyId may appear after Devices. A failed
+            // save becomes the exit code, as the other failures end the program with one.
             if (devices != null)
-                SystemProperty.SaveDeviceAccess((Guid)policyId, devices);
+                Environment.ExitCode = SystemProperty.SaveDeviceAccess((Guid)policyId, devices);
         }
     }
 }
