@@ -177,11 +177,19 @@ internal partial class Module1
 			}
 			else if (b3 == 46 && (ptr2[1] == 47 || ptr2[1] == 92 || ptr2[1] == 0))
 			{
-				// The "." segment is dropped: the output steps back over the slash already written
-				// and the input skips the dot and its following separator (two chars, so on a
-				// trailing "." the terminator is also passed).
-				ptr--;
+				// The "." segment is dropped: the output keeps the slash already written and the
+				// input skips the dot and its following separator (two chars, so on a trailing "."
+				// the terminator is also passed).
 				ptr2 += 2;
+				num2 = 1;
+			}
+			else if (b3 == 46 && ptr2[1] == 46 && (ptr2[2] == 47 || ptr2[2] == 92 || ptr2[2] == 0))
+			{
+				// The ".." segment drops the segment before it: the output steps back over the
+				// slash already written to the earlier slash, and the input skips both dots and
+				// their following separator (three chars, as with a trailing ".").
+				ptr--;
+				ptr2 += 3;
 				uint num3 = dwOutLen - 1U;
 				sbyte* scan = ptr;
 				if (num3 != 0U)
@@ -200,8 +208,7 @@ internal partial class Module1
 					}
 					while (num3 != 0U);
 					// A backed-up slash counts only if no scheme colon applies or it lies past the
-					// colon plus one, so "./" or "../" cannot climb into the scheme or authority
-					// part.
+					// colon plus one, so "../" cannot climb into the scheme or authority part.
 					bool flag7 = found && ((dwFlags & 384U) != 128U || dwColonPos == 0U || num3 > dwColonPos + 1U);
 					if (flag7)
 					{
@@ -215,7 +222,7 @@ internal partial class Module1
 				bool flag8 = num != num3 + 1U;
 				if (flag8)
 				{
-					ptr2 -= 2;
+					ptr2 -= 3;
 					ptr++;
 				}
 				else
@@ -304,12 +311,12 @@ internal partial class Module1
 		while (*end2 != 0)
 			end2++;
 		int num2 = (int)(end2 - domain2);
-		// A negative difference means domain2 is longer and cannot be a suffix. Only the tail of
-		// the same length is compared, so "ads.example.com" matches "example.com", yet so does
-		// "badexample.com".
+		// A negative difference means domain2 is longer and cannot be a suffix. The tail of the
+		// same length must start at a label, so "ads.example.com" matches "example.com" but
+		// "badexample.com" does not.
 		int num3 = num - num2;
 		bool result;
-		if (num3 >= 0 && Module1._stricmp(domain1 + num3, domain2) == 0)
+		if (num3 >= 0 && (num3 == 0 || domain1[num3 - 1] == 46 || *domain2 == 46) && Module1._stricmp(domain1 + num3, domain2) == 0)
 		{
 			result = true;
 		}
@@ -341,7 +348,8 @@ internal partial class Module1
 				bool flag2 = ptr3 != null;
 				if (flag2)
 				{
-					result = (Module1._wcsnicmp(value, ptr, (uint)(ptr3 - ptr)) == 0);
+					// The whole value must match, so a prefix or an empty text value is no match.
+					result = (Module1._wcsnicmp(value, ptr, (uint)(ptr3 - ptr)) == 0 && value[ptr3 - ptr] == '\0');
 					return result;
 				}
 				result = (Module1._wcsicmp(value, ptr) == 0);

@@ -14,9 +14,9 @@ namespace RalnoVex
 		unsafe private ProcessController* m_controller;
 		/// <summary>
 		/// The controller is deleted only when its pointer is non-null; the flag 1 asks the native
-		/// side to free the memory too.
+		/// side to free the memory too. The pointer is cleared, so a second Dispose frees nothing.
 		/// </summary>
-		unsafe void clean_up_native() { ProcessController* pTemp = m_controller; if (pTemp != null) { Module1.ProcessController_delete((ProcessController*)pTemp, 1); } GC.KeepAlive(this); }
+		unsafe void clean_up_native() { ProcessController* pTemp = m_controller; if (pTemp != null) { Module1.ProcessController_delete((ProcessController*)pTemp, 1); m_controller = null; } GC.KeepAlive(this); }
 		public unsafe void Init() { Module1.ProcessController_Init(m_controller); GC.KeepAlive(this); }
 		public unsafe void KillUnwantable() { Module1.ProcessController_KillUnwantable(m_controller); GC.KeepAlive(this); }
 
@@ -51,6 +51,7 @@ namespace RalnoVex
 				// the 24-byte block that contains it is deleted.
 				Module1.HeaderTailBuffer_Destruct((ATL.HeaderTailBuffer*)(ATL.HeaderTail*)((byte*)pTemp + 20));
 				Module1.operator_delete((void*)pTemp, 24 );
+				m_pPageHeader = null;
 			} 
 			GC.KeepAlive(this); 
 		}

@@ -28,6 +28,7 @@ namespace msclr.interop
 			// than the global heap.
 			if (_ip != IntPtr.Zero)
 				Marshal.FreeBSTR(_ip);
+			_ip = IntPtr.Zero;
 			GC.KeepAlive(this);
 		}
 

@@ -29,6 +29,7 @@ namespace msclr.interop
 			// A zero handle is skipped, so freeing is a no-op when nothing was allocated.
 			if(_ip != IntPtr.Zero)
 				Marshal.FreeHGlobal(_ip);
+			_ip = IntPtr.Zero;
 			GC.KeepAlive(this);
 		}
 
