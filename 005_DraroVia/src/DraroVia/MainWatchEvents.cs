@@ -125,13 +125,14 @@ namespace DraroVia
 
             while (true)
             {
+                TimerStatus statFilter = null;
+                WaitHandle[] events = new WaitHandle[3];
                 try
                 {
-                    // A new TimerStatus is created on each restart of the outer loop, so a timer
-                    // armed by an earlier pass is not reset here.
-                    TimerStatus statFilter = new TimerStatus();
+                    // A new TimerStatus is created on each restart of the outer loop; it arms its
+                    // timer again from the stored filter status.
+                    statFilter = new TimerStatus();
                     bool createdNew;
-                    WaitHandle[] events = new WaitHandle[3];
 
                     // These are named, manual-reset events in the Global namespace, so other
                     // processes and sessions can open and set them. Each case must reset its own
@@ -199,9 +200,10 @@ namespace DraroVia
                                 {
                                     EvtaRel.PeltaNor.EventLogCYTEREL.WriteEntry("[WatchEventsService] Create timer for remove url.", System.Diagnostics.EventLogEntryType.Information);
                                     // The delay is passed as a long in milliseconds. Timer accepts
-                                    // at most about 49.7 days (0xFFFFFFFE ms), and a longer span
-                                    // throws here, which the outer catch handles.
-                                    m_threadRemoveEarlyTimeUrl = new Timer(new TimerCallback(RemoveEarlyTimeUrlThreadMethod), null, (long)timeOut.TotalMilliseconds, Timeout.Infinite);
+                                    // at most about 49.7 days (0xFFFFFFFE ms), so a longer span is
+                                    // cut to that, and the state marks the timer as cut.
+                                    bool cut = timeOut.TotalMilliseconds > 0xFFFFFFFE;
+                                    m_threadRemoveEarlyTimeUrl = new Timer(new TimerCallback(RemoveEarlyTimeUrlThreadMethod), cut ? (object)true : null, (long)Math.Min(timeOut.TotalMilliseconds, 0xFFFFFFFE), Timeout.Infinite);
                                 }
 
                                 break;
@@ -215,6 +217,13 @@ namespace DraroVia
                 catch (Exception ex)
                 {
                     EvtaRel.PeltaNor.EventLogCYTEREL.WriteEntry(String.Format("[WatchEventsService] ERROR processing events: {0}", ex.ToString()), System.Diagnostics.EventLogEntryType.Error);
+                    // The failed pass's timer and event handles are released before the next pass
+                    // makes new ones.
+                    if (statFilter != null)
+                        statFilter.Reset();
+                    foreach (WaitHandle handle in events)
+                        if (handle != null)
+                            handle.Close();
                     Thread.Sleep(5000);
                 }
             }
@@ -225,9 +234,9 @@ namespace DraroVia
             try
             {
                 // Each periodic job uses a named mutex so that two runs of the same job cannot
-                // overlap. The mutex is requested as initially owned, and WaitOne(0) is then
-                // checked; if another run holds it, this call returns without doing the work.
-                using (var mutex = new Mutex(true, "SendActiveThreadMethod_Mutex"))
+                // overlap. WaitOne(0) takes the mutex; if another run holds it, this call returns
+                // without doing the work, else the mutex is released once the work is done.
+                using (var mutex = new Mutex(false, "SendActiveThreadMethod_Mutex"))
                 {
                     // If ThreadPool Work Item will Call SendActiveThreadMethod(Mutex was Stop()) then skip this call.
                     if (!mutex.WaitOne(0)) return;
@@ -238,6 +247,7 @@ namespace DraroVia
                     {
                         EvtaRel.PeltaNor.EventLogCYTEREL.WriteEntry(String.Format("[SendActiveThreadMethod] Warring! Activate not send for user: {0}", currentUser.SIDText), System.Diagnostics.EventLogEntryType.Warning);
                     }
+                    mutex.ReleaseMutex();
                 }
             }
             catch (Exception ex)
@@ -250,7 +260,7 @@ namespace DraroVia
         {
             try
             {
-                using (var mutex = new Mutex(true, "RecieveTermsFromOSF_Mutex"))
+                using (var mutex = new Mutex(false, "RecieveTermsFromOSF_Mutex"))
                 {
                     // If ThreadPool Work Item will Call RecieveTermsFromOSF(Mutex was Stop()) then skip this call.
                     if (!mutex.WaitOne(0)) return;
@@ -267,6 +277,7 @@ namespace DraroVia
                         // written only when the server accepts the request.
                         Microsoft.Win32.Registry.SetValue(EvtaRel.PeltaNor.HKeyDraroVia, "Last time update", DateTime.Now.ToFileTime(), Microsoft.Win32.RegistryValueKind.QWord);
                     }
+                    mutex.ReleaseMutex();
                 }
             }
             catch (Exception ex)
@@ -279,7 +290,7 @@ namespace DraroVia
         {
             try
             {
-                using (var mutex = new Mutex(true, "SendStatisticsToOSF_Mutex"))
+                using (var mutex = new Mutex(false, "SendStatisticsToOSF_Mutex"))
                 {
                     // If ThreadPool Work Item will Call SendStatisticsToOSF(Mutex was Stop()) then skip this call.
                     if (!mutex.WaitOne(0)) return;
@@ -321,6 +332,7 @@ namespace DraroVia
 
                         Microsoft.Win32.Registry.SetValue(EvtaRel.PeltaNor.HKeyDraroVia, "LastTimeStat", DateTime.Now.ToFileTime(), Microsoft.Win32.RegistryValueKind.QWord);
                     }
+                    mutex.ReleaseMutex();
                 }
             }
             catch (Exception ex)
@@ -333,7 +345,7 @@ namespace DraroVia
         {
             try
             {
-                using (var mutex = new Mutex(true, "GetErrorIPFromOSF_Mutex"))
+                using (var mutex = new Mutex(false, "GetErrorIPFromOSF_Mutex"))
                 {
                     // If ThreadPool Work Item will Call GetErrorIPFromOSF(Mutex was Stop()) then skip this call.
                     if (!mutex.WaitOne(0)) return;
@@ -357,6 +369,7 @@ namespace DraroVia
                     }
 
                     EvtaRel.PeltaNor.EventLogCYTEREL.WriteEntry(String.Format("[GetErrorIPFromOSF] Get IP from server. CountIP: {0}", dataIPs == null ? 0 : dataIPs.Length), System.Diagnostics.EventLogEntryType.Information);
+                    mutex.ReleaseMutex();
                 }
             }
             catch (Exception ex)
@@ -397,7 +410,7 @@ namespace DraroVia
 
         public static void KillProcessThread(object state)
         {
-            using (var mutex = new Mutex(true, "KillProcessThread_Mutex"))
+            using (var mutex = new Mutex(false, "KillProcessThread_Mutex"))
             {
                 if (!mutex.WaitOne(0))
                 {
@@ -409,6 +422,7 @@ namespace DraroVia
                 if (state == null)
                 {
                     EvtaRel.PeltaNor.EventLogCYTEREL.WriteEntry(String.Format("[KillProcessThread] ProcessController is null"), System.Diagnostics.EventLogEntryType.Warning);
+                    mutex.ReleaseMutex();
                     return;
                 }
 
@@ -417,11 +431,11 @@ namespace DraroVia
                     RalnoVex.ProcessControllerSafe pc = state as RalnoVex.ProcessControllerSafe;
 
                     // The process list is re-read only when KillProcessEvent is set. The event is
-                    // cleared after Init, so a signal that arrives during Init is also cleared.
+                    // cleared before Init, so a signal that arrives during Init stays for the next run.
                     if (EvtaRel.PeltaNor.KillProcessEvent.WaitOne(0))
                     {
-                        pc.Init();
                         EvtaRel.PeltaNor.KillProcessEvent.Reset();
+                        pc.Init();
                     }
 
                     pc.KillUnwantable();
@@ -466,6 +480,13 @@ namespace DraroVia
         {
             try
             {
+                // A timer cut to the Timer limit fires before the expiry; the watch loop arms a
+                // new one for the rest of the span.
+                if (state != null)
+                {
+                    CreateAndSetEvent(EVENT_FILTER_ADD_URL);
+                    return;
+                }
                 SettingsProxy.RemoveEarlyTimeUrl();
 
                 EvtaRel.PeltaNor.EventLogCYTEREL.WriteEntry("[RemoveEarlyTimeUrl]", System.Diagnostics.EventLogEntryType.Information);

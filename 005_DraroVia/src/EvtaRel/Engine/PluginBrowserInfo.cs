@@ -33,7 +33,10 @@ namespace EvtaRel.Engine
             Task.Run(() =>
             {
                 PipeSecurity pSecurity = new PipeSecurity();
-                pSecurity.AddAccessRule(new PipeAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), PipeAccessRights.FullControl, AccessControlType.Allow));
+                // Clients only read and write; full control, needed to recreate the pipe, stays with
+                // the server's own account.
+                pSecurity.AddAccessRule(new PipeAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null), PipeAccessRights.ReadWrite, AccessControlType.Allow));
+                pSecurity.AddAccessRule(new PipeAccessRule(WindowsIdentity.GetCurrent().User, PipeAccessRights.FullControl, AccessControlType.Allow));
                 // A fresh single-instance pipe is created for each client, and the loop keeps
                 // listening after every answer or logged error.
                 while (true)
