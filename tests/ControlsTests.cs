@@ -11,8 +11,8 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The building blocks the screens rest on: the two-button switch, the pager, and the tab bar of the
-	/// main window.
+	/// The building blocks the screens rest on: the two-button switch, the pager, the day's time table,
+	/// and the tab bar of the main window.
 	/// </summary>
 	[Collection("Fence")]
 	public class ControlsTests
@@ -89,6 +89,20 @@ namespace Tests
 				// A single page shows no links at all.
 				pager.ItemsCount = 5;
 				Assert.Empty(pager.Controls);
+			}
+		}
+
+		[Fact]
+		public void SimpleTimeTableClickTogglesTheHourUnderThePointer()
+		{
+			var table = new SimpleTimeTable();
+			var changed = new List<int>();
+			table.TimeTableChanged += (s, e) => changed.AddRange(e.Cells.Select(c => c.Number));
+			using (Host(table))
+			{
+				// The lower part of hour 6, on the left of the track just above hour 5.
+				TabsTests.ClickAt(Ui.Get<Control>(table, "pContent"), 30, 70);
+				Assert.Equal(new[] { 6 }, changed);
 			}
 		}
 

@@ -234,20 +234,23 @@ namespace Tests
 		[Fact]
 		public void SwitchEditorAddsAndRenamesAFileGroupInTheFilter()
 		{
-			string name = Unique("Группа "), renamed = Unique("Другая ");
+			string name = Unique("Группа "), renamed = Unique("Другая "), next = Unique("Третья ");
 			string[] afterAdd = null, afterRename = null;
 			Func<string[]> titles = () => FilterFileGroups().Kids.Select(k => k.Title).ToArray();
 			try
 			{
+				// A group added after a delete re-reads the set's groups: the deleted one stays out.
 				Ui.Run(() => OpenSet(AppData.DownloadFilesRoot),
 					OnRow(null, "bAdd"), Ui.Type("tTitle", name, "bOK"),
 					f => { afterAdd = titles(); OnRow(name, "bEdit")(f); }, Ui.Type("tTitle", renamed, "bOK"),
-					f => { afterRename = titles(); OnRow(renamed, "bDelete")(f); Ui.Press(f, "bOK"); });
+					f => { afterRename = titles(); OnRow(renamed, "bDelete")(f); OnRow(null, "bAdd")(f); }, Ui.Type("tTitle", next, "bOK"),
+					f => { OnRow(next, "bDelete")(f); Ui.Press(f, "bOK"); });
 
 				Assert.Contains(name, afterAdd);
 				Assert.Contains(renamed, afterRename);
 				Assert.DoesNotContain(name, afterRename);
 				Assert.DoesNotContain(renamed, titles());
+				Assert.Equal(titles(), AppData.DownloadFilesRoot.Kids.Select(k => k.Title));
 			}
 			finally
 			{
@@ -357,6 +360,9 @@ namespace Tests
 			// The program's UI thread posts a worker's completion back to itself.
 			SynchronizationContext context = SynchronizationContext.Current;
 			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+			// The server's address as the installer put it into LocalDB.
+			var host = ((System.Data.DataSet)typeof(LocalDB).GetField("_db", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+				.GetValue(null)).Tables["Properties"].Select("name = 'ServerHost'")[0];
 			try
 			{
 				using (var main = new MainWindow())
@@ -366,10 +372,19 @@ namespace Tests
 					Ui.Run(() => Ui.Click(Ui.Get<KryptonLinkLabel>(main.Form, "lSynchronizePolicies")),
 						f => { status = ((LoadingForm)f).Status; Ui.AwaitClose(f); });
 					Assert.False(String.IsNullOrEmpty(status));
+
+					// A server that goes while the request waits is told as a failure.
+					var gone = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+					gone.Start();
+					host["value"] = "http://127.0.0.1:" + ((System.Net.IPEndPoint)gone.LocalEndpoint).Port + "/";
+					var messages = Ui.Run(() => Ui.Click(Ui.Get<KryptonLinkLabel>(main.Form, "lSynchronizePolicies")),
+						f => { gone.Stop(); Ui.AwaitClose(f); }, Ui.Press("bOK"));
+					Assert.Equal(new[] { "Не удалось синхронизировать профили." }, messages);
 				}
 			}
 			finally
 			{
+				host["value"] = _fence.GateAddress;
 				SynchronizationContext.SetSynchronizationContext(context);
 			}
 		}

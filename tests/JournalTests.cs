@@ -11,7 +11,7 @@ namespace Tests
 {
 	/// <summary>
 	/// The journal tab shows what the filtering service logged in the chosen period, and for the chosen
-	/// user of a domain.
+	/// user of a domain, with the user's traffic on its chart.
 	/// </summary>
 	[Collection("Fence")]
 	public class JournalTests
@@ -27,6 +27,10 @@ namespace Tests
 			Log(DateTime.UtcNow.AddSeconds(-1), domain + @"\alice", "alice-today.test");
 			Log(DateTime.UtcNow.AddSeconds(-1), domain + @"\bob", "bob-today.test");
 			Log(DateTime.UtcNow.AddDays(-40), domain + @"\alice", "alice-old.test");
+			// Two traffic rows of one moment make one point of their sum.
+			DateTime moment = DateTime.Now.AddSeconds(-1);
+			StandInControl.AddTraffic(new LOG_TRAFFIC { m_datetime = moment, m_volumeIN = 300 }, domain + @"\bob");
+			StandInControl.AddTraffic(new LOG_TRAFFIC { m_datetime = moment, m_volumeIN = 300 }, domain + @"\bob");
 
 			// Main's journal button, as the user opens the tab; the window's going unhooks the tab's AppData handlers.
 			using (var main = new MainWindow())
@@ -47,6 +51,8 @@ namespace Tests
 				Ui.Get<ComboBox>(tab, "cbUsers").SelectedItem = "bob";
 				Loaded(tab);
 				Assert.Equal(new[] { "bob-today.test" }, Hosts(tab));
+				// The chart's frame reaches up to the summed point.
+				Assert.Equal(600, Ui.Get<GraphIt.Plots.ExplicitFunctionPlotControl>(tab, "trafficPlot").LogicalFrameYMax);
 			}
 		}
 

@@ -52,7 +52,7 @@ namespace Tests
 		/// <summary>
 		/// A left click at a point of the control, as the window system delivers it.
 		/// </summary>
-		static void ClickAt(Control control, int x, int y)
+		internal static void ClickAt(Control control, int x, int y)
 		{
 			IntPtr point = (IntPtr)((y << 16) | x);
 			Message down = Message.Create(control.Handle, 0x0201, (IntPtr)1, point);

@@ -160,10 +160,12 @@ namespace Fence.Controls
                         TimeTableCellInfo Cell = this.GetCellAt(n, i - 1);
                         int topCorrection = (n == 0 ? 1 : 0);
 
-                        grfx.DrawLine(UpperBorderPen(Cell),
-                            HEADER_CELL_WIDTH + CELL_WIDTH * (i - 1), FIGURE_Y_OFFSET + CELL_HEIGHT * n, HEADER_CELL_WIDTH + CELL_WIDTH * i, FIGURE_Y_OFFSET + CELL_HEIGHT * n);
-                        grfx.DrawLine(RightBorderPen(Cell),
-                            HEADER_CELL_WIDTH + CELL_WIDTH * i, FIGURE_Y_OFFSET + CELL_HEIGHT * n + topCorrection, HEADER_CELL_WIDTH + CELL_WIDTH * i, FIGURE_Y_OFFSET + CELL_HEIGHT * (n + 1));
+                        using (Pen upperPen = UpperBorderPen(Cell))
+                            grfx.DrawLine(upperPen,
+                                HEADER_CELL_WIDTH + CELL_WIDTH * (i - 1), FIGURE_Y_OFFSET + CELL_HEIGHT * n, HEADER_CELL_WIDTH + CELL_WIDTH * i, FIGURE_Y_OFFSET + CELL_HEIGHT * n);
+                        using (Pen rightPen = RightBorderPen(Cell))
+                            grfx.DrawLine(rightPen,
+                                HEADER_CELL_WIDTH + CELL_WIDTH * i, FIGURE_Y_OFFSET + CELL_HEIGHT * n + topCorrection, HEADER_CELL_WIDTH + CELL_WIDTH * i, FIGURE_Y_OFFSET + CELL_HEIGHT * (n + 1));
 
                         // X is offset by 1 and the width reduced by 1, so the cell's right and
                         // bottom edges lie on the grid lines and adjacent hour cells never share
@@ -211,6 +213,15 @@ namespace Fence.Controls
                         (downRight.DayByOrder - upLeft.DayByOrder + 1) * CELL_HEIGHT);
                 }
             }
+
+            borderPen.Dispose();
+            selectionBorderPen.Dispose();
+            separatorPen.Dispose();
+            drawFont.Dispose();
+            boldFont.Dispose();
+            textBrush.Dispose();
+            cellBrush.Dispose();
+            checkedCellBrush.Dispose();
         }
 
         protected virtual Pair GetSelectionCellPoints()

@@ -410,15 +410,15 @@ namespace Fence.Controls
                     break;
                 case JournalPeriods.CurrentWeek:
                     // DayOfWeek counts Sunday as 0, so the week starts on Monday: on a Wednesday
-                    // (3) the offset is 1 - 3 = -2.
-                    filter.BeginDate = DateTime.Today.AddDays(1 - (int) DateTime.Today.DayOfWeek);
+                    // (3) the offset is -(3 + 6) % 7 = -2, on a Sunday (0) it is -6.
+                    filter.BeginDate = DateTime.Today.AddDays(-(((int) DateTime.Today.DayOfWeek + 6) % 7));
                     filter.EndDate = DateTime.Now;
                     break;
                 case JournalPeriods.LastWeek:
                     // Covers the seven days before this week's Monday; e.g. on a Wednesday it
                     // begins 9 days back and ends at this Monday's midnight.
-                    filter.BeginDate = DateTime.Today.AddDays(1 - (int) DateTime.Today.DayOfWeek - 7);
-                    filter.EndDate = DateTime.Today.AddDays(1 - (int) DateTime.Today.DayOfWeek);
+                    filter.BeginDate = DateTime.Today.AddDays(-(((int) DateTime.Today.DayOfWeek + 6) % 7) - 7);
+                    filter.EndDate = DateTime.Today.AddDays(-(((int) DateTime.Today.DayOfWeek + 6) % 7));
                     break;
                 case JournalPeriods.CurrentMonth:
                     filter.BeginDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
@@ -444,14 +444,14 @@ namespace Fence.Controls
             if (MessageForm.Show(Resources.S200700, Resources.S200006,
                 MessageFormIcon.Question, MessageFormButtons.YesNo) == DialogResult.Yes)
             {
+                // The connection is dropped whether or not ClearJournal succeeds.
+                FilterClass filter = new FilterClass();
                 try
                 {
                     // The grid is cleared only after ClearJournal returns without an exception.
-                    FilterClass filter = new FilterClass();
                     filter.Init();
                     filter.ClearJournal();
                     gv.Rows.Clear();
-                    filter.Disconect();
                 }
                 catch (FilterException ex)
                 {
@@ -459,6 +459,10 @@ namespace Fence.Controls
                     GateClient.SendErrorReport(AppData.FilterGuid, ex.Message, App.GetErrorReportMessage(ex), "Отправка отчета без уведомления",
                         AppData.FilterType, AppData.FilterVersion);
                     MessageForm.Show(Resources.S200701, Resources.S200000, MessageFormIcon.Error, MessageFormButtons.OK);
+                }
+                finally
+                {
+                    filter.Disconect();
                 }
             }
         }
@@ -699,7 +703,7 @@ namespace Fence.Controls
                     trafficPlot.LogicalFrameXMax = (filter.EndDate - filter.BeginDate).Ticks;
                    
 
-                    uint maxTrafficValue = 0;
+                    double maxTrafficValue = 0;
                     var indiapason = DateTime.MaxValue;
                     var outdiapason = DateTime.MinValue;
 
@@ -722,7 +726,8 @@ namespace Fence.Controls
                         else
                             outStat[tix] += (uint)row["Out"];
 
-                        maxTrafficValue = Math.Max(Math.Max((uint)row["In"], (uint)row["Out"]), maxTrafficValue);
+                        // The summed point so far, so the frame holds the whole sum of a shared date.
+                        maxTrafficValue = Math.Max(Math.Max(inStat[tix], outStat[tix]), maxTrafficValue);
 
                         indiapason = (DateTime)row["Date"] < indiapason ? (DateTime)row["Date"] : indiapason;
                         outdiapason = (DateTime)row["Date"] > outdiapason ? (DateTime)row["Date"] : outdiapason;

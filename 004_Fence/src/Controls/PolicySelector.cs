@@ -55,7 +55,8 @@ namespace Fence.Controls
                 catch (LocalDBUnauthorizedAccessException)
                 {
                     // A failed save cancels the switch, so SelectedPolicy keeps the previous
-                    // policy.
+                    // policy, and the box shows it again.
+                    cbPolicies.SelectedItem = AppData.SelectedPolicy;
                     return;
                 }
 

@@ -143,7 +143,7 @@ namespace Fence.Controls
             // The banner option is shown only while ad blocking is on.
             cbDenyBanner.Visible = fsDenyAdvertising.State == SwitchState.On;
 
-            fsAlarm.State = SwitchState.On;
+            fsAlarm.State = AppData.Alarm ? SwitchState.On : SwitchState.Off;
             fsScreenshots.State = SwitchState.On;
 
             // The item order must follow AppData.OffModeType, because the index and the enum value
@@ -220,7 +220,7 @@ namespace Fence.Controls
                 cbDenyBanner.Checked = AppData.DenyBanner;
                 cbDenyBanner.Visible = fsDenyAdvertising.State == SwitchState.On;
 
-                fsAlarm.State = SwitchState.On;
+                fsAlarm.State = AppData.Alarm ? SwitchState.On : SwitchState.Off;
                 fsScreenshots.State = SwitchState.On;
 
                 cbStandbyMode.SelectedIndex = (int)AppData.OffMode;
@@ -427,7 +427,10 @@ namespace Fence.Controls
             if (match.Success)
             {
                 epUrl.Clear();
-                AppData.BlockPageUrl = "http://" + match.Groups["url"].Value.ToLower();
+                // Only the host is lowercased; the path and query keep their case.
+                string url = match.Groups["url"].Value;
+                int hostEnd = url.IndexOfAny(new[] { '/', '?', '#' });
+                AppData.BlockPageUrl = "http://" + (hostEnd < 0 ? url.ToLower() : url.Substring(0, hostEnd).ToLower() + url.Substring(hostEnd));
             }
             else
             {
@@ -540,6 +543,7 @@ namespace Fence.Controls
             _loadingForm = new LoadingForm();
             _loadingForm.Status = Fence.Properties.Resources.S300100;
             _loadingForm.ShowDialog();
+            _loadingForm.Dispose();
         }
 
         private void bwSynchronizer_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -558,13 +562,8 @@ namespace Fence.Controls
 
         private void bwSynchronizer_DoWork(object sender, DoWorkEventArgs e)
         {
-            try
-            {
-                PolicySynchronizer.Synchronize();
-            }
-            catch
-            {
-            }
+            // A failure reaches RunWorkerCompleted as e.Error.
+            PolicySynchronizer.Synchronize();
         }
 
         private void bProxySettings_Click(object sender, EventArgs e)
@@ -670,9 +669,10 @@ namespace Fence.Controls
                 {
                     AppData.OffMode = (AppData.OffModeType)cbStandbyMode.SelectedIndex;
                     dtpOffTime.Enabled = AppData.OffMode != AppData.OffModeType.Enable;
-                    // The time is reset to midnight with the date 0001-01-02. This fires
+                    // The time is reset to midnight on the OLE Automation zero date (1899-12-30),
+                    // which the picker accepts and the filter keeps. This fires
                     // dtpOffTime_ValueChanged, which stores it as OffTime.
-                    dtpOffTime.Value = DateTime.MinValue.AddDays(1);
+                    dtpOffTime.Value = DateTime.FromOADate(0);
 
                     if (AppData.IsOffModeChanged)
                     {

@@ -127,7 +127,7 @@ namespace Fence.Controls
                 });
             m_Cells.Add(5, new Point[]
             {
-                    new Point(26, 59),
+                    new Point(26, 69),
                     new Point(42, 69),
                     new Point(47, 84),
                     new Point(32, 92)
@@ -418,6 +418,12 @@ namespace Fence.Controls
             // 18
             size5 = grfx.MeasureString("18", font);
             grfx.DrawString("18", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 279, 57 + (int)(size5.Height / 2) + 1);
+
+            blackPen.Dispose();
+            whiteBrush.Dispose();
+            greenBrush.Dispose();
+            hatchBrush.Dispose();
+            font.Dispose();
         }
 
         #endregion Вариант расписания

@@ -1324,8 +1324,9 @@ namespace Fence.Pages
     /// </summary>
     private void tRedrowTrayIcon_Tick(object sender, EventArgs e)
     {
-      // Режим "Конспирации"
-      if (AppData.ConcealMode)
+      // Режим "Конспирации"; as in DrawTrayIcon, a licence that is not checked or not valid keeps
+      // the error icon visible.
+      if (AppData.ConcealMode && AppData.LicenseValid)
       {
         // Скрываем значок из трея и выходим
         ni.Visible = false;

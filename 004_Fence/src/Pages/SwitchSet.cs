@@ -344,6 +344,9 @@ namespace Fence.Pages {
                 }
             }
             if (commit) {
+                // The filter took the item out of the work copy only; the initial root loses it
+                // too, or the next re-clone (after an add) brings it back.
+                _rootElementIntital.Kids.RemoveAll(kid => kid.Id == item.Id);
                 bDelete.Enabled = bEdit.Enabled = false;
                 DrawItems();
             }
