@@ -1085,8 +1085,9 @@ namespace Fence.Engine.Modules
             {
                 lock (_cacheSynchRoot)
                 {
+                    // After the cache is cleared, the stored setting comes back.
                     if (!_alarm.HasValue)
-                        _alarm = true;
+                        _alarm = LocalDB.AlarmClock;
                     return _alarm.Value;
                 }
             }
