@@ -50,10 +50,10 @@ namespace EvtaRel.Engine
                             pipeServer.WaitForConnection();
                             // Disposing the writer also closes the pipe, which marks the end of
                             // the reply for the client.
-                            using (var sr = new StreamWriter(pipeServer))
+                            using (var writer = new StreamWriter(pipeServer))
                             {
-                                sr.WriteLine(string.Format("{0}", PluginStart));
-                                sr.Flush();
+                                writer.WriteLine(string.Format("{0}", PluginStart));
+                                writer.Flush();
                             }
                         }
                         PeltaNor.PeltaNor.EventLogCYTEREL.WriteEntry(string.Format("[PluginBrowserInfo] Result: {0}",
