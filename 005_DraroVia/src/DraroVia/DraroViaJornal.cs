@@ -9,14 +9,14 @@ namespace DraroVia
         /// The time is stored in UTC. The URL must not be null and must be absolute, or reading
         /// Host throws. Any message type other than Http or Https is recorded as Other.
         /// </summary>
-        public DraroViaJornal(Uri url, CitadelCore.Net.Proxy.MessageType type_)
+        public DraroViaJornal(Uri url, CitadelCore.Net.Proxy.MessageType messageType)
         {            
             this.Datetime = DateTime.UtcNow;
-            if (type_ == CitadelCore.Net.Proxy.MessageType.Http)
+            if (messageType == CitadelCore.Net.Proxy.MessageType.Http)
             {
                 Scheme = SchemeUrl.HTTP;
             }
-            else if (type_ == CitadelCore.Net.Proxy.MessageType.Https)
+            else if (messageType == CitadelCore.Net.Proxy.MessageType.Https)
             {
                 Scheme = SchemeUrl.HTTPS;
             }
