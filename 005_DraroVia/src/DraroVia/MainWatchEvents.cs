@@ -185,13 +185,13 @@ namespace DraroVia
                             case 2: // EVENT_FILTER_ADD_URL
                                 ((EventWaitHandle)events[2]).Reset();
                                 // Reset trigger delete url on timer
-                                if (m_threadRemoveEarlyTimeUrl!=null)
+                                if (m_timerRemoveEarlyTimeUrl!=null)
                                 {
                                     // Any pending removal timer is cancelled, so only the latest
                                     // expiry time stored in settings is scheduled.
-                                    m_threadRemoveEarlyTimeUrl.Change(Timeout.Infinite, Timeout.Infinite);
-                                    m_threadRemoveEarlyTimeUrl.Dispose();
-                                    m_threadRemoveEarlyTimeUrl = null;
+                                    m_timerRemoveEarlyTimeUrl.Change(Timeout.Infinite, Timeout.Infinite);
+                                    m_timerRemoveEarlyTimeUrl.Dispose();
+                                    m_timerRemoveEarlyTimeUrl = null;
                                 }
 
                                 TimeSpan timeOut = SettingsProxy.GetEarlyTimeUrl() - DateTime.Now;
@@ -203,7 +203,7 @@ namespace DraroVia
                                     // at most about 49.7 days (0xFFFFFFFE ms), so a longer span is
                                     // cut to that, and the state marks the timer as cut.
                                     bool cut = timeOut.TotalMilliseconds > 0xFFFFFFFE;
-                                    m_threadRemoveEarlyTimeUrl = new Timer(new TimerCallback(RemoveEarlyTimeUrlThreadMethod), cut ? (object)true : null, (long)Math.Min(timeOut.TotalMilliseconds, 0xFFFFFFFE), Timeout.Infinite);
+                                    m_timerRemoveEarlyTimeUrl = new Timer(new TimerCallback(RemoveEarlyTimeUrlThreadMethod), cut ? (object)true : null, (long)Math.Min(timeOut.TotalMilliseconds, 0xFFFFFFFE), Timeout.Infinite);
                                 }
 
                                 break;
@@ -474,7 +474,7 @@ namespace DraroVia
         /// Shared between the watch loop, which replaces it, and its own callback. Only the watch
         /// thread reassigns it.
         /// </summary>
-        static Timer m_threadRemoveEarlyTimeUrl = null;
+        static Timer m_timerRemoveEarlyTimeUrl = null;
 
         public static void RemoveEarlyTimeUrlThreadMethod(object state)
         {
