@@ -314,20 +314,20 @@ namespace DraroVia
                         }
                     }
 
-                    // Statistics countJornal
-                    int countJornal = RalnoVex.LoadDataFromOSF.SendStatisticsToOSF(currentUser.SIDText);
+                    // Statistics countJournal
+                    int countJournal = RalnoVex.LoadDataFromOSF.SendStatisticsToOSF(currentUser.SIDText);
                     // A return of -1 means the send failed, so the last-statistics time is left
                     // unchanged. Zero is a success with nothing to send, and the time is still
                     // updated.
-                    if (countJornal == -1)
+                    if (countJournal == -1)
                     {
                         EvtaRel.PeltaNor.EventLogCYTEREL.WriteEntry(String.Format("[SendStatisticsToOSF] WARNING Statistics not send for the user: {0}", currentUser.SIDText), System.Diagnostics.EventLogEntryType.Warning);
                     }
                     else
                     {
-                        if (countJornal > 0)
+                        if (countJournal > 0)
                         {
-                            EvtaRel.PeltaNor.EventLogCYTEREL.WriteEntry(String.Format("[SendStatisticsToOSF] Statistics count {0} send to server for the user: {1}", countJornal, currentUser.SIDText), System.Diagnostics.EventLogEntryType.Information);
+                            EvtaRel.PeltaNor.EventLogCYTEREL.WriteEntry(String.Format("[SendStatisticsToOSF] Statistics count {0} send to server for the user: {1}", countJournal, currentUser.SIDText), System.Diagnostics.EventLogEntryType.Information);
                         }
 
                         Microsoft.Win32.Registry.SetValue(EvtaRel.PeltaNor.HKeyDraroVia, "LastTimeStat", DateTime.Now.ToFileTime(), Microsoft.Win32.RegistryValueKind.QWord);
