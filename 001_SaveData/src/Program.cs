@@ -20,15 +20,15 @@ namespace SaveData
             Guid? policyId = null;
             // Children of Parameters are handled in document order; unknown element names are
             // skipped.
-            foreach (XmlElement xmlNodes in xmlDoc.SelectNodes("/Parameters/*"))
+            foreach (XmlElement element in xmlDoc.SelectNodes("/Parameters/*"))
             {
-                switch (xmlNodes.Name)
+                switch (element.Name)
                 {
                     case "PolicyId":
                         {
                             // PolicyId must come before any toggle element, because casting a null
                             // policyId throws InvalidOperationException.
-                            policyId = new Guid(xmlNodes.InnerText);
+                            policyId = new Guid(element.InnerText);
                             break;
 
                         }
@@ -36,7 +36,7 @@ namespace SaveData
                         {
                             // A repeated Devices element replaces the earlier list.
                             devices = new List<LIST_DEVICES>();
-                            foreach (XmlElement device in xmlNodes.SelectNodes("Device"))
+                            foreach (XmlElement device in element.SelectNodes("Device"))
                             {
                                 // A Device without an access attribute throws; any integer is cast
                                 // to DevicesAccess unchecked.
@@ -50,22 +50,22 @@ namespace SaveData
                         }
                     case "TaskMng":
                         // The disable attribute must be "true" or "false", in any letter case.
-                        SystemProperty.BlockTaskManager((Guid)policyId, bool.Parse(xmlNodes.Attributes["disable"].Value));
+                        SystemProperty.BlockTaskManager((Guid)policyId, bool.Parse(element.Attributes["disable"].Value));
                         break;
                     case "Regedit":
-                        SystemProperty.BlockRegedit((Guid)policyId, bool.Parse(xmlNodes.Attributes["disable"].Value));
+                        SystemProperty.BlockRegedit((Guid)policyId, bool.Parse(element.Attributes["disable"].Value));
                         break;
                     case "RunProgram":
-                        SystemProperty.BlockRunProgram((Guid)policyId, bool.Parse(xmlNodes.Attributes["disable"].Value));
+                        SystemProperty.BlockRunProgram((Guid)policyId, bool.Parse(element.Attributes["disable"].Value));
                         break;
                     case "Search":
-                        SystemProperty.BlockStartSearch((Guid)policyId, bool.Parse(xmlNodes.Attributes["disable"].Value));
+                        SystemProperty.BlockStartSearch((Guid)policyId, bool.Parse(element.Attributes["disable"].Value));
                         break;
                     case "Network":
-                        SystemProperty.BlockNetwork((Guid)policyId, bool.Parse(xmlNodes.Attributes["disable"].Value));
+                        SystemProperty.BlockNetwork((Guid)policyId, bool.Parse(element.Attributes["disable"].Value));
                         break;
                     case "ControlPanel":
-                        SystemProperty.BlockControlPanel((Guid)policyId, bool.Parse(xmlNodes.Attributes["disable"].Value));
+                        SystemProperty.BlockControlPanel((Guid)policyId, bool.Parse(element.Attributes["disable"].Value));
                         break;
                 }
 
