@@ -107,7 +107,7 @@ namespace Fence.Pages
     private KryptonLabel lVersion;
     private KryptonCheckButton cbUsers;
     private KryptonLinkLabel linkHelp;
-    private System.Windows.Forms.Timer tRedrowTrayIcon;
+    private System.Windows.Forms.Timer tRedrawTrayIcon;
     private KryptonCheckButton cbSystem;
     private KryptonCheckButton cbFilter;
     private KryptonBorderEdge bTop;
@@ -1318,11 +1318,11 @@ namespace Fence.Pages
     }
     #endregion
 
-    #region tRedrowTrayIcon_Tick
+    #region tRedrawTrayIcon_Tick
     /// <summary>
     /// Таймер перерисовки иконки в трее
     /// </summary>
-    private void tRedrowTrayIcon_Tick(object sender, EventArgs e)
+    private void tRedrawTrayIcon_Tick(object sender, EventArgs e)
     {
       // Режим "Конспирации"; as in DrawTrayIcon, a licence that is not checked or not valid keeps
       // the error icon visible.
@@ -1793,7 +1793,7 @@ namespace Fence.Pages
       fsWork = new FenceSwitch();
       ni = new NotifyIcon(components);
       tt1 = new System.Windows.Forms.ToolTip(components);
-      tRedrowTrayIcon = new System.Windows.Forms.Timer(components);
+      tRedrawTrayIcon = new System.Windows.Forms.Timer(components);
       ((System.ComponentModel.ISupportInitialize)(cs)).BeginInit();
       pLogo.SuspendLayout();
       SuspendLayout();
@@ -1976,10 +1976,10 @@ namespace Fence.Pages
       ni.MouseClick += ni_MouseClick;
       ni.MouseDoubleClick += ni_MouseClick;
 
-      // tRedrowTrayIcon
-      tRedrowTrayIcon.Enabled = true;
-      tRedrowTrayIcon.Interval = 5000;
-      tRedrowTrayIcon.Tick += tRedrowTrayIcon_Tick;
+      // tRedrawTrayIcon
+      tRedrawTrayIcon.Enabled = true;
+      tRedrawTrayIcon.Interval = 5000;
+      tRedrawTrayIcon.Tick += tRedrawTrayIcon_Tick;
 
       // Main
       resources.ApplyResources(this, "$this");
