@@ -837,12 +837,12 @@ namespace Fence.Pages
         }
 
         List<CategoryInfo> categories;
-        string impurls;
+        string usid;
         // A null path means no resource is waiting to be allowed, and the method returns false.
-        string path = filter.GetResourceToAllow(out categories, out impurls);
+        string path = filter.GetResourceToAllow(out categories, out usid);
         if (path != null)
         {
-          _allowResourcePopup.FillForm(path, categories, impurls);
+          _allowResourcePopup.FillForm(path, categories, usid);
           _allowResourcePopup.SetPositionNearTray();
           _allowResourcePopup.Show();
           _allowResourcePopup.Focus();
