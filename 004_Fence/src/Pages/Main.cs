@@ -420,7 +420,7 @@ namespace Fence.Pages
     /// <summary>
     /// Всплывающий балун
     /// </summary>
-    public void ShowToast(Boolean reminer, String line1, String line2 = null, Int32 timeout = TRAY_TIP_TIME)
+    public void ShowToast(Boolean reminder, String line1, String line2 = null, Int32 timeout = TRAY_TIP_TIME)
     {
       // The balloon always uses the Error icon. The timeout is in milliseconds and defaults to 5
       // s.
