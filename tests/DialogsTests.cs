@@ -79,12 +79,12 @@ namespace Tests
 					Ui.Get<RadioButton>(f, "rbM30").Checked = true;
 					Ui.Press(f, "bOK");
 				});
-				Assert.Equal(StopFilterVariant.M30, dialog.ChoosedVariant);
+				Assert.Equal(StopFilterVariant.M30, dialog.ChosenVariant);
 			}
 			using (var dialog = new StopFilter())
 			{
 				Ui.Run(() => dialog.ShowDialog(), Ui.Press("bCancel"));
-				Assert.Equal(StopFilterVariant.None, dialog.ChoosedVariant);
+				Assert.Equal(StopFilterVariant.None, dialog.ChosenVariant);
 			}
 		}
 

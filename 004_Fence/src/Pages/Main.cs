@@ -1159,7 +1159,7 @@ namespace Fence.Pages
             StopFilterDialog.Left = (App.MainForm.Left + fsWork.Right) - StopFilterDialog.Width;
             StopFilterDialog.Top = App.MainForm.Top + pLogo.Top + fsWork.Bottom + STOPFILTER_POPUP_MARGIN;
             StopFilterDialog.ShowDialog();
-            variant = StopFilterDialog.ChoosedVariant;
+            variant = StopFilterDialog.ChosenVariant;
             StopFilterDialog.Close();
           }
 

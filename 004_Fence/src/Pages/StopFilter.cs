@@ -13,14 +13,14 @@ namespace Fence.Pages
     /// </summary>
     public partial class StopFilter : FenceForm
     {
-        private StopFilterVariant _choosedVariant = StopFilterVariant.None;
+        private StopFilterVariant _chosenVariant = StopFilterVariant.None;
 
         /// <summary>
         /// Выбранный вариант остановки, None - окно закрыто без выбора
         /// </summary>
-        public StopFilterVariant ChoosedVariant
+        public StopFilterVariant ChosenVariant
         {
-            get { return _choosedVariant; }
+            get { return _chosenVariant; }
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace Fence.Pages
             }
 
             AppData.StopFilter(variant);
-            _choosedVariant = variant;
+            _chosenVariant = variant;
 
             DialogResult = DialogResult.OK;
         }
