@@ -21,7 +21,7 @@ namespace Fence.Pages {
 
         protected int _itemsPerPage;
         protected bool _commit;
-        protected SwitchItemInfo _rootElementIntital;
+        protected SwitchItemInfo _rootElementInitial;
         protected SwitchItemInfo _rootElementWork;
         protected const int PARENT_X_OFFSET = 5;
         protected const int PARENT_Y_OFFSET = 26;
@@ -82,7 +82,7 @@ namespace Fence.Pages {
             if (RootElement.Kids == null)
                 throw new Exception(Resources.S200200);
 
-            _rootElementIntital = RootElement;
+            _rootElementInitial = RootElement;
             UpdateRootElement();
 
             this.lTitle.Text = $"{_rootElementWork.Title}:";
@@ -103,7 +103,7 @@ namespace Fence.Pages {
         private void UpdateRootElement() {
             // Re-cloning takes the kids from the initial root, including any the editor dialogs
             // added there. Anything held only in the work copy is replaced.
-            _rootElementWork = (SwitchItemInfo)_rootElementIntital.Clone();
+            _rootElementWork = (SwitchItemInfo)_rootElementInitial.Clone();
             pager.ItemsCount = _rootElementWork.Kids.Count;
         }
 
@@ -279,14 +279,14 @@ namespace Fence.Pages {
             if (_rootElementWork.ItemType == SwitchItemType.DownloadFiles) {
                 // The root selects the dialog: the download-files root gets a file-group editor,
                 // anything else gets an extension editor for that group.
-                if (_rootElementIntital.Equals(AppData.DownloadFilesRoot)) {
+                if (_rootElementInitial.Equals(AppData.DownloadFilesRoot)) {
                     using (var dlg = new SwitchEditor()) {
                         dlg.ShowDialog();
                         if (dlg.Item != null)
                             commit = true;
                     }
                 } else {
-                    using (var dlg = new FileTypeSwitchEditor(_rootElementIntital)) {
+                    using (var dlg = new FileTypeSwitchEditor(_rootElementInitial)) {
                         dlg.ShowDialog();
                         if (dlg.Extension != null)
                             commit = true;
@@ -346,7 +346,7 @@ namespace Fence.Pages {
             if (commit) {
                 // The filter took the item out of the work copy only; the initial root loses it
                 // too, or the next re-clone (after an add) brings it back.
-                _rootElementIntital.Kids.RemoveAll(kid => kid.Id == item.Id);
+                _rootElementInitial.Kids.RemoveAll(kid => kid.Id == item.Id);
                 bDelete.Enabled = bEdit.Enabled = false;
                 DrawItems();
             }
@@ -378,7 +378,7 @@ namespace Fence.Pages {
             if (_commit) {
                 // The initial root gets the work copy's kids whenever the dialog closes through
                 // bOK. The policy is flagged as changed only when it is not read-only.
-                CommitSwitch(_rootElementIntital, _rootElementWork);
+                CommitSwitch(_rootElementInitial, _rootElementWork);
                 if (!(AppData.SelectedPolicy.ReadOnly))
                     AppData.SelectedPolicyChanged = _commit;
             }
