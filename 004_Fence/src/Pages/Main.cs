@@ -107,7 +107,7 @@ namespace Fence.Pages
     private KryptonLabel lVersion;
     private KryptonCheckButton cbUsers;
     private KryptonLinkLabel linkHelp;
-    private System.Windows.Forms.Timer tRedrowTrayIcon;
+    private System.Windows.Forms.Timer tRedrawTrayIcon;
     private KryptonCheckButton cbSystem;
     private KryptonCheckButton cbFilter;
     private KryptonBorderEdge bTop;
@@ -420,7 +420,7 @@ namespace Fence.Pages
     /// <summary>
     /// Всплывающий балун
     /// </summary>
-    public void ShowToast(Boolean reminer, String line1, String line2 = null, Int32 timeout = TRAY_TIP_TIME)
+    public void ShowToast(Boolean reminder, String line1, String line2 = null, Int32 timeout = TRAY_TIP_TIME)
     {
       // The balloon always uses the Error icon. The timeout is in milliseconds and defaults to 5
       // s.
@@ -837,12 +837,12 @@ namespace Fence.Pages
         }
 
         List<CategoryInfo> categories;
-        string impurls;
+        string usid;
         // A null path means no resource is waiting to be allowed, and the method returns false.
-        string path = filter.GetResourceToAllow(out categories, out impurls);
+        string path = filter.GetResourceToAllow(out categories, out usid);
         if (path != null)
         {
-          _allowResourcePopup.FillForm(path, categories, impurls);
+          _allowResourcePopup.FillForm(path, categories, usid);
           _allowResourcePopup.SetPositionNearTray();
           _allowResourcePopup.Show();
           _allowResourcePopup.Focus();
@@ -1159,7 +1159,7 @@ namespace Fence.Pages
             StopFilterDialog.Left = (App.MainForm.Left + fsWork.Right) - StopFilterDialog.Width;
             StopFilterDialog.Top = App.MainForm.Top + pLogo.Top + fsWork.Bottom + STOPFILTER_POPUP_MARGIN;
             StopFilterDialog.ShowDialog();
-            variant = StopFilterDialog.ChoosedVariant;
+            variant = StopFilterDialog.ChosenVariant;
             StopFilterDialog.Close();
           }
 
@@ -1318,11 +1318,11 @@ namespace Fence.Pages
     }
     #endregion
 
-    #region tRedrowTrayIcon_Tick
+    #region tRedrawTrayIcon_Tick
     /// <summary>
     /// Таймер перерисовки иконки в трее
     /// </summary>
-    private void tRedrowTrayIcon_Tick(object sender, EventArgs e)
+    private void tRedrawTrayIcon_Tick(object sender, EventArgs e)
     {
       // Режим "Конспирации"; as in DrawTrayIcon, a licence that is not checked or not valid keeps
       // the error icon visible.
@@ -1793,7 +1793,7 @@ namespace Fence.Pages
       fsWork = new FenceSwitch();
       ni = new NotifyIcon(components);
       tt1 = new System.Windows.Forms.ToolTip(components);
-      tRedrowTrayIcon = new System.Windows.Forms.Timer(components);
+      tRedrawTrayIcon = new System.Windows.Forms.Timer(components);
       ((System.ComponentModel.ISupportInitialize)(cs)).BeginInit();
       pLogo.SuspendLayout();
       SuspendLayout();
@@ -1976,10 +1976,10 @@ namespace Fence.Pages
       ni.MouseClick += ni_MouseClick;
       ni.MouseDoubleClick += ni_MouseClick;
 
-      // tRedrowTrayIcon
-      tRedrowTrayIcon.Enabled = true;
-      tRedrowTrayIcon.Interval = 5000;
-      tRedrowTrayIcon.Tick += tRedrowTrayIcon_Tick;
+      // tRedrawTrayIcon
+      tRedrawTrayIcon.Enabled = true;
+      tRedrawTrayIcon.Interval = 5000;
+      tRedrawTrayIcon.Tick += tRedrawTrayIcon_Tick;
 
       // Main
       resources.ApplyResources(this, "$this");
