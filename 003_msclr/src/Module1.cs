@@ -5,46 +5,46 @@ internal partial class Module1
 	internal unsafe static ATL.CEvent* TransferEvent(ATL.CEvent* target, ATL.CEvent* source)
 	{
 		*(void**)target = null;
-		void* ptr = *(void**)source;
+		void* handle = *(void**)source;
 		*(void**)source = null;
-		*(void**)target = ptr;
+		*(void**)target = handle;
 		return target;
 	}
 
 	internal unsafe static ATL.CMutex* TransferMutex(ATL.CMutex* target, ATL.CMutex* source)
 	{
 		*(void**)target = null;
-		void* ptr = *(void**)source;
+		void* handle = *(void**)source;
 		*(void**)source = null;
-		*(void**)target = ptr;
+		*(void**)target = handle;
 		return target;
 	}
 
 	internal unsafe static ATL.CSemaphore* TransferSemaphore(ATL.CSemaphore* target, ATL.CSemaphore* source)
 	{
 		*(void**)target = null;
-		void* ptr = *(void**)source;
+		void* handle = *(void**)source;
 		*(void**)source = null;
-		*(void**)target = ptr;
+		*(void**)target = handle;
 		return target;
 	}
 
 	internal unsafe static _TOKEN_USER* GetCurrentProcessUserToken()
 	{
-		return Module1.boz(Module1.GetCurrentProcess());
+		return Module1.GetTokenUser(Module1.GetCurrentProcess());
 	}
 
 	internal unsafe static _TOKEN_USER* GetProcessUserToken(uint idProcess)
 	{
 		// The process handle is closed once the token user has been read; the caller owns the
 		// returned buffer. Null means the process could not be opened.
-		void* ptr = Module1.OpenProcess(2097151U, 1, idProcess);
+		void* processHandle = Module1.OpenProcess(2097151U, 1, idProcess);
 		_TOKEN_USER* result;
-		if (ptr != null)
+		if (processHandle != null)
 		{
-			_TOKEN_USER* ptr2 = Module1.boz(ptr);
-			Module1.CloseHandle(ptr);
-			result = ptr2;
+			_TOKEN_USER* tokenUser = Module1.GetTokenUser(processHandle);
+			Module1.CloseHandle(processHandle);
+			result = tokenUser;
 		}
 		else
 			result = null;
@@ -68,25 +68,25 @@ internal partial class Module1
 	{
 		// The product is formed in 64 bits so nMax times cbElement cannot wrap; a size over
 		// uint.MaxValue, or one with no room left for the 8-byte link header, returns null.
-		ulong num = (ulong)nMax * (ulong)cbElement;
-		if (num <= (ulong)uint.MaxValue)
+		ulong dataSize = (ulong)nMax * (ulong)cbElement;
+		if (dataSize <= (ulong)uint.MaxValue)
 		{
-			uint num2 = (uint)num;
-			uint num3 = uint.MaxValue - num2;
-			if (num3 >= 8U)
+			uint blockSize = (uint)dataSize;
+			uint headroom = uint.MaxValue - blockSize;
+			if (headroom >= 8U)
 			{
-				num2 += 8U;
-				ATL.CAtlPlex* ptr = (ATL.CAtlPlex*)Module1.malloc(num2);
+				blockSize += 8U;
+				ATL.CAtlPlex* plex = (ATL.CAtlPlex*)Module1.malloc(blockSize);
 				ATL.CAtlPlex* result;
-				if (ptr == null)
+				if (plex == null)
 				{
 					result = null;
 				}
 				else
 				{
-					*(ATL.CAtlPlex**)ptr = *head;
-					*head = ptr;
-					result = ptr;
+					*(ATL.CAtlPlex**)plex = *head;
+					*head = plex;
+					result = plex;
 				}
 				return result;
 			}
@@ -96,19 +96,19 @@ internal partial class Module1
 
 	internal unsafe static void FreePlexChain(ATL.CAtlPlex* plex)
 	{
-		ATL.CAtlPlex* ptr = plex;
+		ATL.CAtlPlex* current = plex;
 		if (plex != null)
 		{
-			ATL.CAtlPlex* ptr2;
+			ATL.CAtlPlex* next;
 			do
 			{
 				// The next link is read before free, since the block holding it is gone
 				// afterwards.
-				ptr2 = *(ATL.CAtlPlex**)ptr;
-				Module1.free((void*)ptr);
-				ptr = ptr2;
+				next = *(ATL.CAtlPlex**)current;
+				Module1.free((void*)current);
+				current = next;
 			}
-			while (ptr2 != null);
+			while (next != null);
 		}
 	}
 
@@ -123,23 +123,20 @@ internal partial class Module1
 		// Byte wraparound folds the range test into one compare: b + 208 is 0 to 9 only for '0' to
 		// '9'. The same is done for 'A' to 'F' (+191) and 'a' to 'f' (+159). Example: 'C' gives 67
 		// - 55 = 12. Anything else gives -1.
-		bool flag = (byte)(b + 208) <= 9;
 		short result;
-		if (flag)
+		if ((byte)(b + 208) <= 9)
 		{
 			result = (short)(b - 48);
 		}
 		else
 		{
-			bool flag2 = (byte)(b + 191) <= 5;
-			if (flag2)
+			if ((byte)(b + 191) <= 5)
 			{
 				result = (short)(b - 55);
 			}
 			else
 			{
-				bool flag3 = (byte)(b + 159) <= 5;
-				if (flag3)
+				if ((byte)(b + 159) <= 5)
 				{
 					result = (short)(b - 87);
 				}
@@ -161,44 +158,43 @@ internal partial class Module1
 			Module1.dno(-2147467259);
 			return 0;
 		}
-		sbyte* ptr = *ppszOutUrl;
-		sbyte* ptr2 = *ppszInUrl;
-		uint num = dwOutLen;
-		int num2 = 0;
+		sbyte* outPos = *ppszOutUrl;
+		sbyte* inPos = *ppszInUrl;
+		uint outLen = dwOutLen;
+		int collapsed = 0;
 		sbyte b = *szPrev;
-		bool flag5 = b == 47 || b == 92;
-		if (flag5)
+		if (b == 47 || b == 92)
 		{
-			sbyte b3 = *ptr2;
-			if (b3 == 47 || b3 == 92)
+			sbyte next = *inPos;
+			if (next == 47 || next == 92)
 			{
-				ptr2++;
-				num2 = 1;
+				inPos++;
+				collapsed = 1;
 			}
-			else if (b3 == 46 && (ptr2[1] == 47 || ptr2[1] == 92 || ptr2[1] == 0))
+			else if (next == 46 && (inPos[1] == 47 || inPos[1] == 92 || inPos[1] == 0))
 			{
 				// The "." segment is dropped: the output keeps the slash already written and the
 				// input skips the dot and its following separator (two chars, so on a trailing "."
 				// the terminator is also passed).
-				ptr2 += 2;
-				num2 = 1;
+				inPos += 2;
+				collapsed = 1;
 			}
-			else if (b3 == 46 && ptr2[1] == 46 && (ptr2[2] == 47 || ptr2[2] == 92 || ptr2[2] == 0))
+			else if (next == 46 && inPos[1] == 46 && (inPos[2] == 47 || inPos[2] == 92 || inPos[2] == 0))
 			{
 				// The ".." segment drops the segment before it: the output steps back over the
 				// slash already written to the earlier slash, and the input skips both dots and
 				// their following separator (three chars, as with a trailing ".").
-				ptr--;
-				ptr2 += 3;
-				uint num3 = dwOutLen - 1U;
-				sbyte* scan = ptr;
-				if (num3 != 0U)
+				outPos--;
+				inPos += 3;
+				uint remaining = dwOutLen - 1U;
+				sbyte* scan = outPos;
+				if (remaining != 0U)
 				{
 					bool found = false;
 					do
 					{
 						scan--;
-						num3 -= 1U;
+						remaining -= 1U;
 						b = *scan;
 						if (b == 47 || b == 92)
 						{
@@ -206,35 +202,33 @@ internal partial class Module1
 							break;
 						}
 					}
-					while (num3 != 0U);
+					while (remaining != 0U);
 					// A backed-up slash counts only if no scheme colon applies or it lies past the
 					// colon plus one, so "../" cannot climb into the scheme or authority part.
-					bool flag7 = found && ((dwFlags & 384U) != 128U || dwColonPos == 0U || num3 > dwColonPos + 1U);
-					if (flag7)
+					if (found && ((dwFlags & 384U) != 128U || dwColonPos == 0U || remaining > dwColonPos + 1U))
 					{
-						ptr = scan + 1;
-						num = num3 + 1U;
-						num2 = 1;
+						outPos = scan + 1;
+						outLen = remaining + 1U;
+						collapsed = 1;
 					}
 				}
 				// When no earlier slash was accepted, the input and output pointers are restored
 				// and the segment is written through unchanged.
-				bool flag8 = num != num3 + 1U;
-				if (flag8)
+				if (outLen != remaining + 1U)
 				{
-					ptr2 -= 3;
-					ptr++;
+					inPos -= 3;
+					outPos++;
 				}
 				else
 				{
-					num2 = 1;
+					collapsed = 1;
 				}
 			}
 		}
-		*ppszOutUrl = ptr;
-		*ppszInUrl = ptr2;
-		*pdwLen = num;
-		return num2;
+		*ppszOutUrl = outPos;
+		*ppszInUrl = inPos;
+		*pdwLen = outLen;
+		return collapsed;
 	}
 
 	internal unsafe static ATL.CUrl* AssignUrl(ATL.CUrl* target, ATL.CUrl* urlThat)
@@ -306,17 +300,17 @@ internal partial class Module1
 		sbyte* end1 = domain1;
 		while (*end1 != 0)
 			end1++;
-		int num = (int)(end1 - domain1);
+		int length1 = (int)(end1 - domain1);
 		sbyte* end2 = domain2;
 		while (*end2 != 0)
 			end2++;
-		int num2 = (int)(end2 - domain2);
+		int length2 = (int)(end2 - domain2);
 		// A negative difference means domain2 is longer and cannot be a suffix. The tail of the
 		// same length must start at a label, so "ads.example.com" matches "example.com" but
 		// "badexample.com" does not.
-		int num3 = num - num2;
+		int tailStart = length1 - length2;
 		bool result;
-		if (num3 >= 0 && (num3 == 0 || domain1[num3 - 1] == 46 || *domain2 == 46) && Module1._stricmp(domain1 + num3, domain2) == 0)
+		if (tailStart >= 0 && (tailStart == 0 || domain1[tailStart - 1] == 46 || *domain2 == 46) && Module1._stricmp(domain1 + tailStart, domain2) == 0)
 		{
 			result = true;
 		}
@@ -332,32 +326,26 @@ internal partial class Module1
 	{
 		// Only the first occurrence of param is checked, and it may sit inside a longer name. The
 		// value is compared up to the next '&' or to the end of text.
-		char* ptr = Module1.wcsstr(text, param);
-		bool result;
-		if (ptr != null)
+		char* pos = Module1.wcsstr(text, param);
+		if (pos != null)
 		{
-			char* ptr2 = param;
-			while (*ptr2 != '\0')
-				ptr2++;
-			ptr += ptr2 - param;
-			bool flag = *ptr == '=';
-			if (flag)
+			char* paramEnd = param;
+			while (*paramEnd != '\0')
+				paramEnd++;
+			pos += paramEnd - param;
+			if (*pos == '=')
 			{
-				ptr++;
-				char* ptr3 = Module1.wcschr(ptr, '&');
-				bool flag2 = ptr3 != null;
-				if (flag2)
+				pos++;
+				char* valueEnd = Module1.wcschr(pos, '&');
+				if (valueEnd != null)
 				{
 					// The whole value must match, so a prefix or an empty text value is no match.
-					result = (Module1._wcsnicmp(value, ptr, (uint)(ptr3 - ptr)) == 0 && value[ptr3 - ptr] == '\0');
-					return result;
+					return Module1._wcsnicmp(value, pos, (uint)(valueEnd - pos)) == 0 && value[valueEnd - pos] == '\0';
 				}
-				result = (Module1._wcsicmp(value, ptr) == 0);
-				return result;
+				return Module1._wcsicmp(value, pos) == 0;
 			}
 		}
-		result = false;
-		return result;
+		return false;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -365,75 +353,64 @@ internal partial class Module1
 	{
 		// A space in b matches a '+' or '-' in a, so a space in a pattern stands for those
 		// separators; the rule is one-way.
-		bool flag = b == ' ';
-		bool result;
-		if (flag)
+		if (b == ' ')
 		{
-			bool flag2 = a == '+' || a == '-';
-			if (flag2)
+			if (a == '+' || a == '-')
 			{
-				result = true;
-				return result;
+				return true;
 			}
 		}
 		// Latin a-z and Cyrillic а-я both sit 32 above their capitals; ё is mapped to Ё by hand as
 		// it lies outside that run.
-		bool flag3 = (ushort)(a - 'a') <= 25;
-		if (flag3)
+		if ((ushort)(a - 'a') <= 25)
 		{
 			a = (char)(a - 32);
 		}
 		else
 		{
-			bool flag4 = (ushort)(a - '\u0430') <= 31;
-			if (flag4)
+			if ((ushort)(a - '\u0430') <= 31)
 			{
 				a = (char)(a - 32);
 			}
 			else
 			{
-				bool flag5 = a != '\u0451';
-				char c;
-				if (flag5)
+				char folded;
+				if (a != '\u0451')
 				{
-					c = a;
+					folded = a;
 				}
 				else
 				{
-					c = 'Ё';
+					folded = 'Ё';
 				}
-				a = c;
+				a = folded;
 			}
 		}
-		bool flag6 = (ushort)(b - 'a') <= 25;
-		if (flag6)
+		if ((ushort)(b - 'a') <= 25)
 		{
 			b = (char)(b - 32);
 		}
 		else
 		{
-			bool flag7 = (ushort)(b - '\u0430') <= 31;
-			if (flag7)
+			if ((ushort)(b - '\u0430') <= 31)
 			{
 				b = (char)(b - 32);
 			}
 			else
 			{
-				bool flag8 = b != '\u0451';
-				char c2;
-				if (flag8)
+				char folded;
+				if (b != '\u0451')
 				{
-					c2 = b;
+					folded = b;
 				}
 				else
 				{
-					c2 = 'Ё';
+					folded = 'Ё';
 				}
-				b = c2;
+				b = folded;
 			}
 		}
-		result = (a == b);
-		return result;
+		return a == b;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -441,58 +418,52 @@ internal partial class Module1
 	{
 		// Same folding for Windows-1251 bytes: a + 159 selects 'a' to 'z', a + 32 selects bytes
 		// 0xE0 to 0xFF, and 0xB8 maps to 0xA8.
-		bool flag = (byte)(a + 159) <= 25;
-		if (flag)
+		if ((byte)(a + 159) <= 25)
 		{
 			a = (sbyte)(a - 32);
 		}
 		else
 		{
-			bool flag2 = (byte)(a + 32) <= 31;
-			if (flag2)
+			if ((byte)(a + 32) <= 31)
 			{
 				a = (sbyte)(a - 32);
 			}
 			else
 			{
-				bool flag3 = a != -72;
-				sbyte b2;
-				if (flag3)
+				sbyte folded;
+				if (a != -72)
 				{
-					b2 = a;
+					folded = a;
 				}
 				else
 				{
-					b2 = -88;
+					folded = -88;
 				}
-				a = b2;
+				a = folded;
 			}
 		}
-		bool flag4 = (byte)(b + 159) <= 25;
-		if (flag4)
+		if ((byte)(b + 159) <= 25)
 		{
 			b = (sbyte)(b - 32);
 		}
 		else
 		{
-			bool flag5 = (byte)(b + 32) <= 31;
-			if (flag5)
+			if ((byte)(b + 32) <= 31)
 			{
 				b = (sbyte)(b - 32);
 			}
 			else
 			{
-				bool flag6 = b != -72;
-				sbyte b3;
-				if (flag6)
+				sbyte folded;
+				if (b != -72)
 				{
-					b3 = b;
+					folded = b;
 				}
 				else
 				{
-					b3 = -88;
+					folded = -88;
 				}
-				b = b3;
+				b = folded;
 			}
 		}
 		return a == b;
@@ -502,8 +473,7 @@ internal partial class Module1
 	internal static bool IsAsciiDigit(sbyte ch)
 	{
 		bool result;
-		bool flag = (byte)(ch + 208) <= 9;
-		if (flag)
+		if ((byte)(ch + 208) <= 9)
 		{
 			result = true;
 		}
@@ -518,12 +488,12 @@ internal partial class Module1
 	internal unsafe static bool MatchesText(sbyte* buffer, sbyte* posEndBuffer, sbyte* text, uint lenText, sbyte** pBegText)
 	{
 		NativeRuntime.NoCaseLatinAndWinRus noCaseLatinAndWinRus = default(NativeRuntime.NoCaseLatinAndWinRus);
-		sbyte* ptr = Module1.clc(buffer, posEndBuffer, text, text + lenText, noCaseLatinAndWinRus);
-		*pBegText = ptr;
+		sbyte* begText = Module1.clc(buffer, posEndBuffer, text, text + lenText, noCaseLatinAndWinRus);
+		*pBegText = begText;
 		bool result;
 		// clc returns posEndBuffer when text is not found, so that pointer means no match;
 		// pBegText is written in both cases.
-		if (ptr == posEndBuffer)
+		if (begText == posEndBuffer)
 		{
 			result = false;
 		}
@@ -559,18 +529,18 @@ internal partial class Module1
 		*(int*)((byte*)page + 8) = *(int*)((byte*)header + 8);
 		*(int*)((byte*)page + 12) = *(int*)((byte*)header + 12);
 		*(int*)((byte*)page + 16) = *(int*)((byte*)header + 16);
-		ATL.HeaderTail* ptr = (ATL.HeaderTail*)((byte*)page + 20);
+		ATL.HeaderTail* tail = (ATL.HeaderTail*)((byte*)page + 20);
 		// The string pointer points 16 bytes past its CStringData header; the header is shared
 		// through dkg and the data pointer rebuilt from the result.
-		ATL.CStringData* ptr2 = Module1.dkg((ATL.CStringData*)(*(byte**)((byte*)header + 20) - 16));
-		*(byte**)ptr = (byte*)ptr2 + 16;
+		ATL.CStringData* stringData = Module1.dkg((ATL.CStringData*)(*(byte**)((byte*)header + 20) - 16));
+		*(byte**)tail = (byte*)stringData + 16;
 		return page;
 	}
 
 	internal unsafe static void ReleasePageBuffer(AnalysisBuffer.PageHeader* page)
 	{
-		ATL.HeaderTail* ptr = (ATL.HeaderTail*)((byte*)page + 20);
-		Module1.dly((ATL.HeaderTailBuffer*)ptr);
+		ATL.HeaderTail* tail = (ATL.HeaderTail*)((byte*)page + 20);
+		Module1.dly((ATL.HeaderTailBuffer*)tail);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -602,9 +572,9 @@ internal partial class Module1
 	internal unsafe static uint SetDataLength(AnalysisBuffer.PageHeader* page, sbyte* buffer, uint lenBuf)
 	{
 		// The length from bsa is stored in the header and also returned.
-		uint num = Module1.bsa(page, buffer, lenBuf);
-		*(int*)((byte*)page + 4) = (int)num;
-		return num;
+		uint length = Module1.bsa(page, buffer, lenBuf);
+		*(int*)((byte*)page + 4) = (int)length;
+		return length;
 	}
 
 	internal unsafe static uint GetDataLength(AnalysisBuffer.PageHeader* page)
