@@ -835,7 +835,7 @@ internal partial class Module1
   internal static unsafe PointerSlot* GetKhPointer(std.kh* iterator) => *(PointerSlot**) iterator;
 
   [return: MarshalAs(UnmanagedType.U1)]
-  internal static unsafe bool KiEquals(std.ki* iterator, std.ki* _Right) => ((*(int*) iterator == *(int*) _Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+  internal static unsafe bool NotEqualsKi(std.ki* iterator, std.ki* _Right) => *(int*) iterator != *(int*) _Right;
 
   internal static unsafe CFilteringLib.IUpdateData* GetJxInterface(jx* pointer)
   {

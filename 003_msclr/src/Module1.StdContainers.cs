@@ -56,7 +56,7 @@ internal partial class Module1
 
 	internal unsafe static sbyte* CopySbyteRange(sbyte* _First, sbyte* _Last, sbyte* _Dest)
 	{
-		uint byteCount = (uint)(int)((long)(_Last - _First));
+		uint byteCount = (uint)(int)(_Last - _First);
 		Module1.memmove((void*)_Dest, (void*)_First, byteCount);
 		return _Dest + byteCount;
 	}
@@ -888,12 +888,12 @@ internal partial class Module1
 
 	internal unsafe static int SbyteRangeLength(sbyte* _First, sbyte* _Last)
 	{
-		return (int)((long)(_Last - _First));
+		return (int)(_Last - _First);
 	}
 
 	internal unsafe static sbyte* CopySbyteRangeAlloc(sbyte* _First, sbyte* _Last, sbyte* _Dest, std.ByteAllocator* _Al)
 	{
-		int byteCount = (int)((long)(_Last - _First));
+		int byteCount = (int)(_Last - _First);
 		Module1.memmove((void*)_Dest, (void*)_First, (uint)byteCount);
 		return _Dest + byteCount;
 	}
@@ -904,7 +904,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static sbyte* MoveSbyteRangeBackward(sbyte* _First, sbyte* _Last, sbyte* _Dest)
 	{
-		uint byteCount = (uint)(int)((long)(_Last - _First));
+		uint byteCount = (uint)(int)(_Last - _First);
 		return (sbyte*)Module1.memmove((void*)(_Dest - byteCount), (void*)_First, byteCount);
 	}
 
@@ -1227,7 +1227,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int CompareSbyteRanges(sbyte* _First1, sbyte* _Last1, sbyte* _First2)
 	{
-		long remaining = (long)(_Last1 - _First1);
+		long remaining = _Last1 - _First1;
 		if (remaining == 0L)
 		{
 			return 0;
@@ -1266,7 +1266,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static sbyte* MoveSbyteRangeBackward2(sbyte* _First, sbyte* _Last, sbyte* _Dest)
 	{
-		uint byteCount = (uint)(int)((long)(_Last - _First));
+		uint byteCount = (uint)(int)(_Last - _First);
 		return (sbyte*)Module1.memmove((void*)(_Dest - byteCount), (void*)_First, byteCount);
 	}
 

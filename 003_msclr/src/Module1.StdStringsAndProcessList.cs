@@ -553,11 +553,11 @@ internal partial class Module1
     }
     internal static unsafe bool EqualsAco(std.aco* self, std.aco* _Right)
     {
-        return (byte)((*(int*)self == *(int*)_Right) ? 1 : 0) != 0;
+        return *(int*)self == *(int*)_Right;
     }
     internal static unsafe bool EqualsEi(std.ei* self, std.ei* _Right)
     {
-        return (byte)((*(int*)self == *(int*)_Right) ? 1 : 0) != 0;
+        return *(int*)self == *(int*)_Right;
     }
     internal static unsafe std.ei* CopyPjToEi(std.pj* self, std.ei* result)
     {
@@ -570,7 +570,7 @@ internal partial class Module1
     }
     internal static unsafe bool IsOlEmpty(std.ol* self)
     {
-        return (byte)((*(int*)((nint)self + 4) == 0) ? 1 : 0) != 0;
+        return *(int*)((nint)self + 4) == 0;
     }
     internal static unsafe std.acm* CopyOlToAcm(std.ol* self, std.acm* result)
     {
@@ -656,7 +656,7 @@ internal partial class Module1
     }
     internal static unsafe bool NotEqualsAcn(std.acn* self, std.acn* _Right)
     {
-        return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+        return *(int*)self != *(int*)_Right;
     }
     internal static unsafe std.hk* CopyEiToHk(std.ei* self, std.hk* result)
     {
@@ -753,7 +753,7 @@ internal partial class Module1
     }
     internal static unsafe bool EqualsAcnValue(std.acn* self, std.acn* _Right)
     {
-        return (byte)((*(int*)self == *(int*)_Right) ? 1 : 0) != 0;
+        return *(int*)self == *(int*)_Right;
     }
     internal static unsafe Process* GetAcnProcess(std.acn* self)
     {
@@ -846,7 +846,7 @@ internal partial class Module1
     }
     internal static unsafe bool NotEqualsHk(std.hk* self, std.hk* _Right)
     {
-        return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+        return *(int*)self != *(int*)_Right;
     }
     internal static unsafe std.IntSlot* GetHkProcess(std.hk* self)
     {
@@ -871,7 +871,7 @@ internal partial class Module1
     }
     internal static unsafe bool EqualsHk(std.hk* self, std.hk* _Right)
     {
-        return (byte)((*(int*)self == *(int*)_Right) ? 1 : 0) != 0;
+        return *(int*)self == *(int*)_Right;
     }
     internal static unsafe std.hk* ForwardHk(std.hk* _Arg)
     {
@@ -1134,7 +1134,7 @@ internal partial class Module1
     }
     internal static unsafe bool EqualsCat(statinfo.ConnectionToOSF.OsfEntry* self, statinfo.ConnectionToOSF.OsfEntry* cat)
     {
-        return (byte)((*(int*)self == *(int*)cat) ? 1 : 0) != 0;
+        return *(int*)self == *(int*)cat;
     }
     internal static unsafe ATL.COleDateTime* AsStat3Date(statinfo.ConnectionToOSF.Stat3* self)
     {
@@ -1195,7 +1195,7 @@ internal partial class Module1
     }
     internal static unsafe bool NotEqualsAdi(std.adi* self, std.adi* _Right)
     {
-        return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+        return *(int*)self != *(int*)_Right;
     }
     internal static unsafe std.adi* ResetAdi(std.adi* self)
     {
@@ -1208,7 +1208,7 @@ internal partial class Module1
     }
     internal static unsafe bool NotEqualsAdj(std.adj* self, std.adj* _Right)
     {
-        return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+        return *(int*)self != *(int*)_Right;
     }
     internal static unsafe std.adj* ResetAdj(std.adj* self)
     {
@@ -1221,7 +1221,7 @@ internal partial class Module1
     }
     internal static unsafe bool NotEqualsAdl(std.adl* self, std.adl* _Right)
     {
-        return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+        return *(int*)self != *(int*)_Right;
     }
     internal static unsafe std.adl* ResetAdl(std.adl* self)
     {
@@ -1234,7 +1234,7 @@ internal partial class Module1
     }
     internal static unsafe bool NotEqualsAdn(std.adn* self, std.adn* _Right)
     {
-        return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+        return *(int*)self != *(int*)_Right;
     }
     internal static unsafe std.adn* ResetAdn(std.adn* self)
     {
@@ -1247,7 +1247,7 @@ internal partial class Module1
     }
     internal static unsafe bool NotEqualsAdp(std.adp* self, std.adp* _Right)
     {
-        return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+        return *(int*)self != *(int*)_Right;
     }
     internal static unsafe statinfo.ConnectionToOSF.Stat3* GetAdpStat3(std.adp* self)
     {
