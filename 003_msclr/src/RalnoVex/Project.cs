@@ -16,13 +16,13 @@ namespace RalnoVex
 		/// The controller is deleted only when its pointer is non-null; the flag 1 asks the native
 		/// side to free the memory too. The pointer is cleared, so a second Dispose frees nothing.
 		/// </summary>
-		unsafe void clean_up_native() { ProcessController* pTemp = m_controller; if (pTemp != null) { Module1.ProcessController_delete((ProcessController*)pTemp, 1); m_controller = null; } GC.KeepAlive(this); }
+		unsafe void clean_up_native() { ProcessController* pTemp = m_controller; if (pTemp != null) { Module1.ProcessController_delete(pTemp, 1); m_controller = null; } GC.KeepAlive(this); }
 		public unsafe void Init() { Module1.ProcessController_Init(m_controller); GC.KeepAlive(this); }
 		public unsafe void KillUnwantable() { Module1.ProcessController_KillUnwantable(m_controller); GC.KeepAlive(this); }
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-		if (A_0)
+		if (disposing)
 			{
 				clean_up_native();
 			}
@@ -69,9 +69,9 @@ namespace RalnoVex
 		public unsafe int LengthContent() { int ret = ((int*)m_pPageHeader)[2]; GC.KeepAlive(this); return ret; }
 		public unsafe AnalysisBuffer.PageHeader.Encoding GetEncoding() { AnalysisBuffer.PageHeader.Encoding ret = (AnalysisBuffer.PageHeader.Encoding)((int*)m_pPageHeader)[3]; GC.KeepAlive(this); return ret; }
 		
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-		if (A_0)
+		if (disposing)
 			{
 				clean_up_native();
 			}
@@ -103,11 +103,11 @@ namespace RalnoVex
 		/// <summary>
 		/// Terms count as found when either the title or the text status equals 3.
 		/// </summary>
-		[return:MarshalAs(UnmanagedType.U1)] public unsafe Boolean isFoundTerms() {Boolean ret = ((AnalysisBuffer.HTTPPage*)m_pHTTPPage)->m_TitleStatus == 3 || ((AnalysisBuffer.HTTPPage*)m_pHTTPPage)->m_TextStatus == 3; GC.KeepAlive(this); return ret; }
+		[return:MarshalAs(UnmanagedType.U1)] public unsafe Boolean isFoundTerms() {Boolean ret = m_pHTTPPage->m_TitleStatus == 3 || m_pHTTPPage->m_TextStatus == 3; GC.KeepAlive(this); return ret; }
 		
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-		if (A_0)
+		if (disposing)
 			{
 				clean_up_native();
 			}

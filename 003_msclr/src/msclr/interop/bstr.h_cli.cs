@@ -32,9 +32,9 @@ namespace msclr.interop
 			GC.KeepAlive(this);
 		}
 
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				clean_up();
 			}

@@ -46,9 +46,9 @@ namespace msclr.interop
     /// <summary>
     /// Only an explicit Dispose releases the tracked conversions; the finalizer path frees nothing.
     /// </summary>
-    protected virtual void Dispose(bool A_0)
+    protected virtual void Dispose(bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             clean_up();
         }
