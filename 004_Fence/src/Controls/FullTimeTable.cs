@@ -259,7 +259,7 @@ namespace Fence.Controls
             // cell under the pointer.
             if (m_SelectedTableCells.Count <= 1)
             {
-                Pair PointedArea = RecongnizeArea(e.Location);
+                Pair PointedArea = RecognizeArea(e.Location);
                 if (PointedArea == null)
                     return;
                 int Day = (int)PointedArea.First;
@@ -427,7 +427,7 @@ namespace Fence.Controls
         /// </summary>
         /// <param name="pt">Point</param>
         /// <returns>Day and cell index of point</returns>
-        protected virtual Pair RecongnizeArea(Point pt)
+        protected virtual Pair RecognizeArea(Point pt)
         {
             foreach (System.Collections.Generic.KeyValuePair<Pair, Point[]> area in m_Cells)
             {
@@ -583,7 +583,7 @@ namespace Fence.Controls
             }
             else
             {
-                Pair PointedArea = RecongnizeArea(e.Location);
+                Pair PointedArea = RecognizeArea(e.Location);
                 if (PointedArea == null)
                     return;
                 int Day = (int)PointedArea.First;

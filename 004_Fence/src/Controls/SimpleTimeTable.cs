@@ -432,7 +432,7 @@ namespace Fence.Controls
 
         private void pContent_MouseMove(object sender, MouseEventArgs e)
         {
-            Int32 area = RecongnizeArea(e.Location);
+            Int32 area = RecognizeArea(e.Location);
             String tip = String.Empty;
             if (area != Int32.MinValue)
             {
@@ -474,7 +474,7 @@ namespace Fence.Controls
         /// </summary>
         private void pContent_MouseClick(object sender, MouseEventArgs e)
         {
-            Int32 area = RecongnizeArea(e.Location);
+            Int32 area = RecognizeArea(e.Location);
             // Если хотя бы одна отметка под курсором в точке
             if (area != Int32.MinValue)
             {
@@ -642,7 +642,7 @@ namespace Fence.Controls
         /// on a border shared by two polygons goes to whichever comes first. Returns Int32.MinValue
         /// when nothing is hit.
         /// </summary>
-        protected virtual Int32 RecongnizeArea(Point pt)
+        protected virtual Int32 RecognizeArea(Point pt)
         {
             foreach (var pair in m_Cells)
             {
