@@ -216,8 +216,8 @@ namespace Fence.Controls
                     new Point(268, 44),
                     new Point(274, 67)
                 });
-            // QUAD_CELL_HEIGHT is 18, so this registers the polygon for hour 18.
-            m_Cells.Add(QUAD_CELL_HEIGHT, new Point[]
+            // The polygon for hour 18.
+            m_Cells.Add(18, new Point[]
                 {
                     new Point(254, 83),
                     new Point(258, 69),
@@ -446,7 +446,7 @@ namespace Fence.Controls
                 {
                     tip = Resources.S900601;
                 }
-                else if (area == -1)
+                else if (area == REGION_DAY)
                 {
                     tip = Resources.S900602;
                 }
