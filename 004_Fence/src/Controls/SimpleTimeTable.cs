@@ -375,20 +375,20 @@ namespace Fence.Controls
             }
             
             // When disabled, the day quarters keep full colour and the night quarters turn gray.
-            grfx.FillPie((Brush)new SolidBrush(m_DayCellColor), 43, 43, 64, 64, 180, 90);
+            grfx.FillPie(new SolidBrush(m_DayCellColor), 43, 43, 64, 64, 180, 90);
             grfx.DrawPie(blackPen, 43, 43, 64, 64, 180, 90);
-            grfx.FillPie((Brush)new SolidBrush(Enabled ? m_NightCellColor : Color.Gray), 43, 43, 64, 64, 90, 90);
+            grfx.FillPie(new SolidBrush(Enabled ? m_NightCellColor : Color.Gray), 43, 43, 64, 64, 90, 90);
             grfx.DrawPie(blackPen, 43, 43, 64, 64, 90, 90);
 
-            grfx.FillPie((Brush)new SolidBrush(m_DayCellColor), 193, 43, 64, 64, 270, 90);
+            grfx.FillPie(new SolidBrush(m_DayCellColor), 193, 43, 64, 64, 270, 90);
             grfx.DrawPie(blackPen, 193, 43, 64, 64, 270, 90);
-            grfx.FillPie((Brush)new SolidBrush(Enabled ? m_NightCellColor : Color.Gray), 193, 43, 64, 64, 360, 90);
+            grfx.FillPie(new SolidBrush(Enabled ? m_NightCellColor : Color.Gray), 193, 43, 64, 64, 360, 90);
             grfx.DrawPie(blackPen, 193, 43, 64, 64, 360, 90);
 
             // Верхняя граница          
-            grfx.FillRectangle((Brush)new SolidBrush(m_DayCellColor), 74, 44, 152, 32);
+            grfx.FillRectangle(new SolidBrush(m_DayCellColor), 74, 44, 152, 32);
             // Нижняя
-            grfx.FillRectangle((Brush)new SolidBrush(Enabled ? m_NightCellColor : Color.Gray), 73, 75, 154, 32);
+            grfx.FillRectangle(new SolidBrush(Enabled ? m_NightCellColor : Color.Gray), 73, 75, 154, 32);
             // Разделение на части первой и второй
             grfx.DrawLine(blackPen, 74, 75, 225, 75);
 
