@@ -704,8 +704,8 @@ namespace Fence.Controls
                    
 
                     double maxTrafficValue = 0;
-                    var indiapason = DateTime.MaxValue;
-                    var outdiapason = DateTime.MinValue;
+                    var earliestDate = DateTime.MaxValue;
+                    var latestDate = DateTime.MinValue;
 
                     var inStat = new SortedList<double, double>();
                     var outStat = new SortedList<double, double>();
@@ -729,20 +729,20 @@ namespace Fence.Controls
                         // The summed point so far, so the frame holds the whole sum of a shared date.
                         maxTrafficValue = Math.Max(Math.Max(inStat[tix], outStat[tix]), maxTrafficValue);
 
-                        indiapason = (DateTime)row["Date"] < indiapason ? (DateTime)row["Date"] : indiapason;
-                        outdiapason = (DateTime)row["Date"] > outdiapason ? (DateTime)row["Date"] : outdiapason;
+                        earliestDate = (DateTime)row["Date"] < earliestDate ? (DateTime)row["Date"] : earliestDate;
+                        latestDate = (DateTime)row["Date"] > latestDate ? (DateTime)row["Date"] : latestDate;
                     }
 
                     // Only when at least one traffic row exists, a zero point is added one hour
                     // before the earliest and one hour after the latest row, so both lines start
                     // and end at zero.
-                    if (indiapason != DateTime.MaxValue)
+                    if (earliestDate != DateTime.MaxValue)
                     {
-                        inStat.Add((indiapason.AddHours(-1) - filter.BeginDate).Ticks, 0);
-                        outStat.Add((indiapason.AddHours(-1) - filter.BeginDate).Ticks, 0);
+                        inStat.Add((earliestDate.AddHours(-1) - filter.BeginDate).Ticks, 0);
+                        outStat.Add((earliestDate.AddHours(-1) - filter.BeginDate).Ticks, 0);
 
-                        inStat.Add((outdiapason.AddHours(1) - filter.BeginDate).Ticks, 0);
-                        outStat.Add((outdiapason.AddHours(1) - filter.BeginDate).Ticks, 0);
+                        inStat.Add((latestDate.AddHours(1) - filter.BeginDate).Ticks, 0);
+                        outStat.Add((latestDate.AddHours(1) - filter.BeginDate).Ticks, 0);
                     }
 
                     // The totals are the sums of all plotted points; the added zero points do not
