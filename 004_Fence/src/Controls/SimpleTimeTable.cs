@@ -301,7 +301,7 @@ namespace Fence.Controls
 
 
             Font font;
-            SizeF size1, size3, size5;
+            SizeF dayTextSize, nightTextSize, hourLabelSize;
 
             // Each pass paints one cell on each of the four sides. For i = 4, the top cell is hour
             // 13 at x = 175, the bottom cell is hour 22, the left arc is hour 7 (210–240°) and the
@@ -394,30 +394,30 @@ namespace Fence.Controls
 
             // День и ночь на месте
             font = new Font("Tahoma", 13, FontStyle.Bold, GraphicsUnit.Pixel);
-            size1 = grfx.MeasureString(Resources.S901000, font);
+            dayTextSize = grfx.MeasureString(Resources.S901000, font);
             // Centred within the 200 px span that starts at FIGURE_X_OFFSET. For a text width of
             // 40, x = 50 + 80 = 130.
-            grfx.DrawString(Resources.S901000, font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_NightCellColor)), FIGURE_X_OFFSET + (200 - (int)size1.Width) / 2, FIGURE_Y_OFFSET + (82 - (int)size1.Height) / 2 - 5);
+            grfx.DrawString(Resources.S901000, font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_NightCellColor)), FIGURE_X_OFFSET + (200 - (int)dayTextSize.Width) / 2, FIGURE_Y_OFFSET + (82 - (int)dayTextSize.Height) / 2 - 5);
 
-            size3 = grfx.MeasureString(Resources.S901001, font);
-            grfx.DrawString(Resources.S901001, font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_DayCellColor)), FIGURE_X_OFFSET + (200 - (int)size3.Width) / 2, 83);
+            nightTextSize = grfx.MeasureString(Resources.S901001, font);
+            grfx.DrawString(Resources.S901001, font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_DayCellColor)), FIGURE_X_OFFSET + (200 - (int)nightTextSize.Width) / 2, 83);
 
             // Сами цифры
 
             // 00
-            size5 = grfx.MeasureString("0", font);
+            hourLabelSize = grfx.MeasureString("0", font);
             // "0" and "12" are centred on x = 150, the boundary between hours 0 and 23 on the
             // bottom row and between hours 11 and 12 on the top row.
-            grfx.DrawString("0", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 150 - (int)(size5.Width / 2) + 1, FIGURE_Y_OFFSET + FIGURE_HEIGHT + TEXT_OFFSET);
+            grfx.DrawString("0", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 150 - (int)(hourLabelSize.Width / 2) + 1, FIGURE_Y_OFFSET + FIGURE_HEIGHT + TEXT_OFFSET);
             // 12
-            size5 = grfx.MeasureString("12", font);
-            grfx.DrawString("12", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 150 - (int)(size5.Width / 2) + 1, 21 - (int)size5.Height );
+            hourLabelSize = grfx.MeasureString("12", font);
+            grfx.DrawString("12", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 150 - (int)(hourLabelSize.Width / 2) + 1, 21 - (int)hourLabelSize.Height );
             // 06
-            size5 = grfx.MeasureString("6", font);
-            grfx.DrawString("6", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 21 - (int)size5.Width, 57 + (int)(size5.Height / 2) + 1);
+            hourLabelSize = grfx.MeasureString("6", font);
+            grfx.DrawString("6", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 21 - (int)hourLabelSize.Width, 57 + (int)(hourLabelSize.Height / 2) + 1);
             // 18
-            size5 = grfx.MeasureString("18", font);
-            grfx.DrawString("18", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 279, 57 + (int)(size5.Height / 2) + 1);
+            hourLabelSize = grfx.MeasureString("18", font);
+            grfx.DrawString("18", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 279, 57 + (int)(hourLabelSize.Height / 2) + 1);
 
             blackPen.Dispose();
             whiteBrush.Dispose();
