@@ -15,9 +15,9 @@ namespace Fence.Controls
                 // at zero, so its width equals logicalFrameXMax.
                 long minimumStep = (long)logicalFrameXMax / desiredStepsCount;
                 TimeSpan minimumStepSpan = new TimeSpan(minimumStep);
-                TimeSpan logicalWidthTicks = new TimeSpan((long)logicalFrameXMax);
+                TimeSpan logicalWidthSpan = new TimeSpan((long)logicalFrameXMax);
 
-                if (logicalWidthTicks.TotalDays > 2.0)
+                if (logicalWidthSpan.TotalDays > 2.0)
                 {
                     var approxStepDays = minimumStepSpan.TotalDays;
                     // The step never drops below one whole day, e.g. a 10-day frame with 5 desired
