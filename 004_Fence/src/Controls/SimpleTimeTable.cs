@@ -511,7 +511,7 @@ namespace Fence.Controls
                 {
                     // The day block is 6..17. Only when every hour is true does the click clear
                     // them all. Any false or mixed hour makes the click set them all.
-                    bool dClicked = true;
+                    bool allChecked = true;
                     for (int i = 6; i < 18; i++)
                     {
                         if (m_TableCells[i].Selected.HasValue)
@@ -519,19 +519,19 @@ namespace Fence.Controls
                             if (m_TableCells[i].Selected.Value)
                                 continue;
                         }
-                        dClicked = false;
+                        allChecked = false;
                         break;
                     }
                     for (int i = 6; i < 18; i++)
                     {
-                        CheckCell(i, !dClicked, false);
+                        CheckCell(i, !allChecked, false);
                     }
                 }
                 else // Ночь
                 {
                     // The night block spans two ranges, 0..5 and 18..23, and all twelve hours must
                     // be true before the click clears them.
-                    bool dClicked = true;
+                    bool allChecked = true;
                     for (int i = 0; i < 6; i++)
                     {
                         if (m_TableCells[i].Selected.HasValue)
@@ -539,7 +539,7 @@ namespace Fence.Controls
                             if (m_TableCells[i].Selected.Value)
                                 continue;
                         }
-                        dClicked = false;
+                        allChecked = false;
                         break;
                     }
                     for (int i = 18; i < 24; i++)
@@ -549,16 +549,16 @@ namespace Fence.Controls
                             if (m_TableCells[i].Selected.Value)
                                 continue;
                         }
-                        dClicked = false;
+                        allChecked = false;
                         break;
                     }
                     for (int i = 0; i < 6; i++)
                     {
-                        CheckCell(i, !dClicked, false);
+                        CheckCell(i, !allChecked, false);
                     }
                     for (int i = 18; i < 24; i++)
                     {
-                        CheckCell(i, !dClicked, false);
+                        CheckCell(i, !allChecked, false);
                     }
                 }
                 // Если обработчик есть, и есть от чего - оповестем об изменении
