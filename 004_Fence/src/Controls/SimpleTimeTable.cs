@@ -216,8 +216,8 @@ namespace Fence.Controls
                     new Point(268, 44),
                     new Point(274, 67)
                 });
-            // QUAD_CELL_HEIGHT is 18, so this registers the polygon for hour 18.
-            m_Cells.Add(QUAD_CELL_HEIGHT, new Point[]
+            // The polygon for hour 18.
+            m_Cells.Add(18, new Point[]
                 {
                     new Point(254, 83),
                     new Point(258, 69),
@@ -301,7 +301,7 @@ namespace Fence.Controls
 
 
             Font font;
-            SizeF size1, size3, size5;
+            SizeF dayTextSize, nightTextSize, hourLabelSize;
 
             // Each pass paints one cell on each of the four sides. For i = 4, the top cell is hour
             // 13 at x = 175, the bottom cell is hour 22, the left arc is hour 7 (210–240°) and the
@@ -375,49 +375,49 @@ namespace Fence.Controls
             }
             
             // When disabled, the day quarters keep full colour and the night quarters turn gray.
-            grfx.FillPie((Brush)new SolidBrush(m_DayCellColor), 43, 43, 64, 64, 180, 90);
+            grfx.FillPie(new SolidBrush(m_DayCellColor), 43, 43, 64, 64, 180, 90);
             grfx.DrawPie(blackPen, 43, 43, 64, 64, 180, 90);
-            grfx.FillPie((Brush)new SolidBrush(Enabled ? m_NightCellColor : Color.Gray), 43, 43, 64, 64, 90, 90);
+            grfx.FillPie(new SolidBrush(Enabled ? m_NightCellColor : Color.Gray), 43, 43, 64, 64, 90, 90);
             grfx.DrawPie(blackPen, 43, 43, 64, 64, 90, 90);
 
-            grfx.FillPie((Brush)new SolidBrush(m_DayCellColor), 193, 43, 64, 64, 270, 90);
+            grfx.FillPie(new SolidBrush(m_DayCellColor), 193, 43, 64, 64, 270, 90);
             grfx.DrawPie(blackPen, 193, 43, 64, 64, 270, 90);
-            grfx.FillPie((Brush)new SolidBrush(Enabled ? m_NightCellColor : Color.Gray), 193, 43, 64, 64, 360, 90);
+            grfx.FillPie(new SolidBrush(Enabled ? m_NightCellColor : Color.Gray), 193, 43, 64, 64, 360, 90);
             grfx.DrawPie(blackPen, 193, 43, 64, 64, 360, 90);
 
             // Верхняя граница          
-            grfx.FillRectangle((Brush)new SolidBrush(m_DayCellColor), 74, 44, 152, 32);
+            grfx.FillRectangle(new SolidBrush(m_DayCellColor), 74, 44, 152, 32);
             // Нижняя
-            grfx.FillRectangle((Brush)new SolidBrush(Enabled ? m_NightCellColor : Color.Gray), 73, 75, 154, 32);
+            grfx.FillRectangle(new SolidBrush(Enabled ? m_NightCellColor : Color.Gray), 73, 75, 154, 32);
             // Разделение на части первой и второй
             grfx.DrawLine(blackPen, 74, 75, 225, 75);
 
             // День и ночь на месте
             font = new Font("Tahoma", 13, FontStyle.Bold, GraphicsUnit.Pixel);
-            size1 = grfx.MeasureString(Resources.S901000, font);
+            dayTextSize = grfx.MeasureString(Resources.S901000, font);
             // Centred within the 200 px span that starts at FIGURE_X_OFFSET. For a text width of
             // 40, x = 50 + 80 = 130.
-            grfx.DrawString(Resources.S901000, font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_NightCellColor)), FIGURE_X_OFFSET + (200 - (int)size1.Width) / 2, FIGURE_Y_OFFSET + (82 - (int)size1.Height) / 2 - 5);
+            grfx.DrawString(Resources.S901000, font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_NightCellColor)), FIGURE_X_OFFSET + (200 - (int)dayTextSize.Width) / 2, FIGURE_Y_OFFSET + (82 - (int)dayTextSize.Height) / 2 - 5);
 
-            size3 = grfx.MeasureString(Resources.S901001, font);
-            grfx.DrawString(Resources.S901001, font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_DayCellColor)), FIGURE_X_OFFSET + (200 - (int)size3.Width) / 2, 83);
+            nightTextSize = grfx.MeasureString(Resources.S901001, font);
+            grfx.DrawString(Resources.S901001, font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_DayCellColor)), FIGURE_X_OFFSET + (200 - (int)nightTextSize.Width) / 2, 83);
 
             // Сами цифры
 
             // 00
-            size5 = grfx.MeasureString("0", font);
+            hourLabelSize = grfx.MeasureString("0", font);
             // "0" and "12" are centred on x = 150, the boundary between hours 0 and 23 on the
             // bottom row and between hours 11 and 12 on the top row.
-            grfx.DrawString("0", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 150 - (int)(size5.Width / 2) + 1, FIGURE_Y_OFFSET + FIGURE_HEIGHT + TEXT_OFFSET);
+            grfx.DrawString("0", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 150 - (int)(hourLabelSize.Width / 2) + 1, FIGURE_Y_OFFSET + FIGURE_HEIGHT + TEXT_OFFSET);
             // 12
-            size5 = grfx.MeasureString("12", font);
-            grfx.DrawString("12", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 150 - (int)(size5.Width / 2) + 1, 21 - (int)size5.Height );
+            hourLabelSize = grfx.MeasureString("12", font);
+            grfx.DrawString("12", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 150 - (int)(hourLabelSize.Width / 2) + 1, 21 - (int)hourLabelSize.Height );
             // 06
-            size5 = grfx.MeasureString("6", font);
-            grfx.DrawString("6", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 21 - (int)size5.Width, 57 + (int)(size5.Height / 2) + 1);
+            hourLabelSize = grfx.MeasureString("6", font);
+            grfx.DrawString("6", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 21 - (int)hourLabelSize.Width, 57 + (int)(hourLabelSize.Height / 2) + 1);
             // 18
-            size5 = grfx.MeasureString("18", font);
-            grfx.DrawString("18", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 279, 57 + (int)(size5.Height / 2) + 1);
+            hourLabelSize = grfx.MeasureString("18", font);
+            grfx.DrawString("18", font, new SolidBrush(Color.FromArgb(Enabled ? 255 : DISABLED_COLOR_ALPHA, m_TextColor)), 279, 57 + (int)(hourLabelSize.Height / 2) + 1);
 
             blackPen.Dispose();
             whiteBrush.Dispose();
@@ -432,7 +432,7 @@ namespace Fence.Controls
 
         private void pContent_MouseMove(object sender, MouseEventArgs e)
         {
-            Int32 area = RecongnizeArea(e.Location);
+            Int32 area = RecognizeArea(e.Location);
             String tip = String.Empty;
             if (area != Int32.MinValue)
             {
@@ -446,7 +446,7 @@ namespace Fence.Controls
                 {
                     tip = Resources.S900601;
                 }
-                else if (area == -1)
+                else if (area == REGION_DAY)
                 {
                     tip = Resources.S900602;
                 }
@@ -474,7 +474,7 @@ namespace Fence.Controls
         /// </summary>
         private void pContent_MouseClick(object sender, MouseEventArgs e)
         {
-            Int32 area = RecongnizeArea(e.Location);
+            Int32 area = RecognizeArea(e.Location);
             // Если хотя бы одна отметка под курсором в точке
             if (area != Int32.MinValue)
             {
@@ -511,7 +511,7 @@ namespace Fence.Controls
                 {
                     // The day block is 6..17. Only when every hour is true does the click clear
                     // them all. Any false or mixed hour makes the click set them all.
-                    bool dClicked = true;
+                    bool allChecked = true;
                     for (int i = 6; i < 18; i++)
                     {
                         if (m_TableCells[i].Selected.HasValue)
@@ -519,19 +519,19 @@ namespace Fence.Controls
                             if (m_TableCells[i].Selected.Value)
                                 continue;
                         }
-                        dClicked = false;
+                        allChecked = false;
                         break;
                     }
                     for (int i = 6; i < 18; i++)
                     {
-                        CheckCell(i, !dClicked, false);
+                        CheckCell(i, !allChecked, false);
                     }
                 }
                 else // Ночь
                 {
                     // The night block spans two ranges, 0..5 and 18..23, and all twelve hours must
                     // be true before the click clears them.
-                    bool dClicked = true;
+                    bool allChecked = true;
                     for (int i = 0; i < 6; i++)
                     {
                         if (m_TableCells[i].Selected.HasValue)
@@ -539,7 +539,7 @@ namespace Fence.Controls
                             if (m_TableCells[i].Selected.Value)
                                 continue;
                         }
-                        dClicked = false;
+                        allChecked = false;
                         break;
                     }
                     for (int i = 18; i < 24; i++)
@@ -549,16 +549,16 @@ namespace Fence.Controls
                             if (m_TableCells[i].Selected.Value)
                                 continue;
                         }
-                        dClicked = false;
+                        allChecked = false;
                         break;
                     }
                     for (int i = 0; i < 6; i++)
                     {
-                        CheckCell(i, !dClicked, false);
+                        CheckCell(i, !allChecked, false);
                     }
                     for (int i = 18; i < 24; i++)
                     {
-                        CheckCell(i, !dClicked, false);
+                        CheckCell(i, !allChecked, false);
                     }
                 }
                 // Если обработчик есть, и есть от чего - оповестем об изменении
@@ -642,7 +642,7 @@ namespace Fence.Controls
         /// on a border shared by two polygons goes to whichever comes first. Returns Int32.MinValue
         /// when nothing is hit.
         /// </summary>
-        protected virtual Int32 RecongnizeArea(Point pt)
+        protected virtual Int32 RecognizeArea(Point pt)
         {
             foreach (var pair in m_Cells)
             {
