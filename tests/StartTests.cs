@@ -50,7 +50,7 @@ namespace Tests
 				var filter = new FilterClass();
 				filter.Init();
 				filter.Language = 2;
-				filter.Disconect();
+				filter.Disconnect();
 			});
 
 			using (var fence = new Started(folder, ""))
@@ -91,7 +91,7 @@ namespace Tests
 				var filter = new FilterClass();
 				filter.Init();
 				filter.FillHttpsProxy(out host, out port);
-				filter.Disconect();
+				filter.Disconnect();
 			});
 			Assert.Equal("proxy.test:3128", host + ":" + port);
 		}

@@ -35,7 +35,7 @@ namespace Fence
 			FilterClass filter = new FilterClass();
 			filter.Init();
 			CultureInfo.DefaultThreadCurrentUICulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo(filter.Language == 2 ? "en" : "ru");
-			filter.Disconect();
+			filter.Disconnect();
 
 			LocalDB.Init();
 			AppData.Init();

@@ -462,7 +462,7 @@ namespace Fence.Controls
                 }
                 finally
                 {
-                    filter.Disconect();
+                    filter.Disconnect();
                 }
             }
         }

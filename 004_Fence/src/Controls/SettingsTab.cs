@@ -601,7 +601,7 @@ namespace Fence.Controls
             // Item 0 maps to filter language 2, and any other item maps to 1. The value is written
             // before the restart prompt, so it is kept even if the restart is declined.
             filter.Language = cbLanguage.SelectedIndex == 0 ? 2 : 1;
-            filter.Disconect();
+            filter.Disconnect();
 
             if (MessageForm.Show(Fence.Properties.Resources.S800015, Fence.Properties.Resources.S200001, MessageFormIcon.Information, MessageFormButtons.YesNo) == DialogResult.Yes)
             {

@@ -848,12 +848,12 @@ namespace Fence.Pages
           _allowResourcePopup.Focus();
 
           // Выходим из функции разрешая показать окно в приложении
-          filter.Disconect();
+          filter.Disconnect();
           return true;
         }
       }
       // Уничтожаем объект
-      filter.Disconect();
+      filter.Disconnect();
       return false;
     }
     #endregion
@@ -1402,7 +1402,7 @@ namespace Fence.Pages
             }
 
             #region Unsubscribe.
-            driver.Disconect();
+            driver.Disconnect();
             #endregion
           }));
         }
@@ -1620,7 +1620,7 @@ namespace Fence.Pages
          }
 
          // Unsubscribe.
-         filter.Disconect();
+         filter.Disconnect();
 
        }));
     }

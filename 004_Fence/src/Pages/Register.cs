@@ -209,7 +209,7 @@ namespace Fence.Pages
             }
 
             // Reached by every case, the failed ones included.
-            filter.Disconect();
+            filter.Disconnect();
         }
 
         /// <summary>
@@ -371,7 +371,7 @@ namespace Fence.Pages
                             {
                                 GateClient.SendErrorReport(AppData.FilterGuid, ex.Message, App.GetErrorReportMessage(ex), "Отправка отчета без уведомления", AppData.FilterType, AppData.FilterVersion);
                                 MessageForm.Show(Resources.S700106, Resources.S200000, MessageFormIcon.Error, MessageFormButtons.OK, Resources.S100311);
-                                filter.Disconect();
+                                filter.Disconnect();
                                 break;
                             }
 
@@ -383,7 +383,7 @@ namespace Fence.Pages
                             }
                             catch (LocalDBUnauthorizedAccessException)
                             {
-                                filter.Disconect();
+                                filter.Disconnect();
                                 break;
                             }
 
@@ -400,7 +400,7 @@ namespace Fence.Pages
                             }
                             catch (LocalDBUnauthorizedAccessException)
                             {
-                                filter.Disconect();
+                                filter.Disconnect();
                                 break;
                             }
 
@@ -410,7 +410,7 @@ namespace Fence.Pages
                             }
                             catch (LocalDBUnauthorizedAccessException)
                             {
-                                filter.Disconect();
+                                filter.Disconnect();
                                 break;
                             }
                             catch (PolicySynchronizerException)
@@ -433,7 +433,7 @@ namespace Fence.Pages
                             // The filter instance is disconnected only after server commands have
                             // been checked with it.
                             AppData.CheckServerCommands(filter);
-                            filter.Disconect();
+                            filter.Disconnect();
                         }
                         else
                         {

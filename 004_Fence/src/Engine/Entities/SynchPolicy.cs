@@ -92,7 +92,7 @@ namespace Fence.Engine.Entities
             filterClass.Init();
             char[] chars = new char[] { ' ', '\n', '\r', '\t' };
             string settings = filterClass.ExportPolicySettings(id);
-            filterClass.Disconect();
+            filterClass.Disconnect();
             // Surrounding whitespace is trimmed so the hash depends only on the settings text.
             return settings.Trim(chars);
         }

@@ -321,7 +321,7 @@ namespace Fence.Engine.Modules
         /// </summary>
         public static void ReInit()
         {
-            Filter.Disconect();
+            Filter.Disconnect();
             Filter.Init();
         }
 
@@ -563,7 +563,7 @@ namespace Fence.Engine.Modules
                             FilterClass Filter = new FilterClass();
                             Filter.Init();
                             _isFilterActive = Filter.IsFilterActive();
-                            Filter.Disconect();
+                            Filter.Disconnect();
 
                             if (FilterStatusChanged != null)
                                 FilterStatusChanged(null, EventArgs.Empty);
@@ -770,7 +770,7 @@ namespace Fence.Engine.Modules
             }
             finally
             {
-                Filter.Disconect();
+                Filter.Disconnect();
             }
         }
 
@@ -889,7 +889,7 @@ namespace Fence.Engine.Modules
                 FilterClass Filter = new FilterClass();
                 Filter.Init();
                 bool AppIsRegistered = Filter.IsAppRegistered();
-                Filter.Disconect();
+                Filter.Disconnect();
 
                 if (IsAutoPolicySynchronizationAllowed & AppIsRegistered)
                     PolicySynchronizer.Synchronize();
@@ -923,7 +923,7 @@ namespace Fence.Engine.Modules
                         int IntStopFilterMinutes = Filter.GetStopFilterMinutes();
 
                         // Отключаем фильтр
-                        Filter.Disconect();
+                        Filter.Disconnect();
 
                         if (IntStopFilterMinutes != 0) // фильтр не действует
                         {
@@ -1799,7 +1799,7 @@ namespace Fence.Engine.Modules
                 FilterClass Filter = new FilterClass();
                 Filter.Init();
                 Filter.StopFilter(Variant);
-                Filter.Disconect();
+                Filter.Disconnect();
                 CreateAndSetEvent(EVENT_STOP_FILTER);
             }
             catch (Exception ex)

@@ -2162,7 +2162,7 @@ namespace Fence.Engine.Modules
 		/// All references are dropped and a collection is forced, so the released COM wrappers are
 		/// collected before anything reconnects.
 		/// </summary>
-		public void Disconect()
+		public void Disconnect()
 		{
 			_mng = null;
 			_logs = null;

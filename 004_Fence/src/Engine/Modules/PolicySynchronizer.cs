@@ -109,7 +109,7 @@ namespace Fence.Engine.Modules
 			}
 
 			//reload policies
-			Filter.Disconect();
+			Filter.Disconnect();
 			Filter.Init();
 			AppData.ClearUserPoliciesCache();
 			AppData.ClearPolicyCache();
@@ -137,7 +137,7 @@ namespace Fence.Engine.Modules
 		{
 			try
 			{
-				Filter.Disconect();
+				Filter.Disconnect();
 				Filter.Init();
 				Guid? currentPolicyId;
 				bool passwordCachePurged;
@@ -154,7 +154,7 @@ namespace Fence.Engine.Modules
 				// A failed server exchange throws before anything local is changed.
 				if (gateResult != RequestResult.Done)
 				{
-					Filter.Disconect();
+					Filter.Disconnect();
 					throw new PolicySynchronizerWebRequestException();
 				}
 
@@ -162,7 +162,7 @@ namespace Fence.Engine.Modules
 
 				SetSynchPolicies(serverPolicies, currentPolicyId);
 
-				Filter.Disconect();
+				Filter.Disconnect();
 			}
 			catch (PolicySynchronizerWebRequestException)
 			{
@@ -180,7 +180,7 @@ namespace Fence.Engine.Modules
 			}
 			finally
 			{
-				Filter.Disconect();
+				Filter.Disconnect();
 			}
 		}
 	}

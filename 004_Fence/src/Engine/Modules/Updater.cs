@@ -114,7 +114,7 @@ namespace Fence.Engine.Modules
 				// The early returns and errors above release the connection as well.
 				if (filter != null)
 				{
-					filter.Disconect();
+					filter.Disconnect();
 				}
 			}
 		}
