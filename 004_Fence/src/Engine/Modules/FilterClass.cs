@@ -33,7 +33,7 @@ namespace Fence.Engine.Modules
 		//Коды COM-ошибок которые освидетельствуются как дисконнект
 		private static readonly int E_ACCESSDENIED = -2147024891;
 		private static readonly int E_SERVICEDISABLED = -2147023838;
-		private static readonly int E_INAVLID_ARG = -2147024809;
+		private static readonly int E_INVALIDARG = -2147024809;
 
 		/// <summary>
 		/// This value is public for callers. The private codes above are the ones the invokers
@@ -2253,7 +2253,7 @@ namespace Fence.Engine.Modules
 						//Если CustomFilter отвалился
 						if (cex != null && (cex.ErrorCode == E_ACCESSDENIED ||
 							cex.ErrorCode == E_SERVICEDISABLED ||
-							cex.ErrorCode == E_INAVLID_ARG))
+							cex.ErrorCode == E_INVALIDARG))
 						{
 							// Arguments are replaced by an empty array before wrapping, so the
 							// values passed in are not carried inside the exception.
@@ -2283,7 +2283,7 @@ namespace Fence.Engine.Modules
 					//Если CustomFilter отвалился
 					if (ex.ErrorCode == E_ACCESSDENIED ||
 							ex.ErrorCode == E_SERVICEDISABLED ||
-							ex.ErrorCode == E_INAVLID_ARG)
+							ex.ErrorCode == E_INVALIDARG)
 					{
 						throw new CriticalFilterException(ex, args);
 					}
