@@ -2839,52 +2839,52 @@ namespace Fence.Engine.Modules
 		/// Runs through the manager invoker, so it shares the manager lock and its reconnect
 		/// handling, even though it calls the system-property module.
 		/// </summary>
-		public void BlockControlPanel(Guid policyId, bool desable)
+		public void BlockControlPanel(Guid policyId, bool disable)
 		{
 			SafeManagerInvoker<Guid, bool>((Guid aPolicyId, bool aDisable) =>
 			{
 				_systemProperty.BlockControlPanel(aPolicyId, aDisable);
-			}, policyId, desable);
+			}, policyId, disable);
 		}
 
-		public void BlockRunProgram(Guid policyId, bool desable)
+		public void BlockRunProgram(Guid policyId, bool disable)
 		{
 			SafeManagerInvoker<Guid, bool>((Guid aPolicyId, bool aDisable) =>
 			{
 				_systemProperty.BlockRunProgram(aPolicyId, aDisable);
-			}, policyId, desable);
+			}, policyId, disable);
 		}
 
-		public void BlockStartSearch(Guid policyId, bool desable)
+		public void BlockStartSearch(Guid policyId, bool disable)
 		{
 			SafeManagerInvoker<Guid, bool>((Guid aPolicyId, bool aDisable) =>
 			{
 				_systemProperty.BlockStartSearch(aPolicyId, aDisable);
-			}, policyId, desable);
+			}, policyId, disable);
 		}
 
-		public void BlockTaskManager(Guid policyId, bool desable)
+		public void BlockTaskManager(Guid policyId, bool disable)
 		{
 			SafeManagerInvoker<Guid, bool>((Guid aPolicyId, bool aDisable) =>
 			{
 				_systemProperty.BlockTaskManager(aPolicyId, aDisable);
-			}, policyId, desable);
+			}, policyId, disable);
 		}
 
-		public void BlockNetwork(Guid policyId, bool desable)
+		public void BlockNetwork(Guid policyId, bool disable)
 		{
 			SafeManagerInvoker<Guid, bool>((Guid aPolicyId, bool aDisable) =>
 			{
 				_systemProperty.BlockNetwork(aPolicyId, aDisable);
-			}, policyId, desable);
+			}, policyId, disable);
 		}
 
-		public void BlockRegistryEditor(Guid policyId, bool desable)
+		public void BlockRegistryEditor(Guid policyId, bool disable)
 		{
 			SafeManagerInvoker<Guid, bool>((Guid aPolicyId, bool aDisable) =>
 			{
 				_systemProperty.BlockRegistryEditor(aPolicyId, aDisable);
-			}, policyId, desable);
+			}, policyId, disable);
 		}
 
 		public bool GetBlockControlPanel(Guid policyId)
