@@ -842,43 +842,43 @@ namespace Fence.Engine.Modules
 		{
 			SafeManagerInvoker(() =>
 			{
-				SwitchItemInfo node = new SwitchItemInfo(1, string.Empty, root);
+				SwitchItemInfo node = new SwitchItemInfo(AppData.SYSTEM_CONSTRAINTS_TASKMNG_ID, string.Empty, root);
 				node.Description = Resources.S903001;
 				node.Check(_systemProperty.GetBlockTaskManager(policyId));
 				node.SaveInitialState();
 				root.Kids.Add(node);
 
-				node = new SwitchItemInfo(3, string.Empty, root);
+				node = new SwitchItemInfo(AppData.SYSTEM_CONSTRAINTS_REGEDIT_ID, string.Empty, root);
 				node.Description = Resources.S903002;
 				node.Check(_systemProperty.GetBlockRegistryEditor(policyId));
 				node.SaveInitialState();
 				root.Kids.Add(node);
 
-				node = new SwitchItemInfo(5, string.Empty, root);
+				node = new SwitchItemInfo(AppData.SYSTEM_CONSTRAINTS_RUNPROGRAMM_ID, string.Empty, root);
 				node.Description = Resources.S903003;
 				node.Check(_systemProperty.GetBlockRunProgram(policyId));
 				node.SaveInitialState();
 				root.Kids.Add(node);
 
-				node = new SwitchItemInfo(6, string.Empty, root);
+				node = new SwitchItemInfo(AppData.SYSTEM_CONSTRAINTS_SEARCH_ID, string.Empty, root);
 				node.Description = Resources.S903004;
 				node.Check(_systemProperty.GetBlockStartSearch(policyId));
 				node.SaveInitialState();
 				root.Kids.Add(node);
 
-				node = new SwitchItemInfo(2, string.Empty, root);
+				node = new SwitchItemInfo(AppData.SYSTEM_CONSTRAINTS_NETWORK_ID, string.Empty, root);
 				node.Description = Resources.S903005;
 				node.Check(_systemProperty.GetBlockNetwork(policyId));
 				node.SaveInitialState();
 				root.Kids.Add(node);
 
-				node = new SwitchItemInfo(4, string.Empty, root);
+				node = new SwitchItemInfo(AppData.SYSTEM_CONSTRAINTS_CONTROLPANEL_ID, string.Empty, root);
 				node.Description = Resources.S903006;
 				node.Check(_systemProperty.GetBlockControlPanel(policyId));
 				node.SaveInitialState();
 				root.Kids.Add(node);
 
-				node = new SwitchItemInfo(7, string.Empty, root);
+				node = new SwitchItemInfo(AppData.SYSTEM_CONSTRAINTS_CONCEAL_ID, string.Empty, root);
 				node.Description = Resources.S903008;
 				node.Check(GetConcealMode(policyId));
 				node.SaveInitialState();
@@ -899,37 +899,37 @@ namespace Fence.Engine.Modules
 					{
 						switch (itm.Id)
 						{
-							case 1://диспетчер задач
+							case AppData.SYSTEM_CONSTRAINTS_TASKMNG_ID://диспетчер задач
 								{
 									BlockTaskManager(policyId, itm.State == SwitchState.On);
 									break;
 								}
-							case 3:
+							case AppData.SYSTEM_CONSTRAINTS_REGEDIT_ID:
 								{
 									BlockRegistryEditor(policyId, itm.State == SwitchState.On);
 									break;
 								}
-							case 5:
+							case AppData.SYSTEM_CONSTRAINTS_RUNPROGRAMM_ID:
 								{
 									BlockRunProgram(policyId, itm.State == SwitchState.On);
 									break;
 								}
-							case 6:
+							case AppData.SYSTEM_CONSTRAINTS_SEARCH_ID:
 								{
 									BlockStartSearch(policyId, itm.State == SwitchState.On);
 									break;
 								}
-							case 2:
+							case AppData.SYSTEM_CONSTRAINTS_NETWORK_ID:
 								{
 									BlockNetwork(policyId, itm.State == SwitchState.On);
 									break;
 								}
-							case 4:
+							case AppData.SYSTEM_CONSTRAINTS_CONTROLPANEL_ID:
 								{
 									BlockControlPanel(policyId, itm.State == SwitchState.On);
 									break;
 								}
-							case 7:
+							case AppData.SYSTEM_CONSTRAINTS_CONCEAL_ID:
 								{
 									if (itm.SwitchChanged)
 									{
@@ -1144,42 +1144,42 @@ namespace Fence.Engine.Modules
 					{
 						switch (i.Id)
 						{
-							case 1://диспетчер задач
+							case AppData.SYSTEM_CONSTRAINTS_TASKMNG_ID://диспетчер задач
 								{
 									writer.WriteStartElement("TaskMng");
 									writer.WriteAttributeString("disable", (i.State == SwitchState.On).ToString());
 									writer.WriteEndElement();
 									break;
 								}
-							case 3:
+							case AppData.SYSTEM_CONSTRAINTS_REGEDIT_ID:
 								{
 									writer.WriteStartElement("Regedit");
 									writer.WriteAttributeString("disable", (i.State == SwitchState.On).ToString());
 									writer.WriteEndElement();
 									break;
 								}
-							case 5:
+							case AppData.SYSTEM_CONSTRAINTS_RUNPROGRAMM_ID:
 								{
 									writer.WriteStartElement("RunProgram");
 									writer.WriteAttributeString("disable", (i.State == SwitchState.On).ToString());
 									writer.WriteEndElement();
 									break;
 								}
-							case 6:
+							case AppData.SYSTEM_CONSTRAINTS_SEARCH_ID:
 								{
 									writer.WriteStartElement("Search");
 									writer.WriteAttributeString("disable", (i.State == SwitchState.On).ToString());
 									writer.WriteEndElement();
 									break;
 								}
-							case 2:
+							case AppData.SYSTEM_CONSTRAINTS_NETWORK_ID:
 								{
 									writer.WriteStartElement("Network");
 									writer.WriteAttributeString("disable", (i.State == SwitchState.On).ToString());
 									writer.WriteEndElement();
 									break;
 								}
-							case 4:
+							case AppData.SYSTEM_CONSTRAINTS_CONTROLPANEL_ID:
 								{
 									writer.WriteStartElement("ControlPanel");
 									writer.WriteAttributeString("disable", (i.State == SwitchState.On).ToString());
@@ -1188,7 +1188,7 @@ namespace Fence.Engine.Modules
 								}
 							// Conceal mode is not written to the XML. It is applied in this
 							// process through the policy, without waiting for the helper.
-							case 7:
+							case AppData.SYSTEM_CONSTRAINTS_CONCEAL_ID:
 								{
 									if (i.SwitchChanged)
 									{
