@@ -202,7 +202,7 @@ namespace Fence.Engine {
         //
 			  // Проверяем, есть ли переданный параметр.
 			  //
-			  if( App.IsCommandLineArgumentExists( "-open" ) ) {
+			  if( App.IsCommandLineArgumentExists( App.CMD_ARG_OPEN_UI ) ) {
 				  // The welcome popup is opened only when the "-open" argument is present.
 				  App.MainForm.OpenWelcomePopup();
 			  }

@@ -419,7 +419,7 @@ namespace Fence.Engine.Modules
 
                     result = Properties.Resources.S100300 + " " +
                     (Minutes == 0 ? Properties.Resources.S100305 :
-                    String.Format(Properties.Resources.S100302, (Minutes == -1 ?
+                    String.Format(Properties.Resources.S100302, (Minutes == FilterClass.STOP_UNTIL_RESET_OPTION ?
                     Properties.Resources.S100303 : Date.AddMinutes(Minutes).ToString("g"))));
                 }
 
