@@ -19,7 +19,7 @@ namespace Fence.Engine.Modules
 		private const String UPDATE_FILENAME_PREFIX = "upd";
 		private const String UPDATE_FILENAME_SEPARATOR = "_";
 
-		private static String _extention;
+		private static String _extension;
 
 		private static Boolean _isInitialized = false;
 		private static System.Timers.Timer _updateTimer;
@@ -142,18 +142,18 @@ namespace Fence.Engine.Modules
 				using (WebClient webClient = new WebClient())
 				using (Stream webStream = webClient.OpenRead(update.DownloadLink))
 				{
-					_extention = ".exe";
+					_extension = ".exe";
 					String contentDispositionHeaderValue = webClient.ResponseHeaders["Content-disposition"];
 					// Without the header the default extension stays.
 					if (contentDispositionHeaderValue != null && contentDispositionHeaderValue.Contains("attachment;filename="))
 					{
 						int extensionIndex = contentDispositionHeaderValue.LastIndexOf(".");
-						_extention = contentDispositionHeaderValue.Substring(extensionIndex);
+						_extension = contentDispositionHeaderValue.Substring(extensionIndex);
 
 					}
 
 					Stream localFileStream =
-						new FileStream(App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\" + UPDATE_FILENAME_PREFIX + UPDATE_FILENAME_SEPARATOR + update.Version.RawValue + _extention, FileMode.Create);
+						new FileStream(App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\" + UPDATE_FILENAME_PREFIX + UPDATE_FILENAME_SEPARATOR + update.Version.RawValue + _extension, FileMode.Create);
 
 					try
 					{
@@ -227,11 +227,11 @@ namespace Fence.Engine.Modules
 			{
 				// A download from before a restart left no extension in memory; the downloaded
 				// file carries it.
-				if (_extention == null)
-					_extention = Path.GetExtension(Directory.GetFiles(App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\", UPDATE_FILENAME_PREFIX + UPDATE_FILENAME_SEPARATOR + Update.Version.RawValue + ".*")[0]);
-				String path = App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\" + UPDATE_FILENAME_PREFIX + UPDATE_FILENAME_SEPARATOR + Update.Version.RawValue + _extention;
+				if (_extension == null)
+					_extension = Path.GetExtension(Directory.GetFiles(App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\", UPDATE_FILENAME_PREFIX + UPDATE_FILENAME_SEPARATOR + Update.Version.RawValue + ".*")[0]);
+				String path = App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\" + UPDATE_FILENAME_PREFIX + UPDATE_FILENAME_SEPARATOR + Update.Version.RawValue + _extension;
 				ProcessStartInfo pInfo = new ProcessStartInfo();
-                if (_extention == ".msi")
+                if (_extension == ".msi")
                 {
                     pInfo.FileName = "msiexec.exe";
                     pInfo.Arguments = string.Format("/i \"{0}\"", path);
