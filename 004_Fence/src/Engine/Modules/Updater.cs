@@ -157,7 +157,7 @@ namespace Fence.Engine.Modules
 
 					try
 					{
-						Int32 totalReadedBytes = 0;
+						Int32 totalBytesRead = 0;
 						Int32 fileSize = 0;
 						Int32.TryParse(webClient.ResponseHeaders["Content-Length"], out fileSize);
 
@@ -179,14 +179,14 @@ namespace Fence.Engine.Modules
 						while (true)
 						{
 							Byte[] readBuffer = new Byte[10000];
-							Int32 readedBytes = webStream.Read(readBuffer, 0, 10000);
-							if (readedBytes == 0)
+							Int32 bytesRead = webStream.Read(readBuffer, 0, 10000);
+							if (bytesRead == 0)
 							{
 								break;
 							}
-							totalReadedBytes += readedBytes;
-							SetUpdateProgress(update, totalReadedBytes, fileSize);
-							localFileStream.Write(readBuffer, 0, readedBytes);
+							totalBytesRead += bytesRead;
+							SetUpdateProgress(update, totalBytesRead, fileSize);
+							localFileStream.Write(readBuffer, 0, bytesRead);
 						}
 					}
 					finally
