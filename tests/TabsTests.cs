@@ -273,7 +273,7 @@ namespace Tests
 			}
 			finally
 			{
-				AppData.KeySetStelsMode = (Fence.Engine.KeyboardHook.KeySetStelsMode)stored;
+				AppData.KeySetStealthMode = (Fence.Engine.KeyboardHook.KeySetStealthMode)stored;
 				AppData.SaveSelectedPolicyChanges();
 			}
 		}

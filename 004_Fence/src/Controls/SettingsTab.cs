@@ -740,25 +740,25 @@ namespace Fence.Controls
         {
             // Stores the hidden-mode hotkey straight into AppData, also while SettingsTab_Load sets
             // the radio buttons; only the user's choice counts as a change to save.
-            AppData.KeySetStelsMode = KeyboardHook.KeySetStelsMode.CtrlShiftN;
+            AppData.KeySetStealthMode = KeyboardHook.KeySetStealthMode.CtrlShiftN;
             if (!_isUpdate) AppData.SelectedPolicyChanged = true;
         }
 
         private void OnKeyboardHookMode2(object sender, EventArgs e)
         {
-            AppData.KeySetStelsMode = KeyboardHook.KeySetStelsMode.CtrlS;
+            AppData.KeySetStealthMode = KeyboardHook.KeySetStealthMode.CtrlS;
             if (!_isUpdate) AppData.SelectedPolicyChanged = true;
         }
 
         private void OnKeyboardHookMode3(object sender, EventArgs e)
         {
-            AppData.KeySetStelsMode = KeyboardHook.KeySetStelsMode.AltShiftS;
+            AppData.KeySetStealthMode = KeyboardHook.KeySetStealthMode.AltShiftS;
             if (!_isUpdate) AppData.SelectedPolicyChanged = true;
         }
 
         private void OnKeyboardHookMode4(object sender, EventArgs e)
         {
-            AppData.KeySetStelsMode = KeyboardHook.KeySetStelsMode.CtrlShiftC;
+            AppData.KeySetStealthMode = KeyboardHook.KeySetStealthMode.CtrlShiftC;
             if (!_isUpdate) AppData.SelectedPolicyChanged = true;
         }
 

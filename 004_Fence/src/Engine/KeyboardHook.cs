@@ -17,7 +17,7 @@ namespace Fence.Engine {
 		/// <summary>
 		/// Hotkey of the stealth mode. LocalDB stores the number, so the values must not change.
 		/// </summary>
-		public enum KeySetStelsMode {
+		public enum KeySetStealthMode {
 			CtrlShiftN = 0,
 			CtrlS = 1,
 			AltShiftS = 2,
@@ -46,7 +46,7 @@ namespace Fence.Engine {
 		[DllImport( "kernel32.dll", CharSet = CharSet.Auto, SetLastError = true )]
 		private static extern IntPtr GetModuleHandle( string lpModuleName );
 
-		private KeySetStelsMode mode;
+		private KeySetStealthMode mode;
 		// The delegate is kept in a field, so that it is not collected while the hook uses it.
 		private LowLevelKeyboardProc proc;
 		private IntPtr hook = IntPtr.Zero;
@@ -61,7 +61,7 @@ namespace Fence.Engine {
 		/// Throws Win32Exception when the hook cannot be installed, also where there is no user32
 		/// (Mono outside Windows).
 		/// </summary>
-		public KeyboardHook( KeySetStelsMode mode ) {
+		public KeyboardHook( KeySetStealthMode mode ) {
 			this.mode = mode;
 			proc = HookProc;
 
@@ -86,13 +86,13 @@ namespace Fence.Engine {
 
 		private bool IsHotkey( Keys key, bool alt, bool shift, bool control ) {
 			switch( mode ) {
-				case KeySetStelsMode.CtrlShiftN:
+				case KeySetStealthMode.CtrlShiftN:
 					return key == Keys.N && control && shift && !alt;
-				case KeySetStelsMode.CtrlS:
+				case KeySetStealthMode.CtrlS:
 					return key == Keys.S && control && !shift && !alt;
-				case KeySetStelsMode.AltShiftS:
+				case KeySetStealthMode.AltShiftS:
 					return key == Keys.S && alt && shift && !control;
-				case KeySetStelsMode.CtrlShiftC:
+				case KeySetStealthMode.CtrlShiftC:
 					return key == Keys.C && control && shift && !alt;
 			}
 			return false;

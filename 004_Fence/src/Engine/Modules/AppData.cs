@@ -125,7 +125,7 @@ namespace Fence.Engine.Modules
 
         // Keyboard hook
         private static KeyboardHook _keyboardHook;
-        public static KeyboardHook.KeySetStelsMode KeySetStelsMode;
+        public static KeyboardHook.KeySetStealthMode KeySetStealthMode;
 
         // Серверные сообщения
         private static List<Fence.Engine.Entities.ClientCommands.PopupMessage> _serverMessages = new List<Fence.Engine.Entities.ClientCommands.PopupMessage>();
@@ -313,7 +313,7 @@ namespace Fence.Engine.Modules
             // Отображает подсказки раз в 12 часов
             displayTipsTimer = new System.Threading.Timer(DisplayTipsTimerCallback, null, 5000, 43200000);
 
-            InitKeyboardHook(KeySetStelsMode = (KeyboardHook.KeySetStelsMode)LocalDB.KeyboardHookMode);
+            InitKeyboardHook(KeySetStealthMode = (KeyboardHook.KeySetStealthMode)LocalDB.KeyboardHookMode);
         }
 
         /// <summary>
@@ -325,7 +325,7 @@ namespace Fence.Engine.Modules
             Filter.Init();
         }
 
-        public static void InitKeyboardHook(KeyboardHook.KeySetStelsMode mode)
+        public static void InitKeyboardHook(KeyboardHook.KeySetStealthMode mode)
         {
             try
             {
@@ -1740,8 +1740,8 @@ namespace Fence.Engine.Modules
                 CreateAndSetEvent(EVENT_POLICY_SETTINGS_CHANGED);
             }
 
-            LocalDB.KeyboardHookMode = (int)KeySetStelsMode;
-            InitKeyboardHook(KeySetStelsMode);
+            LocalDB.KeyboardHookMode = (int)KeySetStealthMode;
+            InitKeyboardHook(KeySetStealthMode);
 
             _selectedPolicyChanged = false;
 
