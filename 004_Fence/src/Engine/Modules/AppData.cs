@@ -252,7 +252,7 @@ namespace Fence.Engine.Modules
 
             // Проверка обновления регламентов
 
-            Thread watchTimetableUpdateThread = new Thread(new ThreadStart(WatchTerminsUpdate));
+            Thread watchTimetableUpdateThread = new Thread(new ThreadStart(WatchTermsUpdate));
             watchTimetableUpdateThread.Start();
 
 
@@ -541,7 +541,7 @@ namespace Fence.Engine.Modules
             return null;
         }
 
-        private static void WatchTerminsUpdate()
+        private static void WatchTermsUpdate()
         {
         }
 
