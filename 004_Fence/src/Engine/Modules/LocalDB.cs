@@ -494,8 +494,8 @@ namespace Fence.Engine.Modules
         {
             data = new Dictionary<string, string>();
 
-            bool allow = false;
-            bool check = false;
+            bool writeDenied = false;
+            bool writeAllowed = false;
             // Get the current user's identity
             WindowsIdentity user = WindowsIdentity.GetCurrent();
             FileInfo fi = new FileInfo(PathDB);
@@ -510,14 +510,14 @@ namespace Fence.Engine.Modules
                         if ((FileSystemRights.Write | FileSystemRights.CreateFiles | FileSystemRights.AppendData) == (dacl.FileSystemRights & (FileSystemRights.Write | FileSystemRights.CreateFiles | FileSystemRights.AppendData)))
                         {
                             data[dacl.IdentityReference.Value] = " запрет на запись";
-                            allow = true;
+                            writeDenied = true;
                         }
                     }
                     else if (AccessControlType.Allow.Equals(dacl.AccessControlType)) // Check rights
                     {
                         if ((FileSystemRights.Write | FileSystemRights.CreateFiles | FileSystemRights.AppendData) == (dacl.FileSystemRights & (FileSystemRights.Write | FileSystemRights.CreateFiles | FileSystemRights.AppendData)))
                         {
-                            check = true;
+                            writeAllowed = true;
                         }
                     }
                 }
@@ -537,20 +537,20 @@ namespace Fence.Engine.Modules
                             if ((FileSystemRights.Write | FileSystemRights.CreateFiles | FileSystemRights.AppendData) == (dacl.FileSystemRights & (FileSystemRights.Write | FileSystemRights.CreateFiles | FileSystemRights.AppendData)))
                             {
                                 data[dacl.IdentityReference.Value] = " запрет на запись";
-                                allow = true;
+                                writeDenied = true;
                             }
                         }
                         else if (AccessControlType.Allow.Equals(dacl.AccessControlType)) // Check rights
                         {
                             if ((FileSystemRights.Write | FileSystemRights.CreateFiles | FileSystemRights.AppendData) == (dacl.FileSystemRights & (FileSystemRights.Write | FileSystemRights.CreateFiles | FileSystemRights.AppendData)))
                             {
-                                check = true;
+                                writeAllowed = true;
                             }
                         }
                     }
                 }
             }
-            return !allow && check;
+            return !writeDenied && writeAllowed;
         }
 
     }
