@@ -422,9 +422,9 @@ namespace Fence.Engine.Modules
             try
             {
                 string clientData = String.Empty;
-                using (MemoryStream sw = new MemoryStream())
+                using (MemoryStream stream = new MemoryStream())
                 {
-                    XmlWriter writer = XmlWriter.Create(sw);
+                    XmlWriter writer = XmlWriter.Create(stream);
                     writer.WriteStartElement("request");
                     writer.WriteStartElement("profiles");
                     // currentChanged tells the server the default profile differs from the last
@@ -441,8 +441,8 @@ namespace Fence.Engine.Modules
                     // stream. The writer is never disposed, so Flush is the only thing that writes
                     // its buffer out.
                     writer.Flush();
-                    sw.Position = 0;
-                    using (StreamReader sr = new StreamReader(sw))
+                    stream.Position = 0;
+                    using (StreamReader sr = new StreamReader(stream))
                     {
                         // The request XML travels URL-encoded in the msg query parameter, so its
                         // size grows with the number of client profiles.
@@ -486,11 +486,11 @@ namespace Fence.Engine.Modules
                                         // The sub-reader marks where the profile list ends; each
                                         // profile is parsed from it, as the outer reader must not
                                         // be used while it is open.
-                                        using (XmlReader conversationReader = reader.ReadSubtree())
+                                        using (XmlReader profilesReader = reader.ReadSubtree())
                                         {
-                                            while (conversationReader.ReadToFollowing("profile"))
+                                            while (profilesReader.ReadToFollowing("profile"))
                                             {
-                                                SynchPolicy policyItem = SynchPolicy.CreateFromReadXml(conversationReader);
+                                                SynchPolicy policyItem = SynchPolicy.CreateFromReadXml(profilesReader);
                                                 serverPolicies.Add(policyItem);
                                             }
                                         }
@@ -706,7 +706,7 @@ namespace Fence.Engine.Modules
         /// <summary>
         /// Отправка сообщения польователю
         /// </summary>
-        static public RequestResult SendUserNotification(Guid eventId, string messge)
+        static public RequestResult SendUserNotification(Guid eventId, string message)
         {
             try
             {
@@ -719,7 +719,7 @@ namespace Fence.Engine.Modules
                     // The login comes from AppData.Email, not from a parameter, so this sends
                     // nothing useful until the app has stored one.
                     string url = String.Format("{0}Services/SecuredGateKeeper.svc/SendUserNotification?eventId={1}&userlogin={2}&message={3}",
-                        App.WebServerAddress, HttpUtility.UrlEncode(eventId.ToString()), HttpUtility.UrlEncode(AppData.Email), HttpUtility.UrlEncode(messge));
+                        App.WebServerAddress, HttpUtility.UrlEncode(eventId.ToString()), HttpUtility.UrlEncode(AppData.Email), HttpUtility.UrlEncode(message));
                     // The reply body is not parsed; any reply without a transport error counts as
                     // Done.
                     webClient.DownloadString(url);
