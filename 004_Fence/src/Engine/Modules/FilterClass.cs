@@ -2052,26 +2052,26 @@ namespace Fence.Engine.Modules
 		{
 			return SafeManagerInvoker(() =>
 			{
-				List<TimeTablePeriodInfo> listUl = new List<TimeTablePeriodInfo>();
+				List<TimeTablePeriodInfo> periods = new List<TimeTablePeriodInfo>();
 				IPolicy policy = GetPolicy(policyId);
 				int count = policy.WorkTimes.CountTimeParts;
 				if (count > 0)
 				{
-					WORKTIME[] lu = new WORKTIME[count];
-					policy.WorkTimes.GetWorkTimes(ref count, lu);
-					foreach (WORKTIME l1 in lu)
+					WORKTIME[] workTimes = new WORKTIME[count];
+					policy.WorkTimes.GetWorkTimes(ref count, workTimes);
+					foreach (WORKTIME workTime in workTimes)
 					{
-						int day = l1.m_dayOfWeek + 1;
+						int day = workTime.m_dayOfWeek + 1;
 						if (day == 7)
 							day = 0;
-						int start = l1.m_timeFrom;
+						int start = workTime.m_timeFrom;
 						// Times are seconds from the start of the day. For example, from 32400 to
 						// 46800 gives a 14400-second (four-hour) period starting at 9:00.
-						int duration = l1.m_timeTo - start;
-						listUl.Add(new TimeTablePeriodInfo(start, duration, (DayOfWeek)day));
+						int duration = workTime.m_timeTo - start;
+						periods.Add(new TimeTablePeriodInfo(start, duration, (DayOfWeek)day));
 					}
 				}
-				return listUl;
+				return periods;
 			});
 		}
 
