@@ -37,16 +37,16 @@ namespace Fence.Engine.Entities
 				List<HostListItem> list = new List<HostListItem>();
 				foreach (HostListItem host1 in m_Backup.m_Hosts)
 				{
-					Boolean finded = false;
+					Boolean found = false;
 					foreach (HostListItem host2 in m_Hosts)
 					{
 						if (host2 == host1)
 						{
-							finded = true;
+							found = true;
 							break;
 						}
 					}
-					if (!finded)
+					if (!found)
 					{
 						list.Add(host1);
 					}
@@ -65,16 +65,16 @@ namespace Fence.Engine.Entities
 				List<HostListItem> list = new List<HostListItem>();
 				foreach (HostListItem host1 in m_Hosts)
 				{
-					Boolean finded = false;
+					Boolean found = false;
 					foreach (HostListItem host2 in m_Backup.m_Hosts)
 					{
 						if (host2 == host1)
 						{
-							finded = true;
+							found = true;
 							break;
 						}
 					}
-					if (!finded)
+					if (!found)
 					{
 						list.Add(host1);
 					}
