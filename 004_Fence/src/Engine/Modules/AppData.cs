@@ -2378,8 +2378,8 @@ namespace Fence.Engine.Modules
             // Подготовка и отправка сообщения о возникших проблемах
             if (SendMessage)
             {
-                IEventSender GroupPolicyChangedEvent = GetEventSenderByEventName(EVENT_GROUP_POLICY_CHANGED);
-                if (GroupPolicyChangedEvent != null) GroupPolicyChangedEvent.Message = Message.ToString();
+                IEventSender GroupPolicyChangedSender = GetEventSenderByEventName(EVENT_GROUP_POLICY_CHANGED);
+                if (GroupPolicyChangedSender != null) GroupPolicyChangedSender.Message = Message.ToString();
                 CreateAndSetEvent(EVENT_GROUP_POLICY_CHANGED);
             }
             
