@@ -601,7 +601,7 @@ namespace Fence.Controls
             // Item 0 maps to filter language 2, and any other item maps to 1. The value is written
             // before the restart prompt, so it is kept even if the restart is declined.
             filter.Language = cbLanguage.SelectedIndex == 0 ? 2 : 1;
-            filter.Disconect();
+            filter.Disconnect();
 
             if (MessageForm.Show(Fence.Properties.Resources.S800015, Fence.Properties.Resources.S200001, MessageFormIcon.Information, MessageFormButtons.YesNo) == DialogResult.Yes)
             {
@@ -740,25 +740,25 @@ namespace Fence.Controls
         {
             // Stores the hidden-mode hotkey straight into AppData, also while SettingsTab_Load sets
             // the radio buttons; only the user's choice counts as a change to save.
-            AppData.KeySetStelsMode = KeyboardHook.KeySetStelsMode.CtrlShiftN;
+            AppData.KeySetStealthMode = KeyboardHook.KeySetStealthMode.CtrlShiftN;
             if (!_isUpdate) AppData.SelectedPolicyChanged = true;
         }
 
         private void OnKeyboardHookMode2(object sender, EventArgs e)
         {
-            AppData.KeySetStelsMode = KeyboardHook.KeySetStelsMode.CtrlS;
+            AppData.KeySetStealthMode = KeyboardHook.KeySetStealthMode.CtrlS;
             if (!_isUpdate) AppData.SelectedPolicyChanged = true;
         }
 
         private void OnKeyboardHookMode3(object sender, EventArgs e)
         {
-            AppData.KeySetStelsMode = KeyboardHook.KeySetStelsMode.AltShiftS;
+            AppData.KeySetStealthMode = KeyboardHook.KeySetStealthMode.AltShiftS;
             if (!_isUpdate) AppData.SelectedPolicyChanged = true;
         }
 
         private void OnKeyboardHookMode4(object sender, EventArgs e)
         {
-            AppData.KeySetStelsMode = KeyboardHook.KeySetStelsMode.CtrlShiftC;
+            AppData.KeySetStealthMode = KeyboardHook.KeySetStealthMode.CtrlShiftC;
             if (!_isUpdate) AppData.SelectedPolicyChanged = true;
         }
 

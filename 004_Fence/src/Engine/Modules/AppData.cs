@@ -125,7 +125,7 @@ namespace Fence.Engine.Modules
 
         // Keyboard hook
         private static KeyboardHook _keyboardHook;
-        public static KeyboardHook.KeySetStelsMode KeySetStelsMode;
+        public static KeyboardHook.KeySetStealthMode KeySetStealthMode;
 
         // Серверные сообщения
         private static List<Fence.Engine.Entities.ClientCommands.PopupMessage> _serverMessages = new List<Fence.Engine.Entities.ClientCommands.PopupMessage>();
@@ -252,7 +252,7 @@ namespace Fence.Engine.Modules
 
             // Проверка обновления регламентов
 
-            Thread watchTimetableUpdateThread = new Thread(new ThreadStart(WatchTerminsUpdate));
+            Thread watchTimetableUpdateThread = new Thread(new ThreadStart(WatchTermsUpdate));
             watchTimetableUpdateThread.Start();
 
 
@@ -313,7 +313,7 @@ namespace Fence.Engine.Modules
             // Отображает подсказки раз в 12 часов
             displayTipsTimer = new System.Threading.Timer(DisplayTipsTimerCallback, null, 5000, 43200000);
 
-            InitKeyboardHook(KeySetStelsMode = (KeyboardHook.KeySetStelsMode)LocalDB.KeyboardHookMode);
+            InitKeyboardHook(KeySetStealthMode = (KeyboardHook.KeySetStealthMode)LocalDB.KeyboardHookMode);
         }
 
         /// <summary>
@@ -321,11 +321,11 @@ namespace Fence.Engine.Modules
         /// </summary>
         public static void ReInit()
         {
-            Filter.Disconect();
+            Filter.Disconnect();
             Filter.Init();
         }
 
-        public static void InitKeyboardHook(KeyboardHook.KeySetStelsMode mode)
+        public static void InitKeyboardHook(KeyboardHook.KeySetStealthMode mode)
         {
             try
             {
@@ -419,7 +419,7 @@ namespace Fence.Engine.Modules
 
                     result = Properties.Resources.S100300 + " " +
                     (Minutes == 0 ? Properties.Resources.S100305 :
-                    String.Format(Properties.Resources.S100302, (Minutes == -1 ?
+                    String.Format(Properties.Resources.S100302, (Minutes == FilterClass.STOP_UNTIL_RESET_OPTION ?
                     Properties.Resources.S100303 : Date.AddMinutes(Minutes).ToString("g"))));
                 }
 
@@ -541,7 +541,7 @@ namespace Fence.Engine.Modules
             return null;
         }
 
-        private static void WatchTerminsUpdate()
+        private static void WatchTermsUpdate()
         {
         }
 
@@ -563,7 +563,7 @@ namespace Fence.Engine.Modules
                             FilterClass Filter = new FilterClass();
                             Filter.Init();
                             _isFilterActive = Filter.IsFilterActive();
-                            Filter.Disconect();
+                            Filter.Disconnect();
 
                             if (FilterStatusChanged != null)
                                 FilterStatusChanged(null, EventArgs.Empty);
@@ -770,7 +770,7 @@ namespace Fence.Engine.Modules
             }
             finally
             {
-                Filter.Disconect();
+                Filter.Disconnect();
             }
         }
 
@@ -889,7 +889,7 @@ namespace Fence.Engine.Modules
                 FilterClass Filter = new FilterClass();
                 Filter.Init();
                 bool AppIsRegistered = Filter.IsAppRegistered();
-                Filter.Disconect();
+                Filter.Disconnect();
 
                 if (IsAutoPolicySynchronizationAllowed & AppIsRegistered)
                     PolicySynchronizer.Synchronize();
@@ -923,7 +923,7 @@ namespace Fence.Engine.Modules
                         int IntStopFilterMinutes = Filter.GetStopFilterMinutes();
 
                         // Отключаем фильтр
-                        Filter.Disconect();
+                        Filter.Disconnect();
 
                         if (IntStopFilterMinutes != 0) // фильтр не действует
                         {
@@ -1740,8 +1740,8 @@ namespace Fence.Engine.Modules
                 CreateAndSetEvent(EVENT_POLICY_SETTINGS_CHANGED);
             }
 
-            LocalDB.KeyboardHookMode = (int)KeySetStelsMode;
-            InitKeyboardHook(KeySetStelsMode);
+            LocalDB.KeyboardHookMode = (int)KeySetStealthMode;
+            InitKeyboardHook(KeySetStealthMode);
 
             _selectedPolicyChanged = false;
 
@@ -1799,7 +1799,7 @@ namespace Fence.Engine.Modules
                 FilterClass Filter = new FilterClass();
                 Filter.Init();
                 Filter.StopFilter(Variant);
-                Filter.Disconect();
+                Filter.Disconnect();
                 CreateAndSetEvent(EVENT_STOP_FILTER);
             }
             catch (Exception ex)
@@ -2378,8 +2378,8 @@ namespace Fence.Engine.Modules
             // Подготовка и отправка сообщения о возникших проблемах
             if (SendMessage)
             {
-                IEventSender GroupPolicyChangedEvent = GetEventSenderByEventName(EVENT_GROUP_POLICY_CHANGED);
-                if (GroupPolicyChangedEvent != null) GroupPolicyChangedEvent.Message = Message.ToString();
+                IEventSender GroupPolicyChangedSender = GetEventSenderByEventName(EVENT_GROUP_POLICY_CHANGED);
+                if (GroupPolicyChangedSender != null) GroupPolicyChangedSender.Message = Message.ToString();
                 CreateAndSetEvent(EVENT_GROUP_POLICY_CHANGED);
             }
             

@@ -33,7 +33,7 @@ namespace Fence.Engine.Modules
 		//Коды COM-ошибок которые освидетельствуются как дисконнект
 		private static readonly int E_ACCESSDENIED = -2147024891;
 		private static readonly int E_SERVICEDISABLED = -2147023838;
-		private static readonly int E_INAVLID_ARG = -2147024809;
+		private static readonly int E_INVALIDARG = -2147024809;
 
 		/// <summary>
 		/// This value is public for callers. The private codes above are the ones the invokers
@@ -842,43 +842,43 @@ namespace Fence.Engine.Modules
 		{
 			SafeManagerInvoker(() =>
 			{
-				SwitchItemInfo node = new SwitchItemInfo(1, string.Empty, root);
+				SwitchItemInfo node = new SwitchItemInfo(AppData.SYSTEM_CONSTRAINTS_TASKMNG_ID, string.Empty, root);
 				node.Description = Resources.S903001;
 				node.Check(_systemProperty.GetBlockTaskManager(policyId));
 				node.SaveInitialState();
 				root.Kids.Add(node);
 
-				node = new SwitchItemInfo(3, string.Empty, root);
+				node = new SwitchItemInfo(AppData.SYSTEM_CONSTRAINTS_REGEDIT_ID, string.Empty, root);
 				node.Description = Resources.S903002;
 				node.Check(_systemProperty.GetBlockRegistryEditor(policyId));
 				node.SaveInitialState();
 				root.Kids.Add(node);
 
-				node = new SwitchItemInfo(5, string.Empty, root);
+				node = new SwitchItemInfo(AppData.SYSTEM_CONSTRAINTS_RUNPROGRAMM_ID, string.Empty, root);
 				node.Description = Resources.S903003;
 				node.Check(_systemProperty.GetBlockRunProgram(policyId));
 				node.SaveInitialState();
 				root.Kids.Add(node);
 
-				node = new SwitchItemInfo(6, string.Empty, root);
+				node = new SwitchItemInfo(AppData.SYSTEM_CONSTRAINTS_SEARCH_ID, string.Empty, root);
 				node.Description = Resources.S903004;
 				node.Check(_systemProperty.GetBlockStartSearch(policyId));
 				node.SaveInitialState();
 				root.Kids.Add(node);
 
-				node = new SwitchItemInfo(2, string.Empty, root);
+				node = new SwitchItemInfo(AppData.SYSTEM_CONSTRAINTS_NETWORK_ID, string.Empty, root);
 				node.Description = Resources.S903005;
 				node.Check(_systemProperty.GetBlockNetwork(policyId));
 				node.SaveInitialState();
 				root.Kids.Add(node);
 
-				node = new SwitchItemInfo(4, string.Empty, root);
+				node = new SwitchItemInfo(AppData.SYSTEM_CONSTRAINTS_CONTROLPANEL_ID, string.Empty, root);
 				node.Description = Resources.S903006;
 				node.Check(_systemProperty.GetBlockControlPanel(policyId));
 				node.SaveInitialState();
 				root.Kids.Add(node);
 
-				node = new SwitchItemInfo(7, string.Empty, root);
+				node = new SwitchItemInfo(AppData.SYSTEM_CONSTRAINTS_CONCEAL_ID, string.Empty, root);
 				node.Description = Resources.S903008;
 				node.Check(GetConcealMode(policyId));
 				node.SaveInitialState();
@@ -899,37 +899,37 @@ namespace Fence.Engine.Modules
 					{
 						switch (itm.Id)
 						{
-							case 1://диспетчер задач
+							case AppData.SYSTEM_CONSTRAINTS_TASKMNG_ID://диспетчер задач
 								{
 									BlockTaskManager(policyId, itm.State == SwitchState.On);
 									break;
 								}
-							case 3:
+							case AppData.SYSTEM_CONSTRAINTS_REGEDIT_ID:
 								{
 									BlockRegistryEditor(policyId, itm.State == SwitchState.On);
 									break;
 								}
-							case 5:
+							case AppData.SYSTEM_CONSTRAINTS_RUNPROGRAMM_ID:
 								{
 									BlockRunProgram(policyId, itm.State == SwitchState.On);
 									break;
 								}
-							case 6:
+							case AppData.SYSTEM_CONSTRAINTS_SEARCH_ID:
 								{
 									BlockStartSearch(policyId, itm.State == SwitchState.On);
 									break;
 								}
-							case 2:
+							case AppData.SYSTEM_CONSTRAINTS_NETWORK_ID:
 								{
 									BlockNetwork(policyId, itm.State == SwitchState.On);
 									break;
 								}
-							case 4:
+							case AppData.SYSTEM_CONSTRAINTS_CONTROLPANEL_ID:
 								{
 									BlockControlPanel(policyId, itm.State == SwitchState.On);
 									break;
 								}
-							case 7:
+							case AppData.SYSTEM_CONSTRAINTS_CONCEAL_ID:
 								{
 									if (itm.SwitchChanged)
 									{
@@ -1144,42 +1144,42 @@ namespace Fence.Engine.Modules
 					{
 						switch (i.Id)
 						{
-							case 1://диспетчер задач
+							case AppData.SYSTEM_CONSTRAINTS_TASKMNG_ID://диспетчер задач
 								{
 									writer.WriteStartElement("TaskMng");
 									writer.WriteAttributeString("disable", (i.State == SwitchState.On).ToString());
 									writer.WriteEndElement();
 									break;
 								}
-							case 3:
+							case AppData.SYSTEM_CONSTRAINTS_REGEDIT_ID:
 								{
 									writer.WriteStartElement("Regedit");
 									writer.WriteAttributeString("disable", (i.State == SwitchState.On).ToString());
 									writer.WriteEndElement();
 									break;
 								}
-							case 5:
+							case AppData.SYSTEM_CONSTRAINTS_RUNPROGRAMM_ID:
 								{
 									writer.WriteStartElement("RunProgram");
 									writer.WriteAttributeString("disable", (i.State == SwitchState.On).ToString());
 									writer.WriteEndElement();
 									break;
 								}
-							case 6:
+							case AppData.SYSTEM_CONSTRAINTS_SEARCH_ID:
 								{
 									writer.WriteStartElement("Search");
 									writer.WriteAttributeString("disable", (i.State == SwitchState.On).ToString());
 									writer.WriteEndElement();
 									break;
 								}
-							case 2:
+							case AppData.SYSTEM_CONSTRAINTS_NETWORK_ID:
 								{
 									writer.WriteStartElement("Network");
 									writer.WriteAttributeString("disable", (i.State == SwitchState.On).ToString());
 									writer.WriteEndElement();
 									break;
 								}
-							case 4:
+							case AppData.SYSTEM_CONSTRAINTS_CONTROLPANEL_ID:
 								{
 									writer.WriteStartElement("ControlPanel");
 									writer.WriteAttributeString("disable", (i.State == SwitchState.On).ToString());
@@ -1188,7 +1188,7 @@ namespace Fence.Engine.Modules
 								}
 							// Conceal mode is not written to the XML. It is applied in this
 							// process through the policy, without waiting for the helper.
-							case 7:
+							case AppData.SYSTEM_CONSTRAINTS_CONCEAL_ID:
 								{
 									if (i.SwitchChanged)
 									{
@@ -2052,26 +2052,26 @@ namespace Fence.Engine.Modules
 		{
 			return SafeManagerInvoker(() =>
 			{
-				List<TimeTablePeriodInfo> listUl = new List<TimeTablePeriodInfo>();
+				List<TimeTablePeriodInfo> periods = new List<TimeTablePeriodInfo>();
 				IPolicy policy = GetPolicy(policyId);
 				int count = policy.WorkTimes.CountTimeParts;
 				if (count > 0)
 				{
-					WORKTIME[] lu = new WORKTIME[count];
-					policy.WorkTimes.GetWorkTimes(ref count, lu);
-					foreach (WORKTIME l1 in lu)
+					WORKTIME[] workTimes = new WORKTIME[count];
+					policy.WorkTimes.GetWorkTimes(ref count, workTimes);
+					foreach (WORKTIME workTime in workTimes)
 					{
-						int day = l1.m_dayOfWeek + 1;
+						int day = workTime.m_dayOfWeek + 1;
 						if (day == 7)
 							day = 0;
-						int start = l1.m_timeFrom;
+						int start = workTime.m_timeFrom;
 						// Times are seconds from the start of the day. For example, from 32400 to
 						// 46800 gives a 14400-second (four-hour) period starting at 9:00.
-						int duration = l1.m_timeTo - start;
-						listUl.Add(new TimeTablePeriodInfo(start, duration, (DayOfWeek)day));
+						int duration = workTime.m_timeTo - start;
+						periods.Add(new TimeTablePeriodInfo(start, duration, (DayOfWeek)day));
 					}
 				}
-				return listUl;
+				return periods;
 			});
 		}
 
@@ -2162,7 +2162,7 @@ namespace Fence.Engine.Modules
 		/// All references are dropped and a collection is forced, so the released COM wrappers are
 		/// collected before anything reconnects.
 		/// </summary>
-		public void Disconect()
+		public void Disconnect()
 		{
 			_mng = null;
 			_logs = null;
@@ -2253,7 +2253,7 @@ namespace Fence.Engine.Modules
 						//Если CustomFilter отвалился
 						if (cex != null && (cex.ErrorCode == E_ACCESSDENIED ||
 							cex.ErrorCode == E_SERVICEDISABLED ||
-							cex.ErrorCode == E_INAVLID_ARG))
+							cex.ErrorCode == E_INVALIDARG))
 						{
 							// Arguments are replaced by an empty array before wrapping, so the
 							// values passed in are not carried inside the exception.
@@ -2283,7 +2283,7 @@ namespace Fence.Engine.Modules
 					//Если CustomFilter отвалился
 					if (ex.ErrorCode == E_ACCESSDENIED ||
 							ex.ErrorCode == E_SERVICEDISABLED ||
-							ex.ErrorCode == E_INAVLID_ARG)
+							ex.ErrorCode == E_INVALIDARG)
 					{
 						throw new CriticalFilterException(ex, args);
 					}
@@ -2839,52 +2839,52 @@ namespace Fence.Engine.Modules
 		/// Runs through the manager invoker, so it shares the manager lock and its reconnect
 		/// handling, even though it calls the system-property module.
 		/// </summary>
-		public void BlockControlPanel(Guid policyId, bool desable)
+		public void BlockControlPanel(Guid policyId, bool disable)
 		{
 			SafeManagerInvoker<Guid, bool>((Guid aPolicyId, bool aDisable) =>
 			{
 				_systemProperty.BlockControlPanel(aPolicyId, aDisable);
-			}, policyId, desable);
+			}, policyId, disable);
 		}
 
-		public void BlockRunProgram(Guid policyId, bool desable)
+		public void BlockRunProgram(Guid policyId, bool disable)
 		{
 			SafeManagerInvoker<Guid, bool>((Guid aPolicyId, bool aDisable) =>
 			{
 				_systemProperty.BlockRunProgram(aPolicyId, aDisable);
-			}, policyId, desable);
+			}, policyId, disable);
 		}
 
-		public void BlockStartSearch(Guid policyId, bool desable)
+		public void BlockStartSearch(Guid policyId, bool disable)
 		{
 			SafeManagerInvoker<Guid, bool>((Guid aPolicyId, bool aDisable) =>
 			{
 				_systemProperty.BlockStartSearch(aPolicyId, aDisable);
-			}, policyId, desable);
+			}, policyId, disable);
 		}
 
-		public void BlockTaskManager(Guid policyId, bool desable)
+		public void BlockTaskManager(Guid policyId, bool disable)
 		{
 			SafeManagerInvoker<Guid, bool>((Guid aPolicyId, bool aDisable) =>
 			{
 				_systemProperty.BlockTaskManager(aPolicyId, aDisable);
-			}, policyId, desable);
+			}, policyId, disable);
 		}
 
-		public void BlockNetwork(Guid policyId, bool desable)
+		public void BlockNetwork(Guid policyId, bool disable)
 		{
 			SafeManagerInvoker<Guid, bool>((Guid aPolicyId, bool aDisable) =>
 			{
 				_systemProperty.BlockNetwork(aPolicyId, aDisable);
-			}, policyId, desable);
+			}, policyId, disable);
 		}
 
-		public void BlockRegistryEditor(Guid policyId, bool desable)
+		public void BlockRegistryEditor(Guid policyId, bool disable)
 		{
 			SafeManagerInvoker<Guid, bool>((Guid aPolicyId, bool aDisable) =>
 			{
 				_systemProperty.BlockRegistryEditor(aPolicyId, aDisable);
-			}, policyId, desable);
+			}, policyId, disable);
 		}
 
 		public bool GetBlockControlPanel(Guid policyId)

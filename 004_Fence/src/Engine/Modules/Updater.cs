@@ -19,7 +19,7 @@ namespace Fence.Engine.Modules
 		private const String UPDATE_FILENAME_PREFIX = "upd";
 		private const String UPDATE_FILENAME_SEPARATOR = "_";
 
-		private static String _extention;
+		private static String _extension;
 
 		private static Boolean _isInitialized = false;
 		private static System.Timers.Timer _updateTimer;
@@ -114,7 +114,7 @@ namespace Fence.Engine.Modules
 				// The early returns and errors above release the connection as well.
 				if (filter != null)
 				{
-					filter.Disconect();
+					filter.Disconnect();
 				}
 			}
 		}
@@ -142,22 +142,22 @@ namespace Fence.Engine.Modules
 				using (WebClient webClient = new WebClient())
 				using (Stream webStream = webClient.OpenRead(update.DownloadLink))
 				{
-					_extention = ".exe";
+					_extension = ".exe";
 					String contentDispositionHeaderValue = webClient.ResponseHeaders["Content-disposition"];
 					// Without the header the default extension stays.
 					if (contentDispositionHeaderValue != null && contentDispositionHeaderValue.Contains("attachment;filename="))
 					{
 						int extensionIndex = contentDispositionHeaderValue.LastIndexOf(".");
-						_extention = contentDispositionHeaderValue.Substring(extensionIndex);
+						_extension = contentDispositionHeaderValue.Substring(extensionIndex);
 
 					}
 
 					Stream localFileStream =
-						new FileStream(App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\" + UPDATE_FILENAME_PREFIX + UPDATE_FILENAME_SEPARATOR + update.Version.RawValue + _extention, FileMode.Create);
+						new FileStream(App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\" + UPDATE_FILENAME_PREFIX + UPDATE_FILENAME_SEPARATOR + update.Version.RawValue + _extension, FileMode.Create);
 
 					try
 					{
-						Int32 totalReadedBytes = 0;
+						Int32 totalBytesRead = 0;
 						Int32 fileSize = 0;
 						Int32.TryParse(webClient.ResponseHeaders["Content-Length"], out fileSize);
 
@@ -179,14 +179,14 @@ namespace Fence.Engine.Modules
 						while (true)
 						{
 							Byte[] readBuffer = new Byte[10000];
-							Int32 readedBytes = webStream.Read(readBuffer, 0, 10000);
-							if (readedBytes == 0)
+							Int32 bytesRead = webStream.Read(readBuffer, 0, 10000);
+							if (bytesRead == 0)
 							{
 								break;
 							}
-							totalReadedBytes += readedBytes;
-							SetUpdateProgress(update, totalReadedBytes, fileSize);
-							localFileStream.Write(readBuffer, 0, readedBytes);
+							totalBytesRead += bytesRead;
+							SetUpdateProgress(update, totalBytesRead, fileSize);
+							localFileStream.Write(readBuffer, 0, bytesRead);
 						}
 					}
 					finally
@@ -227,11 +227,11 @@ namespace Fence.Engine.Modules
 			{
 				// A download from before a restart left no extension in memory; the downloaded
 				// file carries it.
-				if (_extention == null)
-					_extention = Path.GetExtension(Directory.GetFiles(App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\", UPDATE_FILENAME_PREFIX + UPDATE_FILENAME_SEPARATOR + Update.Version.RawValue + ".*")[0]);
-				String path = App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\" + UPDATE_FILENAME_PREFIX + UPDATE_FILENAME_SEPARATOR + Update.Version.RawValue + _extention;
+				if (_extension == null)
+					_extension = Path.GetExtension(Directory.GetFiles(App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\", UPDATE_FILENAME_PREFIX + UPDATE_FILENAME_SEPARATOR + Update.Version.RawValue + ".*")[0]);
+				String path = App.ApplicationDataPath + @"BelviFen\DraroVia\Updates\" + UPDATE_FILENAME_PREFIX + UPDATE_FILENAME_SEPARATOR + Update.Version.RawValue + _extension;
 				ProcessStartInfo pInfo = new ProcessStartInfo();
-                if (_extention == ".msi")
+                if (_extension == ".msi")
                 {
                     pInfo.FileName = "msiexec.exe";
                     pInfo.Arguments = string.Format("/i \"{0}\"", path);
