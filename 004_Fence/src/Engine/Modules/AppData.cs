@@ -2894,7 +2894,7 @@ namespace Fence.Engine.Modules
         private static SwitchItemInfo _gamesRoot;
         private static SwitchItemInfo _nonEducationalRoot;
 
-        #region NonEducational
+        #region SystemConstraints
 
         public const int SYSTEM_CONSTRAINTS_TASKMNG_ID = 1;
         public const int SYSTEM_CONSTRAINTS_NETWORK_ID = 2;

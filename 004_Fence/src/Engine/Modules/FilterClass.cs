@@ -1558,7 +1558,6 @@ namespace Fence.Engine.Modules
 		{
 			return SafeManagerInvoker(() =>
 			{
-				// Per the comment at 1446, 2 is the deny action.
 				return GetPolicy(policyId).Params.m_idActionUnknown == 2; //2 = denied
 			});
 		}
