@@ -1626,8 +1626,8 @@ namespace Fence.Pages
     }
     #endregion
 
-    #region AppData_TerminsUpdated
-    private void AppData_TerminsUpdated(object sender, EventArgs e)
+    #region AppData_TermsUpdated
+    private void AppData_TermsUpdated(object sender, EventArgs e)
     {
       Invoke((Action)(() =>
         {
